@@ -1,0 +1,166 @@
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+#region class ItemFilterDialog
+
+/// <summary>
+/// 項目絞込選択画面クラス
+/// </summary>
+public sealed class ItemFilterDialog : BaseListForm {
+
+    #region 雑多な変数
+
+    private string wordMovementOkS;
+    private string wordNumberS;
+
+    #endregion
+    #region コンポーネント変数
+
+    private IContainer components = null; // コンポーネント変数
+
+    #endregion
+    #region コンストラクタ
+
+    /// <summary>
+    /// 項目絞込選択画面クラスのインスタンスを生成する。
+    /// </summary>
+    public ItemFilterDialog() {
+
+        // この呼び出しはデザイナーで必要です。
+        this.InitializeComponent();
+
+        // 項目設定
+        this.Text = StringTable.agv(-76210575);
+        this.cmr.HeaderStyle = ColumnHeaderStyle.None;
+        this.cmr.Columns.Add(string.Empty);
+    }
+
+    #endregion
+    #region 絞込値メソッド
+
+    /// <summary>
+    /// 絞込値をゲットする。
+    /// </summary>
+    internal string GetFilterValue() {
+        // This is the value passed to BuildCodeTable; it is null until SetFilterValue is called.
+        return this.wordMovementOkS;
+    }
+
+    /// <summary>
+    /// 絞込値をセットする。
+    /// </summary>
+    internal void SetFilterValue(string value) {
+        // This must be set before LoadItems runs. Changing it afterwards does not reload the list
+        // here.
+        this.wordMovementOkS = value;
+    }
+
+    #endregion
+    #region 選択された値ゲットメソッド
+
+    /// <summary>
+    /// 選択された値をゲットする。
+    /// </summary>
+    internal string GetResultValue() {
+        return this.wordNumberS;
+    }
+
+    #endregion
+    #region 選択画面更新メソッド
+
+    /// <summary>
+    /// The base load runs first. If uv() or ux() is null, the method returns before clearing, so
+    /// the list keeps its old items.
+    /// </summary>
+    protected override void LoadItems() {
+        base.LoadItems();
+
+        // 初期化
+        if (this.uv() == null) {
+            return;
+        }
+        if (this.ux() == null) {
+            return;
+        }
+
+        // データテーブル構築
+        DataTable dataI = ReportBuilder.BuildCodeTable(this.uv(), this.ux(), this.wordMovementOkS);
+
+        try {
+
+            // データ読込
+            this.cmr.BeginUpdate();
+            // The list is cleared before filling, so repeated loads do not duplicate items.
+            this.cmr.Items.Clear();
+            for (int ix = 0; ix < dataI.Rows.Count; ix++) {
+                DataRow dr = dataI.Rows[ix];
+                string musicS = dr[StringTable.agv(-76191172)].ToString();
+
+                // リストビュー更新
+                ListViewItem li = this.cmr.xk(false, new string[] { musicS });
+                // The row is kept in Tag, because CommitSelection reads a different column from
+                // the one displayed.
+                li.Tag = dr;
+            }
+            this.cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+
+        } finally {
+            // EndUpdate runs in finally, so the list redraws even if a row read throws.
+            this.cmr.EndUpdate();
+        }
+    }
+
+    #endregion
+    #region 選択処理メソッド
+
+    /// <summary>
+    /// 選択処理
+    /// </summary>
+    protected override bool CommitSelection() {
+
+        // 未選択ならば終了
+        if (this.cmr.SelectedItems.Count == 0) {
+            ErrorReporter.gba(StringTable.agv(-76202954));
+            return false;
+        }
+        // Only the first selected item counts. When nothing is selected, GetResultValue keeps its
+        // previous value.
+        ListViewItem li = this.cmr.SelectedItems[0];
+        DataRow dr = (DataRow)li.Tag;
+        // DBNull.ToString() gives an empty string, so a null cell yields "" rather than null.
+        this.wordNumberS = dr[StringTable.agv(-76196252)].ToString();
+        return true;
+    }
+
+    #endregion
+    #region 消去メソッド
+
+    /// <summary>
+    /// このコントロールによって使用されているすべてのリソースをクリーンアップします。
+    /// </summary>
+    /// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
+    protected override void Dispose(bool disposing) {
+        if (disposing && (components != null)) {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #endregion
+    #region コンポーネント・デザイナで生成されたコード
+
+    /// <summary>
+    /// デザイナ サポートに必要なコードです。
+    /// このメソッドの内容をコード エディタで変更しないで下さい。
+    /// </summary>
+    private void InitializeComponent() {
+        this.components = new System.ComponentModel.Container();
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Text = "ItemFilterDialog";
+    }
+
+    #endregion
+}
+
+#endregion

@@ -1,0 +1,190 @@
+#pragma warning disable 1591
+
+#region Using directives
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.ComponentModel;
+using System.Windows.Forms;
+#endregion
+
+/// <summary>
+/// Text editor with a toolbar; its save action builds an RTF print preview of the current text,
+/// titled with the stored content.
+/// </summary>
+public sealed class RichTextPanel : System.Windows.Forms.UserControl
+{
+    private string dialogTitle;
+    private string oldText;
+    private MultilineTextBox editor;
+    private PrintSettings printSettings;
+    private IContainer components;
+    private EditToolStrip toolStrip1;
+    private EditorBox richTextBoxEx1;
+
+    /// <summary>
+    /// The editor field, GetEditor and the display-text accessors all go through
+    /// richTextBoxEx1.dvo(); the save handler is attached to that editor.
+    /// </summary>
+    public RichTextPanel()
+    {
+        InitializeComponent();
+        this.richTextBoxEx1.Dock = DockStyle.Fill;
+        this.editor = this.richTextBoxEx1.dvo();
+        this.richTextBoxEx1.dvo(this.toolStrip1);
+        this.printSettings = new PrintSettings();
+        this.editor.fpo(new EventHandler(save_Clicked));
+    }
+    internal string GetContent()
+    {
+        return this.dialogTitle;
+    }
+    internal void SetContent(string value)
+    {
+        this.dialogTitle = value;
+    }
+    internal string GetDisplayText()
+    {
+        this.oldText = this.richTextBoxEx1.dvo().Text;
+        return this.oldText;
+    }
+    internal void SetDisplayText(string value)
+    {
+        this.oldText = value;
+        // Round trip: the first Replace hides one sequence behind a marker, every remaining '\r'
+        // becomes '\n', and the last Replace restores the sequence. Reordering the steps would
+        // also alter the hidden sequence.
+        this.oldText = this.oldText
+            .Replace(StringTable.agv(-76187850), StringTable.agv(-76187889))
+            .Replace('\r', '\n')
+            .Replace(StringTable.agv(-76187889), StringTable.agv(-76187850));
+        this.richTextBoxEx1.dvo().Text = this.oldText;
+        this.richTextBoxEx1.dvo().StartUndoRedoText = this.oldText;
+    }
+    internal MultilineTextBox GetEditor()
+    {
+        return this.richTextBoxEx1.dvo();
+    }
+    private void save_Clicked(object sender, EventArgs e)
+    {
+        try
+        {
+            this.Cursor = Cursors.WaitCursor;
+            PrintPreview(this.dialogTitle,
+                this.editor.Text,
+            this.editor.Font);
+            this.printSettings.ShowPreviewOn(this);
+        }
+        catch (Exception ex)
+        {
+            ErrorReporter.gay(this, ex);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Default;
+        }
+    }
+
+    /// <summary>
+    /// A throwaway RichTextBox converts the plain text to RTF with all of it in aFont, and is
+    /// disposed even if that fails. The RTF goes in via SetPrinterName and the title via
+    /// SetFooterText.
+    /// </summary>
+    private void PrintPreview(string title, string text, Font aFont)
+    {
+        if (null == this.printSettings)
+        {
+            this.printSettings = new PrintSettings();
+        }
+        string rtfText = string.Empty;
+        RichTextBox r = new RichTextBox();
+        try
+        {
+            r.Text = text;
+            r.SelectAll();
+            r.SelectionFont = aFont;
+            rtfText = r.Rtf;
+
+        }
+        finally
+        {
+            r.Dispose();
+        }
+        this.printSettings.SetPrintMode(PrintMode.RichText);
+        this.printSettings.SetFont(aFont);
+        this.printSettings.SetPrinterName(rtfText);
+        this.printSettings.SetFooterText(title);
+        this.printSettings.SetHeaderText(StringTable.agv(-76157191));
+        this.printSettings.SetColorMode(ColorMode.Gray);
+        this.printSettings.SetCellHeight(NumberFormats.bnz);
+        this.printSettings.SetCellWidth(NumberFormats.bnz);
+        this.printSettings.SetColumnWidth(NumberFormats.bnz);
+        this.printSettings.SetRowHeight(NumberFormats.bnz);
+        this.printSettings.SetHeaderHeight(NumberFormats.bnz);
+        this.printSettings.SetMargins(new Margins(NumberFormats.boa, NumberFormats.boa, NumberFormats.boa, NumberFormats.boa));
+    }
+    #region コンポーネント デザイナで生成されたコード
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// デザイナ サポートに必要なメソッドです。
+    /// このメソッドの内容を変更しないでください。
+    /// </summary>
+    private void InitializeComponent()
+    {
+        this.toolStrip1 = new EditToolStrip();
+        this.richTextBoxEx1 = new EditorBox();
+        this.SuspendLayout();
+        // 
+        // toolStrip1
+        // 
+        this.toolStrip1.cmc(new System.Drawing.Font("Microsoft Sans Serif", 9F));
+        this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+        this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+        this.toolStrip1.Name = "toolStrip1";
+        this.toolStrip1.cmc((StripRenderer)null);
+        this.toolStrip1.Size = new System.Drawing.Size(224, 25);
+        this.toolStrip1.cmc(StripLayout.Professional);
+        this.toolStrip1.TabIndex = 0;
+        this.toolStrip1.Text = "toolStrip1";
+        // 
+        // richTextBoxEx1
+        // 
+        this.richTextBoxEx1.BackColor = System.Drawing.Color.White;
+        this.richTextBoxEx1.dvr(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.dvo(StringTable.agv(-76207108));
+        this.richTextBoxEx1.dvp(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.Location = new System.Drawing.Point(4, 28);
+        this.richTextBoxEx1.Name = "richTextBoxEx1";
+        this.richTextBoxEx1.Padding = new System.Windows.Forms.Padding(2);
+        this.richTextBoxEx1.dvp(false);
+        this.richTextBoxEx1.dvq(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.dvo(true);
+        this.richTextBoxEx1.Size = new System.Drawing.Size(150, 150);
+        this.richTextBoxEx1.TabIndex = 1;
+        this.richTextBoxEx1.dvo(System.Drawing.Color.SlateGray);
+        // 
+        // RichTextPanel
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Controls.Add(this.richTextBoxEx1);
+        this.Controls.Add(this.toolStrip1);
+        this.Name = "SpotTextPanel";
+        this.Size = new System.Drawing.Size(224, 196);
+        this.ResumeLayout(false);
+        this.PerformLayout();
+    }
+    #endregion
+}

@@ -58,7 +58,7 @@ internal sealed class AboutForm : Form {
     public string GetVersion() {
         string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         if (version.EndsWith(".0")) {
-            version = version.Substring(0, version.Length - 4);
+            version = version.Substring(0, version.Length - 2);
         }
         return version;
     }

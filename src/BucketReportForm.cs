@@ -25,10 +25,10 @@ public sealed class BucketReportForm : BaseForm4
     private IContainer components;
     private Button bt_cmd;
     private Label lb_kyaza;
-    private ExtendedTreeView tr_kyaza;
+    private DataTreeView tr_kyaza;
     private Label lb_shain;
     private ViewSwitcher ra_period;
-    private ExtendedTreeView tr_shain;
+    private DataTreeView tr_shain;
     private Label lb_itaku;
     private ChoiceSelectorControl wg_itaku;
     private ImageList il_sozai;
@@ -275,14 +275,14 @@ public sealed class BucketReportForm : BaseForm4
     private void _refreshSourceTree()
     {
         // Without a source table the source tree is left as it was, not cleared.
-        if (ux() == null)
+        if (LookupTable() == null)
         {
             return;
         }
 
         string selectedCode = wg_itaku.GetSelectedValue();
         // A copy is passed because _fillTree writes into the rows it shows.
-        _fillTree(tr_shain, ux().Copy(), selectedCode);
+        _fillTree(tr_shain, LookupTable().Copy(), selectedCode);
     }
 
     /// <summary>結果のツリーを更新する</summary>
@@ -297,7 +297,7 @@ public sealed class BucketReportForm : BaseForm4
     /// <param name="emt">ツリーオブジェクト</param>
     /// <param name="dt">テーブル</param>
     /// <param name="code">選択中のコード</param>
-    private void _fillTree(ExtendedTreeView emt, DataTable dt, string code)
+    private void _fillTree(DataTreeView emt, DataTable dt, string code)
     {
         try
         {
@@ -418,7 +418,7 @@ public sealed class BucketReportForm : BaseForm4
         // Filtering a copy leaves the shared table's default view untouched. ToTable gives a new
         // table, so the value column added below never reaches the shared table, and a second run
         // does not add a duplicate column.
-        DataTable table = ux().Copy();
+        DataTable table = LookupTable().Copy();
         DataView view = table.DefaultView;
         view.RowFilter = StringTable.agv(-76195593) + code + StringTable.agv(-76191229);
         table = view.ToTable();
@@ -457,8 +457,8 @@ public sealed class BucketReportForm : BaseForm4
             {
                 string kind = row[StringTable.agv(-76186502)].ToString();
                 decimal value = isRatio
-                    ? ReportBuilder.PositiveRatioForCodeAndKind(uv(), code, kind, targetYear)
-                    : ReportBuilder.SumForCodeAndKind(uv(), code, kind, targetYear);
+                    ? ReportBuilder.PositiveRatioForCodeAndKind(SummaryTable(), code, kind, targetYear)
+                    : ReportBuilder.SumForCodeAndKind(SummaryTable(), code, kind, targetYear);
                 row[column] = value;
             }
         }
@@ -555,10 +555,10 @@ public sealed class BucketReportForm : BaseForm4
         ComponentResourceManager resources = new ComponentResourceManager(typeof(BucketReportForm));
         bt_cmd = new Button();
         lb_kyaza = new Label();
-        tr_kyaza = new ExtendedTreeView();
+        tr_kyaza = new DataTreeView();
         lb_shain = new Label();
         ra_period = new ViewSwitcher();
-        tr_shain = new ExtendedTreeView();
+        tr_shain = new DataTreeView();
         lb_itaku = new Label();
         wg_itaku = new ChoiceSelectorControl();
         il_sozai = new ImageList(components);

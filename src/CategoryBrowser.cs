@@ -61,14 +61,14 @@ public sealed class CategoryBrowser : UserControl
         _lblCommentTakusei.BackColor = Color.Transparent;
 
         // Both header panels get the same four colour settings; keep them in step.
-        hd_title.dtb(Color.White);
-        hd_title.dtd(Color.White);
-        hd_title.dtc(Color.LightSlateGray);
-        hd_title.dta(Color.FromArgb(234, 240, 242));
-        pa_fun.dtb(Color.White);
-        pa_fun.dtd(Color.White);
-        pa_fun.dtc(Color.LightSlateGray);
-        pa_fun.dta(Color.FromArgb(234, 240, 242));
+        hd_title.SetTopColor(Color.White);
+        hd_title.SetBottomColor(Color.White);
+        hd_title.SetBorderColor(Color.LightSlateGray);
+        hd_title.SetFillColor(Color.FromArgb(234, 240, 242));
+        pa_fun.SetTopColor(Color.White);
+        pa_fun.SetBottomColor(Color.White);
+        pa_fun.SetBorderColor(Color.LightSlateGray);
+        pa_fun.SetFillColor(Color.FromArgb(234, 240, 242));
 
         _Tree.AddSelectionChangedHandler(new JobEventHandler(_Tree_TvNodeSelect));
         _Tree.AddContentChangedHandler(new EventHandler(_Tree_ContentChanged));

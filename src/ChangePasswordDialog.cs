@@ -21,13 +21,13 @@ public sealed class ChangePasswordDialog : BaseForm4
         this.InitializeComponent();
         this.Text = StringTable.agv(-76201237);
         this._pnlIcon.BackgroundImage = this._img.Images[StringTable.agv(-76201230)];
-        this._txtCurrentPassword.ggl().PasswordChar = '*';
-        this._txtNewPassword.ggl().PasswordChar = '*';
-        this._txtConfirmPassword.ggl().PasswordChar = '*';
+        this._txtCurrentPassword.GetTextBox().PasswordChar = '*';
+        this._txtNewPassword.GetTextBox().PasswordChar = '*';
+        this._txtConfirmPassword.GetTextBox().PasswordChar = '*';
         // Each of the three entries is capped at 20 characters.
-        this._txtCurrentPassword.ggl().MaxLength = 20;
-        this._txtNewPassword.ggl().MaxLength = 20;
-        this._txtConfirmPassword.ggl().MaxLength = 20;
+        this._txtCurrentPassword.GetTextBox().MaxLength = 20;
+        this._txtNewPassword.GetTextBox().MaxLength = 20;
+        this._txtConfirmPassword.GetTextBox().MaxLength = 20;
     }
     protected override void Dispose(bool disposing)
     {
@@ -91,7 +91,7 @@ public sealed class ChangePasswordDialog : BaseForm4
         // 
         // _txtNewPassword
         // 
-        this._txtNewPassword.agi(StringTable.agv(-76201294));
+        this._txtNewPassword.SetLabel(StringTable.agv(-76201294));
         this._txtNewPassword.Location = new System.Drawing.Point(48, 96);
         this._txtNewPassword.Name = StringTable.agv(-76201325);
         this._txtNewPassword.Size = new System.Drawing.Size(204, 43);
@@ -99,7 +99,7 @@ public sealed class ChangePasswordDialog : BaseForm4
         // 
         // _txtConfirmPassword
         // 
-        this._txtConfirmPassword.agi(StringTable.agv(-76201375));
+        this._txtConfirmPassword.SetLabel(StringTable.agv(-76201375));
         this._txtConfirmPassword.Location = new System.Drawing.Point(48, 140);
         this._txtConfirmPassword.Name = StringTable.agv(-76201388);
         this._txtConfirmPassword.Size = new System.Drawing.Size(204, 43);
@@ -113,7 +113,7 @@ public sealed class ChangePasswordDialog : BaseForm4
         // 
         // _txtCurrentPassword
         // 
-        this._txtCurrentPassword.agi(StringTable.agv(-76201411));
+        this._txtCurrentPassword.SetLabel(StringTable.agv(-76201411));
         this._txtCurrentPassword.Location = new System.Drawing.Point(48, 44);
         this._txtCurrentPassword.Name = StringTable.agv(-76201472);
         this._txtCurrentPassword.Size = new System.Drawing.Size(204, 43);
@@ -147,7 +147,7 @@ public sealed class ChangePasswordDialog : BaseForm4
     /// The checks run in order and stop at the first failure. Both failures show the same message.
     /// Comparison is exact, ordinal and case-sensitive.
     /// </summary>
-    protected override bool ValidateInput()
+    protected override bool wx()
     {
         string p = this._txtCurrentPassword.Text;
         if (this._new_library_password_salt != p)
@@ -178,7 +178,7 @@ public sealed class ChangePasswordDialog : BaseForm4
     }
 
     /// <summary>
-    /// Returns the new password as typed. It is meaningful only after ValidateInput has passed.
+    /// Returns the new password as typed. It is meaningful only after wx has passed.
     /// </summary>
     internal string GetNewPassword()
     {

@@ -8,6 +8,9 @@ public sealed class ChartHost : UserControl {
    public ChartHost() {
       this.InitializeComponent();
    }
+   internal WeekCalendar GetCalendar() {
+      return this.calendar;
+   }
    protected override void Dispose(bool disposing) {
       if (disposing && (this.components != null)) {
          this.components.Dispose();

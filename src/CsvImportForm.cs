@@ -342,7 +342,7 @@ internal sealed class CsvImportForm : WizardFormBase {
         if (this.secondaryRadioButton.Checked) {
             codeGroup = ReportBuilder.CodeGroups.SecondaryCode;
         }
-        System.Data.DataView existingView = new System.Data.DataView(this.GetExistingCodes());
+        System.Data.DataView existingView = new System.Data.DataView(this.LookupTable());
         for (int i = 0; i < selectionTable.Rows.Count; i++) {
             System.Data.DataRow row = selectionTable.Rows[i];
             string code = row[StringTable.GetString(-76186477)].ToString();
@@ -392,7 +392,7 @@ internal sealed class CsvImportForm : WizardFormBase {
                 values[0] = row[StringTable.GetString(-76186477)].ToString();
                 values[1] = row[StringTable.GetString(-76195679)].ToString();
                 // Every item is added unchecked. Its Tag holds the row from the copied table.
-                System.Windows.Forms.ListViewItem item = listView.AddRow(isChecked, values);
+                System.Windows.Forms.ListViewItem item = listView.AddItem(isChecked, values);
                 item.Tag = row;
             }
             this.resultListView.AutoResizeColumns(System.Windows.Forms.ColumnHeaderAutoResizeStyle.HeaderSize);
@@ -729,7 +729,7 @@ internal sealed class CsvImportForm : WizardFormBase {
         this.resultListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.resultListView.HideSelection = false;
         this.resultListView.Location = new System.Drawing.Point(12, 36);
-        this.resultListView.SetDefaultColumnWidth(70);
+        this.resultListView.SetMinimumColumnWidth(70);
         this.resultListView.MultiSelect = false;
         this.resultListView.Name = StringTable.GetString(-76213541);
         this.resultListView.Size = new System.Drawing.Size(268, 48);

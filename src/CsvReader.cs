@@ -36,7 +36,7 @@ internal sealed class CsvReader
 					int setColumn = columns - maxColumns;
 					int all = table.Columns.Count;
 					int add = all;
-					for (int j = add; j <= all + setColumn; j++)
+					for (int j = add; j < all + setColumn; j++)
 					{
 						string columnName = ("F" + j.ToString());
 						table.Columns.Add(columnName, typeof(string));

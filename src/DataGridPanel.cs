@@ -214,7 +214,7 @@ public sealed class DataGridPanel : UserControl {
         this._listView.HeaderStyle = ColumnHeaderStyle.Nonclickable;
         this._listView.HideSelection = false;
         this._listView.Location = new Point(4, 32);
-        this._listView.SetColumnWidth(70);
+        this._listView.SetMinimumColumnWidth(70);
         this._listView.MultiSelect = false;
         this._listView.Name = "_listView";
         this._listView.Size = new Size(152, 156);

@@ -269,6 +269,61 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         }
     }
     /// <summary>
+    /// Root-level twin of MoveUp(TreeNode): moves the selected node one place up among the
+    /// tree's own top-level nodes.
+    /// </summary>
+    internal void MoveUp()
+    {
+        TreeNode selectedNode = SelectedNode;
+        if (null == selectedNode) return;
+        int currentIndex = selectedNode.Index;
+        // すでに先頭のノードの場合
+        if (currentIndex == 0) return;
+        currentIndex--;
+        try
+        {
+            this.bMenu = true;
+            BeginUpdate();
+            this.Nodes.Remove(selectedNode);
+            this.Nodes.Insert(currentIndex, selectedNode);
+            SelectedNode = selectedNode;
+            selectedNode.EnsureVisible();
+        }
+        finally
+        {
+            this.bMenu = false;
+            EndUpdate();
+        }
+    }
+
+    /// <summary>
+    /// Root-level twin of MoveDown(TreeNode): moves the selected node one place down among the
+    /// tree's own top-level nodes.
+    /// </summary>
+    internal void MoveDown()
+    {
+        TreeNode selectedNode = SelectedNode;
+        if (null == selectedNode) return;
+        int currentIndex = selectedNode.Index;
+        // すでに末尾のノードの場合
+        if (this.Nodes.Count - 1 == currentIndex) return;
+        currentIndex++;
+        try
+        {
+            this.bMenu = true;
+            BeginUpdate();
+            this.Nodes.Remove(selectedNode);
+            this.Nodes.Insert(currentIndex, selectedNode);
+            SelectedNode = selectedNode;
+            selectedNode.EnsureVisible();
+        }
+        finally
+        {
+            this.bMenu = false;
+            EndUpdate();
+        }
+    }
+    /// <summary>
     /// With dialog true the user confirms first; Cancel returns false and leaves both tree and
     /// table untouched. Otherwise the node leaves the tree and its row is removed from its table.
     /// </summary>
@@ -488,7 +543,8 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
             {
                 e.CancelEdit = true;
             }
-            for (int i = 0; i < this.headNodes.Length; i++)
+            // A tree whose host never called SetNodes has no head nodes.
+            for (int i = 0; null != this.headNodes && i < this.headNodes.Length; i++)
             {
                 if (e.Node == this.headNodes[i])
                 {

@@ -75,20 +75,20 @@ public sealed class DateFormatForm : BaseForm4
         this.panel1.SuspendLayout();
         this.SuspendLayout();
         // 
-        // btnOk
+        // wt
         // 
-        this.btnOk.Location = new System.Drawing.Point(204, 196);
-        this.btnOk.TabIndex = 7;
+        this.wt.Location = new System.Drawing.Point(204, 196);
+        this.wt.TabIndex = 7;
         // 
-        // btnCancel
+        // wu
         // 
-        this.btnCancel.Location = new System.Drawing.Point(8, 196);
-        this.btnCancel.TabIndex = 6;
+        this.wu.Location = new System.Drawing.Point(8, 196);
+        this.wu.TabIndex = 6;
         // 
-        // label_Hanrei
+        // wv
         // 
-        this.label_Hanrei.Location = new System.Drawing.Point(4, 188);
-        this.label_Hanrei.TabIndex = 5;
+        this.wv.Location = new System.Drawing.Point(4, 188);
+        this.wv.TabIndex = 5;
         // 
         // label1
         // 
@@ -166,9 +166,9 @@ public sealed class DateFormatForm : BaseForm4
         this.Controls.Add(this.label1);
         this.Name = "DateFormatForm";
         this.Text = "年月日フォーマット";
-        this.Controls.SetChildIndex(this.btnCancel, 0);
-        this.Controls.SetChildIndex(this.btnOk, 0);
-        this.Controls.SetChildIndex(this.label_Hanrei, 0);
+        this.Controls.SetChildIndex(this.wu, 0);
+        this.Controls.SetChildIndex(this.wt, 0);
+        this.Controls.SetChildIndex(this.wv, 0);
         this.Controls.SetChildIndex(this.label1, 0);
         this.Controls.SetChildIndex(this.tb_Style, 0);
         this.Controls.SetChildIndex(this.groupBox1, 0);
@@ -287,14 +287,14 @@ public sealed class DateFormatForm : BaseForm4
             // pattern DateTime rejects throws and is handled below.
             string text = this._DateTimePicker.Value.ToString(format);
             this.lbl_Result.Text = text;
-            this.btnCancel.Enabled = true;
+            this.wu.Enabled = true;
         }
         catch
         {
-            // Any failure keeps the previous preview text and disables btnCancel until a pattern
+            // Any failure keeps the previous preview text and disables wu until a pattern
             // renders again.
             ErrorReporter.gba(this, "不正なフォーマット書式です");
-            this.btnCancel.Enabled = false;
+            this.wu.Enabled = false;
         }
     }
 }

@@ -60,18 +60,18 @@ internal sealed class DateRangeDialog : InputDialog
         this.sourceSelector.SetDataSide(ViewMode.Comparison);
         // Written only by AmountBox_Validated.
         this.differenceBox.ReadOnly = true;
-        this.uu(new EventHandler(this.OnComparisonTableChanged));
-        this.uw(new EventHandler(this.OnLookupTableChanged));
-        this.uy(new EventHandler(this.OnSourceTableChanged));
+        this.AddFirstTableChangedHandler(new EventHandler(this.OnComparisonTableChanged));
+        this.AddSecondTableChangedHandler(new EventHandler(this.OnLookupTableChanged));
+        this.AddThirdTableChangedHandler(new EventHandler(this.OnSourceTableChanged));
         // The difference is recomputed whenever focus leaves either amount box.
         this.minAmountBox.Validated += new EventHandler(this.AmountBox_Validated);
         this.maxAmountBox.Validated += new EventHandler(this.AmountBox_Validated);
-        this.minAmountBox.xz(default(decimal));
-        this.minAmountBox.xy(9999999);
-        this.maxAmountBox.xz(default(decimal));
-        this.maxAmountBox.xy(9999999);
-        this.differenceBox.xz(-9999999);
-        this.differenceBox.xy(9999999);
+        this.minAmountBox.SetMinimum(default(decimal));
+        this.minAmountBox.SetMaximum(9999999);
+        this.maxAmountBox.SetMinimum(default(decimal));
+        this.maxAmountBox.SetMaximum(9999999);
+        this.differenceBox.SetMinimum(-9999999);
+        this.differenceBox.SetMaximum(9999999);
         this.differenceBox.TabStop = false;
         this.toolButton.TabStop = false;
     }
@@ -250,13 +250,13 @@ internal sealed class DateRangeDialog : InputDialog
     }
     internal string GetLookupValue()
     {
-        this.lookupValue = this.lookupBox.hdr();
+        this.lookupValue = this.lookupBox.GetSelectedKey();
         return this.lookupValue;
     }
     internal void SetLookupValue(string value)
     {
         this.lookupValue = value;
-        this.lookupBox.ejn(this.lookupValue);
+        this.lookupBox.SetSelectedKey(this.lookupValue);
     }
     internal string GetComboValue()
     {
@@ -282,33 +282,33 @@ internal sealed class DateRangeDialog : InputDialog
     {
         // An empty box reads as 0.
         this.minAmount = default(decimal);
-        decimal? value = this.minAmountBox.gej();
+        decimal? value = this.minAmountBox.GetValue();
         if (value.HasValue)
         {
-            this.minAmount = this.minAmountBox.gej().Value;
+            this.minAmount = this.minAmountBox.GetValue().Value;
         }
         return this.minAmount;
     }
     internal void SetMinAmount(decimal value)
     {
         this.minAmount = value;
-        this.minAmountBox.xy(new decimal?(this.minAmount));
+        this.minAmountBox.SetValue(new decimal?(this.minAmount));
     }
     internal decimal GetMaxAmount()
     {
         // An empty box reads as 0.
         this.maxAmount = default(decimal);
-        decimal? value = this.maxAmountBox.gej();
+        decimal? value = this.maxAmountBox.GetValue();
         if (value.HasValue)
         {
-            this.maxAmount = this.maxAmountBox.gej().Value;
+            this.maxAmount = this.maxAmountBox.GetValue().Value;
         }
         return this.maxAmount;
     }
     internal void SetMaxAmount(decimal value)
     {
         this.maxAmount = value;
-        this.maxAmountBox.xy(new decimal?(this.maxAmount));
+        this.maxAmountBox.SetValue(new decimal?(this.maxAmount));
     }
     internal string GetNoteOne()
     {
@@ -362,8 +362,8 @@ internal sealed class DateRangeDialog : InputDialog
         // Exceptions in these handlers are reported rather than thrown out of the event.
         try
         {
-            this.lookupBox.ejo(this.uv());
-            this.sourceSelector.SetComparisonTable(this.uv());
+            this.lookupBox.SetEditTable(this.SummaryTable());
+            this.sourceSelector.SetComparisonTable(this.SummaryTable());
         }
         catch (Exception ex)
         {
@@ -374,7 +374,7 @@ internal sealed class DateRangeDialog : InputDialog
     {
         try
         {
-            this.lookupBox.ejn(this.uw());
+            this.lookupBox.SetDataSource(this.DetailTable());
         }
         catch (Exception ex)
         {
@@ -385,7 +385,7 @@ internal sealed class DateRangeDialog : InputDialog
     {
         try
         {
-            this.sourceSelector.SetSourceTable(this.ux());
+            this.sourceSelector.SetSourceTable(this.LookupTable());
         }
         catch (Exception ex)
         {
@@ -403,22 +403,22 @@ internal sealed class DateRangeDialog : InputDialog
         {
             decimal min = default(decimal);
             decimal max = default(decimal);
-            decimal? value = this.minAmountBox.gej();
+            decimal? value = this.minAmountBox.GetValue();
             if (value.HasValue)
             {
-                min = this.minAmountBox.gej().Value;
+                min = this.minAmountBox.GetValue().Value;
             }
-            value = this.maxAmountBox.gej();
+            value = this.maxAmountBox.GetValue();
             if (value.HasValue)
             {
-                max = this.maxAmountBox.gej().Value;
+                max = this.maxAmountBox.GetValue().Value;
             }
             difference = max - min;
         }
         catch
         {
         }
-        this.differenceBox.xy(new decimal?(difference));
+        this.differenceBox.SetValue(new decimal?(difference));
     }
     protected override void Dispose(bool disposing)
     {
@@ -466,7 +466,7 @@ internal sealed class DateRangeDialog : InputDialog
         this.IconPanel.TabIndex = 0;
         this.TitleLabel.Size = new System.Drawing.Size(378, 23);
         this.TitleLabel.TabIndex = 1;
-        this.footerNoteBox.agi(StringTable.agv(-76190047));
+        this.footerNoteBox.SetLabel(StringTable.agv(-76190047));
         this.footerNoteBox.Location = new System.Drawing.Point(8, 405);
         this.footerNoteBox.Name = StringTable.agv(-76190070);
         this.footerNoteBox.Size = new System.Drawing.Size(411, 43);
@@ -518,8 +518,8 @@ internal sealed class DateRangeDialog : InputDialog
         this.sourceSelector.Name = StringTable.agv(-76189707);
         this.sourceSelector.Size = new System.Drawing.Size(412, 28);
         this.sourceSelector.TabIndex = 9;
-        this.lookupBox.ejn(string.Empty);
-        this.lookupBox.ejn((DataTable)null);
+        this.lookupBox.SetSelectedKey(string.Empty);
+        this.lookupBox.SetDataSource((DataTable)null);
         this.lookupBox.Location = new System.Drawing.Point(8, 128);
         this.lookupBox.Name = StringTable.agv(-76189738);
         this.lookupBox.Size = new System.Drawing.Size(412, 28);
@@ -532,34 +532,34 @@ internal sealed class DateRangeDialog : InputDialog
         this.minAmountLabel.TextAlign = ContentAlignment.MiddleLeft;
         this.minAmountBox.ImeMode = ImeMode.Disable;
         this.minAmountBox.Location = new System.Drawing.Point(8, 236);
-        this.minAmountBox.xy(new decimal(new int[] { 9999999, 0, 0, 0 }));
-        this.minAmountBox.xz(new decimal(new int[] { 0, 0, 0, 0 }));
+        this.minAmountBox.SetMaximum(new decimal(new int[] { 9999999, 0, 0, 0 }));
+        this.minAmountBox.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
         this.minAmountBox.Name = StringTable.agv(-76189802);
         this.minAmountBox.Size = new System.Drawing.Size(120, 19);
         this.minAmountBox.TabIndex = 11;
         this.minAmountBox.TextAlign = HorizontalAlignment.Right;
-        this.minAmountBox.xy(true);
-        this.minAmountBox.xz(true);
+        this.minAmountBox.SetEnabled(true);
+        this.minAmountBox.SetFillZero(true);
         this.maxAmountBox.ImeMode = ImeMode.Disable;
         this.maxAmountBox.Location = new System.Drawing.Point(136, 237);
-        this.maxAmountBox.xy(new decimal(new int[] { 9999999, 0, 0, 0 }));
-        this.maxAmountBox.xz(new decimal(new int[] { 0, 0, 0, 0 }));
+        this.maxAmountBox.SetMaximum(new decimal(new int[] { 9999999, 0, 0, 0 }));
+        this.maxAmountBox.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
         this.maxAmountBox.Name = StringTable.agv(-76189846);
         this.maxAmountBox.Size = new System.Drawing.Size(120, 19);
         this.maxAmountBox.TabIndex = 13;
         this.maxAmountBox.TextAlign = HorizontalAlignment.Right;
-        this.maxAmountBox.xy(true);
-        this.maxAmountBox.xz(true);
+        this.maxAmountBox.SetEnabled(true);
+        this.maxAmountBox.SetFillZero(true);
         this.differenceBox.ImeMode = ImeMode.Disable;
         this.differenceBox.Location = new System.Drawing.Point(264, 237);
-        this.differenceBox.xy(new decimal(new int[] { 9999999, 0, 0, 0 }));
-        this.differenceBox.xz(new decimal(new int[] { 0, 0, 0, 0 }));
+        this.differenceBox.SetMaximum(new decimal(new int[] { 9999999, 0, 0, 0 }));
+        this.differenceBox.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
         this.differenceBox.Name = StringTable.agv(-76189825);
         this.differenceBox.Size = new System.Drawing.Size(120, 19);
         this.differenceBox.TabIndex = 15;
         this.differenceBox.TextAlign = HorizontalAlignment.Right;
-        this.differenceBox.xy(true);
-        this.differenceBox.xz(true);
+        this.differenceBox.SetEnabled(true);
+        this.differenceBox.SetFillZero(true);
         this.maxAmountLabel.Location = new System.Drawing.Point(136, 213);
         this.maxAmountLabel.Name = StringTable.agv(-76189876);
         this.maxAmountLabel.Size = new System.Drawing.Size(120, 24);
@@ -572,17 +572,17 @@ internal sealed class DateRangeDialog : InputDialog
         this.differenceLabel.TabIndex = 14;
         this.differenceLabel.Text = StringTable.agv(-76189893);
         this.differenceLabel.TextAlign = ContentAlignment.MiddleLeft;
-        this.noteOneBox.agi(StringTable.agv(-76189952));
+        this.noteOneBox.SetLabel(StringTable.agv(-76189952));
         this.noteOneBox.Location = new System.Drawing.Point(8, 261);
         this.noteOneBox.Name = StringTable.agv(-76189461);
         this.noteOneBox.Size = new System.Drawing.Size(411, 43);
         this.noteOneBox.TabIndex = 17;
-        this.noteTwoBox.agi(StringTable.agv(-76189450));
+        this.noteTwoBox.SetLabel(StringTable.agv(-76189450));
         this.noteTwoBox.Location = new System.Drawing.Point(8, 309);
         this.noteTwoBox.Name = StringTable.agv(-76189475);
         this.noteTwoBox.Size = new System.Drawing.Size(411, 43);
         this.noteTwoBox.TabIndex = 18;
-        this.noteThreeBox.agi(StringTable.agv(-76189530));
+        this.noteThreeBox.SetLabel(StringTable.agv(-76189530));
         this.noteThreeBox.Location = new System.Drawing.Point(8, 357);
         this.noteThreeBox.Name = StringTable.agv(-76189555);
         this.noteThreeBox.Size = new System.Drawing.Size(411, 43);

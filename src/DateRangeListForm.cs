@@ -257,7 +257,7 @@ public sealed class DateRangeListForm : BaseForm4
 
             // 一覧データ読込み
             DataTable dt;
-            dt = ReportBuilder.BuildRangeSummary(this.uv(), this.uw(), this.ux(),
+            dt = ReportBuilder.BuildRangeSummary(this.SummaryTable(), this.DetailTable(), this.LookupTable(),
                 this.startDatePicker.Value, this.endDatePicker.Value, string.Empty, string.Empty, string.Empty,
                 string.Empty, string.Empty);
 
@@ -284,7 +284,7 @@ public sealed class DateRangeListForm : BaseForm4
 
                 // 一覧に行を追加します。
                 ListViewItem item =
-                    this.listView.xk(false, new string[]{column1,
+                    this.listView.AddItem(false, new string[]{column1,
                     column2, column3, column4, column5, column6, column7, column8,
                     column9, column10, column11, column12, column13});
                 // The source row stays on the item.
@@ -305,7 +305,7 @@ public sealed class DateRangeListForm : BaseForm4
     /// チェックした項目を確認して出力します。
     /// </summary>
     /// <returns></returns>
-    protected override bool ValidateSelection()
+    protected override bool wx()
     {
         // チェックした項目がなければ通知します。
         if (this.listView.CheckedItems.Count == 0)

@@ -652,5 +652,21 @@ internal sealed class FindReplaceForm : Form
         internal Notifier()
         {
         }
+
+        /// <summary>
+        /// 検索文字列なし、見つからない等の注意を表示する
+        /// </summary>
+        internal void fag(string message)
+        {
+            ErrorReporter.gba(message);
+        }
+
+        /// <summary>
+        /// 例外を表示する
+        /// </summary>
+        internal void faf(Exception ex)
+        {
+            ErrorReporter.gay((IWin32Window)null, ex);
+        }
     }
 }

@@ -382,7 +382,7 @@ public sealed class CheckableContextMenu : ContextMenuStrip
 		this.menuItemSelectAll.Image = this.menuImageList.Images["g01_menu_16_make.png"];
 		this.menuItemNotSelectAll.Image = this.menuImageList.Images["g01_user.png"];
 
-		this.Opening += new CancelEventHandler(this.OnOpening);
+		this.Opening += new System.ComponentModel.CancelEventHandler(this.OnOpening);
 		this.menuItemSelectAll.Click += new EventHandler(this.OnCheckAllClick);
 		this.menuItemNotSelectAll.Click += new EventHandler(this.OnUncheckAllClick);
 	}

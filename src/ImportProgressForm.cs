@@ -83,7 +83,7 @@ public sealed class ImportProgressForm : ProgressForm {
         try {
 
             // 初期化
-            if (this.ux() == null) {
+            if (this.LookupTable() == null) {
                 // The form closes without importing when either the target table or the import
                 // data is missing.
                 this.Close();
@@ -126,7 +126,7 @@ public sealed class ImportProgressForm : ProgressForm {
             this.importRows();
 
         } catch (Exception ex) {
-            // Rows added before the failure stay in ux(); nothing is rolled back.
+            // Rows added before the failure stay in LookupTable(); nothing is rolled back.
             ErrorReporter.gay(this, ex);
             this.Close();
 
@@ -149,10 +149,10 @@ public sealed class ImportProgressForm : ProgressForm {
         int numberI = 0;
 
         // 1件以上ある場合
-        if (0 < this.ux().Rows.Count) {
+        if (0 < this.LookupTable().Rows.Count) {
 
             // データビュー構築
-            DataView dataJ = new DataView(this.ux());
+            DataView dataJ = new DataView(this.LookupTable());
             // Single quotes are doubled for the RowFilter literal, so O'Neil becomes O''Neil. A
             // null value concatenates as empty, giving a filter of = ''.
             string filterS = (this.groupValueS == null) ? null : this.groupValueS.Replace("'", "''");
@@ -179,8 +179,8 @@ public sealed class ImportProgressForm : ProgressForm {
             string valueS = dr[StringTable.agv(-76195679)].ToString();
 
             // データ行追加
-            string idS = ErrorReporter.gay(this.ux(), ColumnNames.fyx);
-            DataRow row = this.ux().NewRow();
+            string idS = ErrorReporter.gay(this.LookupTable(), ColumnNames.fyx);
+            DataRow row = this.LookupTable().NewRow();
             row[ColumnNames.fyx] = idS;
             row[ColumnNames.fyy] = nameS;
             row[ColumnNames.fzf] = valueS;
@@ -192,7 +192,7 @@ public sealed class ImportProgressForm : ProgressForm {
             row[ColumnNames.fze] = this.groupValueS;
             row[ColumnNames.fyz] = numberI;
             // Each row is added immediately, so an exception leaves the earlier rows in the table.
-            this.ux().Rows.Add(row);
+            this.LookupTable().Rows.Add(row);
 
             // プログレス情報更新
             if (this.GetProgressBar().Value < this.GetProgressBar().Maximum) {

@@ -28,14 +28,14 @@ public class InputDialog : BaseForm2
         Color footerStartColor = Color.FromArgb(234, 240, 242);
         Color footerEndColor = Color.FromArgb(255, 255, 255);
         Color footerBorderColor = Color.LightSlateGray;
-        this.HeaderPanel.dtc(headerBorderColor);
-        this.HeaderPanel.dtd(Color.White);
-        this.HeaderPanel.dta(headerStartColor);
-        this.HeaderPanel.dtb(headerEndColor);
-        this.FooterPanel.dtc(footerBorderColor);
-        this.FooterPanel.dtd(Color.White);
-        this.FooterPanel.dta(footerStartColor);
-        this.FooterPanel.dtb(footerEndColor);
+        this.HeaderPanel.SetBorderColor(headerBorderColor);
+        this.HeaderPanel.SetBottomColor(Color.White);
+        this.HeaderPanel.SetFillColor(headerStartColor);
+        this.HeaderPanel.SetTopColor(headerEndColor);
+        this.FooterPanel.SetBorderColor(footerBorderColor);
+        this.FooterPanel.SetBottomColor(Color.White);
+        this.FooterPanel.SetFillColor(footerStartColor);
+        this.FooterPanel.SetTopColor(footerEndColor);
         this.TitleLabel.ForeColor = Color.FromArgb(40, 64, 81);
     }
     protected internal string GetCaption()

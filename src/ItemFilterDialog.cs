@@ -51,7 +51,7 @@ public sealed class ItemFilterDialog : BaseListForm {
     /// 絞込値をセットする。
     /// </summary>
     internal void SetFilterValue(string value) {
-        // This must be set before LoadItems runs. Changing it afterwards does not reload the list
+        // This must be set before cmt runs. Changing it afterwards does not reload the list
         // here.
         this.wordMovementOkS = value;
     }
@@ -70,22 +70,22 @@ public sealed class ItemFilterDialog : BaseListForm {
     #region 選択画面更新メソッド
 
     /// <summary>
-    /// The base load runs first. If uv() or ux() is null, the method returns before clearing, so
+    /// The base load runs first. If SummaryTable() or LookupTable() is null, the method returns before clearing, so
     /// the list keeps its old items.
     /// </summary>
-    protected override void LoadItems() {
-        base.LoadItems();
+    protected override void cmt() {
+        base.cmt();
 
         // 初期化
-        if (this.uv() == null) {
+        if (this.SummaryTable() == null) {
             return;
         }
-        if (this.ux() == null) {
+        if (this.LookupTable() == null) {
             return;
         }
 
         // データテーブル構築
-        DataTable dataI = ReportBuilder.BuildCodeTable(this.uv(), this.ux(), this.wordMovementOkS);
+        DataTable dataI = ReportBuilder.BuildCodeTable(this.SummaryTable(), this.LookupTable(), this.wordMovementOkS);
 
         try {
 
@@ -98,8 +98,8 @@ public sealed class ItemFilterDialog : BaseListForm {
                 string musicS = dr[StringTable.agv(-76191172)].ToString();
 
                 // リストビュー更新
-                ListViewItem li = this.cmr.xk(false, new string[] { musicS });
-                // The row is kept in Tag, because CommitSelection reads a different column from
+                ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
+                // The row is kept in Tag, because wx reads a different column from
                 // the one displayed.
                 li.Tag = dr;
             }
@@ -117,7 +117,7 @@ public sealed class ItemFilterDialog : BaseListForm {
     /// <summary>
     /// 選択処理
     /// </summary>
-    protected override bool CommitSelection() {
+    protected override bool wx() {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {

@@ -75,12 +75,12 @@ public sealed class ItemListForm : BaseListForm
         base.cmt();
 
         // Without a source table the method returns before the list is touched.
-        if (ux() == null)
+        if (LookupTable() == null)
         {
             return;
         }
 
-        DataTable resultTable = ReportBuilder.GetDistinctCodes(ux(), _targetTableName);
+        DataTable resultTable = ReportBuilder.GetDistinctCodes(LookupTable(), _targetTableName);
 
         try
         {
@@ -94,7 +94,7 @@ public sealed class ItemListForm : BaseListForm
 
                 string name = selectedRow[StringTable.agv(-76195679)].ToString();
 
-                ListViewItem item = cmr.xk(false, new[] { name });
+                ListViewItem item = cmr.AddItem(false, new[] { name });
                 // The row is kept on the item so wx can read the name back from it.
                 item.Tag = selectedRow;
             }

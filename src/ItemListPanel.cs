@@ -120,7 +120,7 @@ internal sealed class ItemListPanel : UserControl
         this.listview.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
         this.listview.HideSelection = false;
         this.listview.Location = new System.Drawing.Point(0, 0);
-        this.listview.SetItemWidth(70);
+        this.listview.SetMinimumColumnWidth(70);
         this.listview.MultiSelect = false;
         this.listview.Name = "listview";
         this.listview.Size = new System.Drawing.Size(150, 110);
@@ -217,8 +217,8 @@ internal sealed class ItemListPanel : UserControl
         titleBackColor = color;
         // The gradient is derived from the same color, so one call keeps the header's two colors
         // matched.
-        title.SetGradientColor(ColorPalette.Brighten(titleBackColor));
-        title.SetBaseColor(color);
+        title.SetGradientTopColor(ColorPalette.Brighten(titleBackColor));
+        title.SetGradientBottomColor(color);
     }
 
     /// <summary>

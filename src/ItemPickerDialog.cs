@@ -84,7 +84,7 @@ public sealed class ItemPickerDialog : BaseListForm {
     /// 選択された値をゲットする。
     /// </summary>
     internal string GetSelectedValue() {
-        // This is null until CommitSelection succeeds, and it keeps the previous value when
+        // This is null until wx succeeds, and it keeps the previous value when
         // nothing is selected.
         return this.wordNumberS;
     }
@@ -93,22 +93,22 @@ public sealed class ItemPickerDialog : BaseListForm {
     #region 選択画面更新メソッド
 
     /// <summary>
-    /// The base load runs first. If uv() or uw() is null, the method returns before clearing, so
+    /// The base load runs first. If SummaryTable() or DetailTable() is null, the method returns before clearing, so
     /// the list keeps its old items.
     /// </summary>
-    protected override void LoadItems() {
-        base.LoadItems();
+    protected override void cmt() {
+        base.cmt();
 
         // 初期化
-        if (this.uv() == null) {
+        if (this.SummaryTable() == null) {
             return;
         }
-        if (this.uw() == null) {
+        if (this.DetailTable() == null) {
             return;
         }
 
         // データテーブル構築
-        DataTable dataI = ReportBuilder.BuildTopTable(this.uv(), this.uw());
+        DataTable dataI = ReportBuilder.BuildTopTable(this.SummaryTable(), this.DetailTable());
 
         try {
 
@@ -121,8 +121,8 @@ public sealed class ItemPickerDialog : BaseListForm {
                 string musicS = dr[StringTable.agv(-76191138)].ToString();
 
                 // リストビュー更新
-                ListViewItem li = this.cmr.xk(false, new string[] { musicS });
-                // The whole DataRow is kept in Tag, because CommitSelection reads a different
+                ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
+                // The whole DataRow is kept in Tag, because wx reads a different
                 // column from the one shown.
                 li.Tag = dr;
             }
@@ -140,7 +140,7 @@ public sealed class ItemPickerDialog : BaseListForm {
     /// <summary>
     /// 選択処理
     /// </summary>
-    protected override bool CommitSelection() {
+    protected override bool wx() {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {

@@ -130,10 +130,10 @@ public sealed class LedgerOverviewControl : UserControl {
         monthList.SmallImageList = amountImages;
         detailList.SmallImageList = amountImages;
         summaryList.SmallImageList = amountImages;
-        reportList.xk(new FilterEventHandler(ReportList_ItemSelected));
+        reportList.AddItemActivated(new FilterEventHandler(ReportList_ItemSelected));
         toolTip.SetToolTip(reportsHeader.GetTitleLabel(), StringTable.agv(-76193214));
         toolTip.SetToolTip(reportList, StringTable.agv(-76193214));
-        reportMenu.Opening += new CancelEventHandler(ReportMenu_Opening);
+        reportMenu.Opening += new System.ComponentModel.CancelEventHandler(ReportMenu_Opening);
         openReportMenuItem.Click += new EventHandler(OpenReportMenuItem_Click);
         reportList.ContextMenuStrip = reportMenu;
         openReportMenuItem.Image = menuImages.Images[StringTable.agv(-76193251)];
@@ -789,34 +789,34 @@ public sealed class LedgerOverviewControl : UserControl {
         ListViewGroup filterGroup = reportList.Groups.Add(StringTable.agv(-76191984), StringTable.agv(-76191513));
         ListViewGroup chartGroup = reportList.Groups.Add(StringTable.agv(-76191494), StringTable.agv(-76191541));
         ListViewGroup breakdownGroup = reportList.Groups.Add(StringTable.agv(-76191522), StringTable.agv(-76191534));
-        ListViewItem categoryItem = reportList.xk(false, new string[] { StringTable.agv(-76191577), StringTable.agv(-76191562) });
+        ListViewItem categoryItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191577), StringTable.agv(-76191562) });
         categoryItem.ImageKey = StringTable.agv(-76192945);
         categoryItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
-        ListViewItem dateItem = reportList.xk(false, new string[] { StringTable.agv(-76191591), StringTable.agv(-76191642) });
+        ListViewItem dateItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191591), StringTable.agv(-76191642) });
         dateItem.ImageKey = StringTable.agv(-76192977);
         dateItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
-        ListViewItem yearlyItem = reportList.xk(false, new string[] { StringTable.agv(-76191673), StringTable.agv(-76191658) });
+        ListViewItem yearlyItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191673), StringTable.agv(-76191658) });
         yearlyItem.ImageKey = StringTable.agv(-76192899);
         yearlyItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
         categoryItem.Group = overviewGroup;
         dateItem.Group = overviewGroup;
         yearlyItem.Group = overviewGroup;
-        ListViewItem filterItem = reportList.xk(false, new string[] { StringTable.agv(-76191687), StringTable.agv(-76191736) });
+        ListViewItem filterItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191687), StringTable.agv(-76191736) });
         filterItem.ImageKey = StringTable.agv(-76192959);
         filterItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
         filterItem.Group = filterGroup;
-        ListViewItem reportItem = reportList.xk(false, new string[] { StringTable.agv(-76191253), StringTable.agv(-76191238) });
+        ListViewItem reportItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191253), StringTable.agv(-76191238) });
         reportItem.ImageKey = StringTable.agv(-76192535);
         reportItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
         reportItem.Group = filterGroup;
-        ListViewItem chartItem = reportList.xk(false, new string[] { StringTable.agv(-76191267), StringTable.agv(-76191316) });
+        ListViewItem chartItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191267), StringTable.agv(-76191316) });
         chartItem.ImageKey = StringTable.agv(-76193023);
         chartItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
         chartItem.Group = chartGroup;
-        ListViewItem treeItem = reportList.xk(false, new string[] { StringTable.agv(-76191345), StringTable.agv(-76191342) });
+        ListViewItem treeItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191345), StringTable.agv(-76191342) });
         treeItem.ImageKey = StringTable.agv(-76192990);
         treeItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
-        ListViewItem bucketItem = reportList.xk(false, new string[] { StringTable.agv(-76191413), StringTable.agv(-76191408) });
+        ListViewItem bucketItem = reportList.AddItem(false, new string[] { StringTable.agv(-76191413), StringTable.agv(-76191408) });
         bucketItem.ImageKey = StringTable.agv(-76192974);
         bucketItem.SubItems[1].ForeColor = System.Drawing.Color.DimGray;
         // Both breakdown tiles share one group; the chart tile is alone in its group.
@@ -911,7 +911,7 @@ public sealed class LedgerOverviewControl : UserControl {
     /// </summary>
     private ListViewItem AddAmountItem(ItemListView list, string text, decimal amount, bool hasEntries) {
         string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-        ListViewItem item = list.xk(false, new string[] { text, amountText });
+        ListViewItem item = list.AddItem(false, new string[] { text, amountText });
         string imageKey = StringTable.agv(-76192843);
         if (hasEntries) {
             imageKey = StringTable.agv(-76192851);
@@ -930,7 +930,7 @@ public sealed class LedgerOverviewControl : UserControl {
             string name = row[StringTable.agv(-76191138)].ToString();
             decimal amount = Convert.ToDecimal(row[StringTable.agv(-76191151)]);
             string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-            ListViewItem item = detailList.xk(false, new string[] { name, amountText });
+            ListViewItem item = detailList.AddItem(false, new string[] { name, amountText });
             // There is no has-entries flag here, so a zero row gets the key that AddAmountItem
             // gives to a zero with entries.
             string imageKey = StringTable.agv(-76192851);
@@ -948,14 +948,14 @@ public sealed class LedgerOverviewControl : UserControl {
     private void AddGroup(DataTable table, string title, string imageKey) {
         // The subtotal item is created before the rows so it sits above them; its amount is known
         // only after the loop.
-        ListViewItem totalItem = summaryList.xk(false, new string[] { title, string.Empty });
+        ListViewItem totalItem = summaryList.AddItem(false, new string[] { title, string.Empty });
         decimal total = 0m;
         for (int i = 0; i < table.Rows.Count; i++) {
             DataRow row = table.Rows[i];
             string name = row[StringTable.agv(-76191172)].ToString();
             decimal amount = Convert.ToDecimal(row[StringTable.agv(-76191151)]);
             string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-            ListViewItem item = summaryList.xk(false, new string[] { name, amountText });
+            ListViewItem item = summaryList.AddItem(false, new string[] { name, amountText });
             string itemImageKey = StringTable.agv(-76192851);
             if (0m < amount) {
                 itemImageKey = StringTable.agv(-76192810);
@@ -968,7 +968,7 @@ public sealed class LedgerOverviewControl : UserControl {
         }
         // Unlike the rows, the subtotal is formatted without the appended suffix.
         string totalText = total.ToString(NumberFormats.bni);
-        summaryList.xk(totalItem, new string[] { title, totalText });
+        summaryList.SetItemTexts(totalItem, new string[] { title, totalText });
         totalItem.ImageKey = imageKey;
         System.Drawing.Font font = totalItem.Font;
         // The bold font is built from the item's current font, so only the style changes.
@@ -1018,68 +1018,68 @@ public sealed class LedgerOverviewControl : UserControl {
         string imageKey = item.ImageKey;
         if (imageKey == StringTable.agv(-76192945)) {
             using (MainForm form = new MainForm()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetCurrentSource(viewMode);
-                form.wr(categoryDialogFlag);
+                form.Confirmed(categoryDialogFlag);
                 form.ShowDialog(this);
-                categoryDialogFlag = form.wr();
+                categoryDialogFlag = form.Confirmed();
             }
         } else if (imageKey == StringTable.agv(-76192977)) {
             using (MainForm4 form = new MainForm4()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetContext(viewMode);
-                form.wr(dateDialogFlag);
+                form.Confirmed(dateDialogFlag);
                 form.ShowDialog(this);
-                dateDialogFlag = form.wr();
+                dateDialogFlag = form.Confirmed();
             }
         } else if (imageKey == StringTable.agv(-76192899)) {
             using (YearlyReportForm form = new YearlyReportForm()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetReportFilter(viewMode);
-                form.wr(ledgerDialogFlag);
+                form.Confirmed(ledgerDialogFlag);
                 form.ShowDialog(this);
-                ledgerDialogFlag = form.wr();
+                ledgerDialogFlag = form.Confirmed();
             }
         } else if (imageKey == StringTable.agv(-76192959)) {
             using (FilterDialog form = new FilterDialog()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
-                form.rs(viewMode);
-                form.rs(filterText);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
+                form.SetViewMode(viewMode);
+                form.SetSelectedColumns(filterText);
                 form.ShowDialog(this);
-                filterText = form.gdb();
+                filterText = form.SelectedColumns();
             }
         } else if (imageKey == StringTable.agv(-76192535)) {
             using (ReportForm form = new ReportForm()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetSelectedKeys(noteText);
-                form.uy(settingsTable);
+                form.AuxTable(settingsTable);
                 form.ShowDialog(this);
                 noteText = form.GetSelectedKeys();
             }
         } else if (imageKey == StringTable.agv(-76193023)) {
             // The chart dialog returns nothing, so no setting or table is read back from it.
             using (ChartDialog form = new ChartDialog()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
-                form.ud(viewMode);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
+                form.Selection(viewMode);
                 form.ShowDialog(this);
             }
         } else if (imageKey == StringTable.agv(-76192990)) {
             using (TreeSelectionForm form = new TreeSelectionForm()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetSelectedIndex(selectedYear);
                 form.SetLowerBound(reportName);
                 form.SetMiddleBound(reportPrefix);
@@ -1104,9 +1104,9 @@ public sealed class LedgerOverviewControl : UserControl {
             }
         } else if (imageKey == StringTable.agv(-76192974)) {
             using (BucketReportForm form = new BucketReportForm()) {
-                form.uv(dataTable);
-                form.uw(detailTable);
-                form.ux(summaryTable);
+                form.SummaryTable(dataTable);
+                form.DetailTable(detailTable);
+                form.LookupTable(summaryTable);
                 form.SetSource(viewMode);
                 form.SetMode(monthFilter);
                 form.SetThreshold1(accountFilter);

@@ -304,7 +304,7 @@ internal sealed class LicenseRegistry
                     object value2 = store.ReadValue(registryKey2, this.usageCountValueName);
                     string text3 = cipher.doz(value2.ToString());
                     num = Convert.ToInt32(text3);
-                    bool flag4 = num < 1 && NumberFormats.boo + 1 < num;
+                    bool flag4 = num < 1 || NumberFormats.boo + 1 < num;
                     if (flag4)
                     {
                         return TrialStatus.Tampered;

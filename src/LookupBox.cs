@@ -188,8 +188,8 @@ internal sealed partial class LookupBox : UserControl
             ItemPickerDialog form = new ItemPickerDialog();
             try
             {
-                form.SummaryTable = this.editTable;
-                form.DetailTable = this.dataSource;
+                form.SummaryTable(this.editTable);
+                form.DetailTable(this.dataSource);
 
                 DialogResult result = form.ShowDialog(this);
                 // Cancel leaves the selection untouched, and the finally blocks still dispose the
@@ -230,8 +230,8 @@ internal sealed partial class LookupBox : UserControl
             LookupEditDialog2 form = new LookupEditDialog2();
             try
             {
-                form.SummaryTable = this.editTable;
-                form.DetailTable = this.dataSource;
+                form.SummaryTable(this.editTable);
+                form.DetailTable(this.dataSource);
 
                 DialogResult result = form.ShowDialog(this);
                 if (DialogResult.Cancel == result)

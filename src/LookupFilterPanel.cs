@@ -28,8 +28,8 @@ public sealed class LookupFilterPanel : UserControl
         InitializeComponent();
         // Only these two boxes take the image list. Their items get a second constructor argument,
         // which the secondary items do not.
-        primaryBox.fhe(this.imageList);
-        tertiaryBox.fhe(this.imageList);
+        primaryBox.SetImageList(this.imageList);
+        tertiaryBox.SetImageList(this.imageList);
         AdjustSize();
         primaryBox.SelectedIndexChanged += new EventHandler(this.ComboBox_SelectedIndexChanged);
         secondaryBox.SelectedIndexChanged += new EventHandler(this.ComboBox_SelectedIndexChanged);
@@ -291,8 +291,8 @@ public sealed class LookupFilterPanel : UserControl
         // relies on this.
         ComboItem GlnDataItem = new ComboItem(string.Empty, StringTable.agv(-76192843));
         ComboItem HmjDataItem = new ComboItem(string.Empty, StringTable.agv(-76192843));
-        GlnDataItem.fkx(string.Empty);
-        HmjDataItem.fkx(string.Empty);
+        GlnDataItem.SetValue(string.Empty);
+        HmjDataItem.SetValue(string.Empty);
         primaryBox.Items.Add(GlnDataItem);
         tertiaryBox.Items.Add(HmjDataItem);
         for (int i = 0; i < primaryTable.Rows.Count; i++)
@@ -304,8 +304,8 @@ public sealed class LookupFilterPanel : UserControl
             // Each box gets its own item instance, built from the same row.
             ComboItem GlnDataItem1 = new ComboItem(hmj, kuraiki);
             ComboItem HmjDataItem1 = new ComboItem(hmj, kuraiki);
-            GlnDataItem1.fkx(gln);
-            HmjDataItem1.fkx(gln);
+            GlnDataItem1.SetValue(gln);
+            HmjDataItem1.SetValue(gln);
             primaryBox.Items.Add(GlnDataItem1);
             tertiaryBox.Items.Add(HmjDataItem1);
         }
@@ -319,7 +319,7 @@ public sealed class LookupFilterPanel : UserControl
             return;
         }
         ComboItem emptyItem = new ComboItem(string.Empty);
-        emptyItem.fkx(string.Empty);
+        emptyItem.SetValue(string.Empty);
         secondaryBox.Items.Add(emptyItem);
         for (int i = 0; i < secondaryTable.Rows.Count; i++)
         {
@@ -328,7 +328,7 @@ public sealed class LookupFilterPanel : UserControl
             string nnkmei = rdr[ColumnNames.fyy].ToString();
 
             ComboItem item = new ComboItem(nnkmei);
-            item.fkx(gln);
+            item.SetValue(gln);
             secondaryBox.Items.Add(item);
         }
     }
@@ -346,7 +346,7 @@ public sealed class LookupFilterPanel : UserControl
             for (int index = 0; index < combobox.Items.Count; index++)
             {
                 ComboItem GlnDataItem = (ComboItem)combobox.Items[index];
-                string gln = GlnDataItem.fky();
+                string gln = GlnDataItem.GetValue();
 
                 if (selected == gln)
                 {
@@ -375,7 +375,7 @@ public sealed class LookupFilterPanel : UserControl
         if (combobox.SelectedItem != null)
         {
             ComboItem item = (ComboItem)(combobox.SelectedItem);
-            empid = item.fky();
+            empid = item.GetValue();
         }
         return empid;
     }

@@ -55,15 +55,15 @@ public sealed class MainForm : BaseForm3
 		this.reportList.Dock = DockStyle.Fill;
 		this.transactionList.Dock = DockStyle.Fill;
 		
-		this.ctlSummary.SetTitle(StringTable.Get(-76192185));
-		this.ctlPrimary.SetTitle(StringTable.Get(-76191205));
-		this.ctlSecondary.SetTitle(StringTable.Get(-76191216));
-		this.ctlTertiary.SetTitle(StringTable.Get(-76190745));
+		this.ctlSummary.SetColumnTitle(StringTable.Get(-76192185));
+		this.ctlPrimary.SetColumnTitle(StringTable.Get(-76191205));
+		this.ctlSecondary.SetColumnTitle(StringTable.Get(-76191216));
+		this.ctlTertiary.SetColumnTitle(StringTable.Get(-76190745));
 		
-		this.ctlSummary.SetExportName(StringTable.Get(-76190726));
-		this.ctlPrimary.SetExportName(StringTable.Get(-76190774));
-		this.ctlSecondary.SetExportName(StringTable.Get(-76190756));
-		this.ctlTertiary.SetExportName(StringTable.Get(-76190801));
+		this.ctlSummary.SetDisplayColumn(StringTable.Get(-76190726));
+		this.ctlPrimary.SetDisplayColumn(StringTable.Get(-76190774));
+		this.ctlSecondary.SetDisplayColumn(StringTable.Get(-76190756));
+		this.ctlTertiary.SetDisplayColumn(StringTable.Get(-76190801));
 		
 		this.panelSEARCH.SetTopColor(System.Drawing.Color.White);
 		this.panelSEARCH.SetBottomColor(System.Drawing.Color.White);
@@ -351,7 +351,7 @@ public sealed class MainForm : BaseForm3
 	{
 		base.OnLoad(e);
 		
-		this.ctlYear.SetSpecificYear(this.LoadSpecificYear());
+		this.ctlYear.SetSpecificYear(this.Confirmed());
 	}
 	
 	/// <summary>
@@ -380,7 +380,7 @@ public sealed class MainForm : BaseForm3
 	/// </summary>
 	private void RefreshData()
 	{
-		if (this.GetSourceTable() == null)
+		if (this.SummaryTable() == null)
 		{
 			return;
 		}
@@ -391,24 +391,24 @@ public sealed class MainForm : BaseForm3
 			year = this.ctlYear.GetSelectedYear();
 		}
 		
-		DataTable dtSummary = ReportBuilder.BuildSummaryTable(this.GetSourceTable(), year, String.Empty, String.Empty, String.Empty);
-		DataTable dtPrimary = ReportBuilder.BuildPrimarySummaryTable(this.GetSourceTable(), year, String.Empty, String.Empty, String.Empty);
-		DataTable dtSecondary = ReportBuilder.BuildSecondarySummaryTable(this.GetSourceTable(), year, String.Empty, String.Empty, String.Empty);
-		DataTable dtTertiary = ReportBuilder.BuildTertiarySummaryTable(this.GetSourceTable(), year, String.Empty, String.Empty, String.Empty);
+		DataTable dtSummary = ReportBuilder.BuildMonthlyTable(this.SummaryTable(), year, String.Empty, String.Empty, String.Empty);
+		DataTable dtPrimary = ReportBuilder.BuildDayOfMonthTable(this.SummaryTable(), year, String.Empty, String.Empty, String.Empty);
+		DataTable dtSecondary = ReportBuilder.BuildWeekdayTable(this.SummaryTable(), year, String.Empty, String.Empty, String.Empty);
+		DataTable dtTertiary = ReportBuilder.BuildRangeBandTable(this.SummaryTable(), year, String.Empty, String.Empty, String.Empty);
 		
-		this.ctlSummary.SetDataSource(dtSummary);
-		this.ctlPrimary.SetDataSource(dtPrimary);
-		this.ctlSecondary.SetDataSource(dtSecondary);
-		this.ctlTertiary.SetDataSource(dtTertiary);
+		this.ctlSummary.SetDataTable(dtSummary);
+		this.ctlPrimary.SetDataTable(dtPrimary);
+		this.ctlSecondary.SetDataTable(dtSecondary);
+		this.ctlTertiary.SetDataTable(dtTertiary);
 		
-		DataTable dtPeriod = ReportBuilder.BuildTableForPeriod(this.GetSourceTable(), this.GetCodeTable(), year);
-		DataTable dtPrimaryPeriod = ReportBuilder.BuildPrimaryPeriodTable(this.GetSourceTable(), this.GetKindTable(), year);
-		DataTable dtSecondaryPeriod = ReportBuilder.BuildSecondaryPeriodTable(this.GetSourceTable(), this.GetKindTable(), year);
+		DataTable dtPeriod = ReportBuilder.BuildTableForPeriod(this.SummaryTable(), this.DetailTable(), year);
+		DataTable dtPrimaryPeriod = ReportBuilder.BuildPrimaryPeriodTable(this.SummaryTable(), this.LookupTable(), year);
+		DataTable dtSecondaryPeriod = ReportBuilder.BuildSecondaryPeriodTable(this.SummaryTable(), this.LookupTable(), year);
 		
 		this.resultsPanel.LoadRows(StringTable.Get(-76191138), dtPeriod);
 		this.reportList.PopulateList(this.mViewMode, dtPrimaryPeriod, dtSecondaryPeriod);
 		
-		DataTable dtTotals = ReportBuilder.BuildTotalsTable(this.GetSourceTable(), year, String.Empty, String.Empty, String.Empty);
+		DataTable dtTotals = ReportBuilder.BuildTotalsTable(this.SummaryTable(), year, String.Empty, String.Empty, String.Empty);
 		
 		this.transactionList.LoadTransactions(dtTotals);
 	}
@@ -418,7 +418,7 @@ public sealed class MainForm : BaseForm3
 	/// </summary>
 	protected override void OnClosing(CancelEventArgs e)
 	{
-		this.SaveSpecificYear(this.ctlYear.IsSpecificYear());
+		this.Confirmed(this.ctlYear.IsSpecificYear());
 		base.OnClosing(e);
 	}
 }

@@ -1144,7 +1144,7 @@ internal sealed class MainForm2 : BaseForm2
         this.windowTable = this.configDataSet.Tables[NumberFormats.blw];
         this.optionTable = this.configDataSet.Tables[NumberFormats.bly];
 
-        uu(this.optionTable);
+        CurrentTable(this.optionTable);
 
         // ApplyConfig also opens the startup or last document, so the whole first document load
         // runs from here.
@@ -1659,7 +1659,7 @@ internal sealed class MainForm2 : BaseForm2
         // This copy is the baseline that ConfirmDiscard compares against. Taking it here means
         // every opened or new document starts unchanged.
         this.savedDataSet = this.documentDataSet.Copy(); // 変更を検知するための控え
-        uu(this.documentDataSet);
+        CurrentDataSet(this.documentDataSet);
     }
     #endregion
 
@@ -2161,7 +2161,7 @@ internal sealed class MainForm2 : BaseForm2
             this.Cursor = Cursors.WaitCursor;
             // A stored text is reused without asking. The form is shown only while the text is
             // empty, and its answer is stored for next time.
-            string exec = uu(DataSetDefaults.TextColumnName, string.Empty);
+            string exec = GetString(DataSetDefaults.TextColumnName, string.Empty);
             if (exec.Length == 0)
             {
                 using (UrlInputForm form = new UrlInputForm())
@@ -2171,7 +2171,7 @@ internal sealed class MainForm2 : BaseForm2
                         return;
                     }
                     exec = form.GetUrl();
-                    uu(DataSetDefaults.TextColumnName, exec);
+                    SetValue(DataSetDefaults.TextColumnName, exec);
                 }
             }
             // The form can return empty text, in which case nothing is launched.
@@ -2201,9 +2201,9 @@ internal sealed class MainForm2 : BaseForm2
             DateRangeListForm bf = new DateRangeListForm();
             try
             {
-                bf.uv(this.entryTable);
-                bf.uw(this.itemTable);
-                bf.ux(this.tagTable);
+                bf.SummaryTable(this.entryTable);
+                bf.DetailTable(this.itemTable);
+                bf.LookupTable(this.tagTable);
                 bf.ShowDialog(this);
             }
             finally
@@ -2231,9 +2231,9 @@ internal sealed class MainForm2 : BaseForm2
             RecordListForm bf = new RecordListForm();
             try
             {
-                bf.uv(this.entryTable);
-                bf.uw(this.itemTable);
-                bf.ux(this.tagTable);
+                bf.SummaryTable(this.entryTable);
+                bf.DetailTable(this.itemTable);
+                bf.LookupTable(this.tagTable);
                 bf.ShowDialog(this);
             }
             finally
@@ -2261,9 +2261,9 @@ internal sealed class MainForm2 : BaseForm2
             CheckedItemsForm bf = new CheckedItemsForm();
             try
             {
-                bf.uv(this.entryTable);
-                bf.uw(this.itemTable);
-                bf.ux(this.tagTable);
+                bf.SummaryTable(this.entryTable);
+                bf.DetailTable(this.itemTable);
+                bf.LookupTable(this.tagTable);
                 bf.ShowDialog(this);
             }
             finally
@@ -2311,7 +2311,7 @@ internal sealed class MainForm2 : BaseForm2
                 try
                 {
                     window.SetMode(this.overviewControl.GetViewMode());
-                    window.ux(this.tagTable);
+                    window.LookupTable(this.tagTable);
                     window.SetFilePath(csvFilePath);
                     window.SetDelimiter(delimiter);
 
@@ -2351,7 +2351,7 @@ internal sealed class MainForm2 : BaseForm2
         ImportProgressForm window = new ImportProgressForm();
         try
         {
-            window.ux(this.tagTable);
+            window.LookupTable(this.tagTable);
             window.SetTable(dt);
             window.SetFilterValue(filterToken);
             window.ShowDialog(this);
@@ -2378,7 +2378,7 @@ internal sealed class MainForm2 : BaseForm2
             {
                 this.viewOptionsDialog = new ag();
             }
-            this.viewOptionsDialog.uu(this.optionTable);
+            this.viewOptionsDialog.CurrentTable(this.optionTable);
 
             if (System.Windows.Forms.DialogResult.Cancel == this.viewOptionsDialog.ShowDialog(this))
             {
@@ -2511,7 +2511,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            uu();
+            ShowHelp();
         }
         catch (System.Exception ex)
         {
@@ -2658,7 +2658,7 @@ internal sealed class MainForm2 : BaseForm2
     /// </summary>
     private void ApplyViewMode()
     {
-        System.Data.DataRow dr = gdp().Rows[0];
+        System.Data.DataRow dr = CurrentTable().Rows[0];
         System.Convert.ToBoolean(dr[DataSetDefaults.FlagColumnName]);
         int mode = System.Convert.ToInt32(dr[DataSetDefaults.ValueColumnName]);
         // The stored integer is cast straight to ViewMode. ChooseViewMode stores it as text, which
@@ -2795,7 +2795,7 @@ internal sealed class MainForm2 : BaseForm2
             ViewMode m1 = imageDialogDlg.GetSelectedOption();
             int m1d = (int)m1;
             // 設定ファイルへ記録
-            System.Data.DataRow dr = gdp().Rows[0];
+            System.Data.DataRow dr = CurrentTable().Rows[0];
             // Stored as text in the option row and read back by ApplyViewMode.
             dr[DataSetDefaults.ValueColumnName] = m1d.ToString();
             ApplyViewMode();

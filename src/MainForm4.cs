@@ -48,23 +48,23 @@ public sealed class MainForm4 : BaseForm3
         this.rankingPanel.Dock = DockStyle.Fill;
         this.printGraphPanel.Dock = DockStyle.Fill;
 
-        this.printPanel.sl(StringTable.agv(-76192185));
-        this.dataTablePanel.sl(StringTable.agv(-76191205));
-        this.importPanel.sl(StringTable.agv(-76191216));
-        this.exportPanel.sl(StringTable.agv(-76190745));
+        this.printPanel.SetColumnTitle(StringTable.agv(-76192185));
+        this.dataTablePanel.SetColumnTitle(StringTable.agv(-76191205));
+        this.importPanel.SetColumnTitle(StringTable.agv(-76191216));
+        this.exportPanel.SetColumnTitle(StringTable.agv(-76190745));
 
-        this.printPanel.sn(StringTable.agv(-76190726));
-        this.dataTablePanel.sn(StringTable.agv(-76190774));
-        this.importPanel.sn(StringTable.agv(-76190756));
-        this.exportPanel.sn(StringTable.agv(-76190801));
+        this.printPanel.SetDisplayColumn(StringTable.agv(-76190726));
+        this.dataTablePanel.SetDisplayColumn(StringTable.agv(-76190774));
+        this.importPanel.SetDisplayColumn(StringTable.agv(-76190756));
+        this.exportPanel.SetDisplayColumn(StringTable.agv(-76190801));
 
-        this.headerPanel.dtb(Color.White);
-        this.headerPanel.dtd(Color.White);
-        this.headerPanel.dtc(Color.LightSlateGray);
-        this.headerPanel.dta(Color.FromArgb(234, 240, 242));
+        this.headerPanel.SetTopColor(Color.White);
+        this.headerPanel.SetBottomColor(Color.White);
+        this.headerPanel.SetBorderColor(Color.LightSlateGray);
+        this.headerPanel.SetFillColor(Color.FromArgb(234, 240, 242));
 
         this.yearSelector.AddSelectionChanged(new EventHandler(yearSelector_SelectionChanged));
-        this.lookupBox.ejn(new EventHandler(lookupBox_Changed));
+        this.lookupBox.AddSelectionChangedHandler(new EventHandler(lookupBox_Changed));
 
         // tabPage7 is built in InitializeComponent but removed here, so it never appears; the tab
         // height also changes from 24 to 28.
@@ -260,8 +260,8 @@ public sealed class MainForm4 : BaseForm3
         // 
         // lookupBox
         // 
-        this.lookupBox.ejn(string.Empty);
-        this.lookupBox.ejn((DataTable)null);
+        this.lookupBox.SetSelectedKey(string.Empty);
+        this.lookupBox.SetDataSource((DataTable)null);
         this.lookupBox.Location = new Point(8, 8);
         this.lookupBox.Name = StringTable.agv(-76189738);
         this.lookupBox.Size = new Size(440, 28);
@@ -309,16 +309,16 @@ public sealed class MainForm4 : BaseForm3
         this.viewMode = value;
     }
     /// <summary>
-    /// The header controls are filled after base.OnLoad; the year choice comes from wr(), the
-    /// counterpart of what OnClosing passes to wr.
+    /// The header controls are filled after base.OnLoad; the year choice comes from Confirmed(), the
+    /// counterpart of what OnClosing passes to Confirmed.
     /// </summary>
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
 
-        this.lookupBox.ejo(uv());
-        this.lookupBox.ejn(uw());
-        this.yearSelector.SetSpecificYear(wr());
+        this.lookupBox.SetEditTable(SummaryTable());
+        this.lookupBox.SetDataSource(DetailTable());
+        this.yearSelector.SetSpecificYear(Confirmed());
     }
 
     /// <summary>
@@ -360,12 +360,12 @@ public sealed class MainForm4 : BaseForm3
     }
 
     /// <summary>
-    /// Nothing is built while uv() returns null. limit stays null unless a specific year is chosen.
+    /// Nothing is built while SummaryTable() returns null. limit stays null unless a specific year is chosen.
     /// Every builder gets the same limit and lookup key, so all tabs agree.
     /// </summary>
     private void NodeUpdated()
     {
-        if (null == uv()) return;
+        if (null == SummaryTable()) return;
 
         Nullable<int> limit;
         limit = null;
@@ -374,35 +374,35 @@ public sealed class MainForm4 : BaseForm3
             limit = this.yearSelector.GetSelectedYear();
         }
 
-        string nodeText = this.lookupBox.hdr();
-        DataTable fcTable = ReportBuilder.yk(uv(),
+        string nodeText = this.lookupBox.GetSelectedKey();
+        DataTable fcTable = ReportBuilder.BuildMonthlyTable(SummaryTable(),
              limit, nodeText, string.Empty, string.Empty);
-        DataTable jtTable = ReportBuilder.yl(uv(),
+        DataTable jtTable = ReportBuilder.BuildDayOfMonthTable(SummaryTable(),
              limit, nodeText, string.Empty, string.Empty);
-        DataTable thTable = ReportBuilder.ym(uv(),
+        DataTable thTable = ReportBuilder.BuildWeekdayTable(SummaryTable(),
              limit, nodeText, string.Empty, string.Empty);
-        DataTable zbTable = ReportBuilder.yn(uv(),
+        DataTable zbTable = ReportBuilder.BuildRangeBandTable(SummaryTable(),
              limit, nodeText, string.Empty, string.Empty);
 
-        this.printPanel.sl(fcTable);
-        this.dataTablePanel.sl(jtTable);
-        this.importPanel.sl(thTable);
-        this.exportPanel.sl(zbTable);
+        this.printPanel.SetDataTable(fcTable);
+        this.dataTablePanel.SetDataTable(jtTable);
+        this.importPanel.SetDataTable(thTable);
+        this.exportPanel.SetDataTable(zbTable);
 
-        DataTable fcTableRecent = ReportBuilder.BuildTableForPeriod(uv(),
-            ux(), limit, nodeText);
-        DataTable jtTableRecent = ReportBuilder.BuildPrimaryPeriodTable(uv(),
-            ux(), limit, nodeText);
+        DataTable fcTableRecent = ReportBuilder.BuildTableForPeriod(SummaryTable(),
+            LookupTable(), limit, nodeText);
+        DataTable jtTableRecent = ReportBuilder.BuildPrimaryPeriodTable(SummaryTable(),
+            LookupTable(), limit, nodeText);
         this.rankingPanel.PopulateList(this.viewMode, fcTableRecent, jtTableRecent);
 
-        DataTable limitTable = ReportBuilder.BuildTotalsTable(uv(),
+        DataTable limitTable = ReportBuilder.BuildTotalsTable(SummaryTable(),
             limit, nodeText, string.Empty, string.Empty);
         this.printGraphPanel.LoadTransactions(limitTable);
     }
 
     protected override void OnClosing(CancelEventArgs e)
     {
-        wr(this.yearSelector.IsSpecificYear());
+        Confirmed(this.yearSelector.IsSpecificYear());
         base.OnClosing(e);
     }
 }

@@ -39,10 +39,10 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         // there.
         this.sectionHeader.SetTitle(StringTable.agv(-76190379));
         this.sectionHeader.SetBottomLineVisible(false);
-        this.footerPanel.dtb(System.Drawing.Color.White);
-        this.footerPanel.dtd(System.Drawing.Color.White);
-        this.footerPanel.dtc(System.Drawing.Color.LightSlateGray);
-        this.footerPanel.dta(System.Drawing.Color.FromArgb(234, 240, 242));
+        this.footerPanel.SetTopColor(System.Drawing.Color.White);
+        this.footerPanel.SetBottomColor(System.Drawing.Color.White);
+        this.footerPanel.SetBorderColor(System.Drawing.Color.LightSlateGray);
+        this.footerPanel.SetFillColor(System.Drawing.Color.FromArgb(234, 240, 242));
         this.listViewToolStrip.SetListView(this.monthListView);
         this.listViewContextMenu.SetListView(this.monthListView);
         this.monthListView.ContextMenuStrip = this.listViewContextMenu;
@@ -101,7 +101,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         this.monthListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.monthListView.HideSelection = false;
         this.monthListView.Location = new System.Drawing.Point(4, 32);
-        this.monthListView.bqx(70);
+        this.monthListView.SetMinimumColumnWidth(70);
         this.monthListView.MultiSelect = false;
         this.monthListView.Name = StringTable.agv(-76188797);
         this.monthListView.Size = new System.Drawing.Size(116, 156);
@@ -134,7 +134,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         this.trendChart.Name = StringTable.agv(-76188750);
         this.trendChart.Size = new System.Drawing.Size(292, 236);
         this.trendChart.TabIndex = 4;
-        this.yearComboBox.cbx(false);
+        this.yearComboBox.SetShowEmpty(false);
         this.yearComboBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
         this.yearComboBox.DisplayMember = StringTable.agv(-76188662);
         this.yearComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -143,10 +143,10 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         this.yearComboBox.MaxDropDownItems = 50;
         this.yearComboBox.Name = StringTable.agv(-76201986);
         this.yearComboBox.Size = new System.Drawing.Size(72, 20);
-        this.yearComboBox.cbx(new System.Nullable<int>());
+        this.yearComboBox.SetStartYear(new System.Nullable<int>());
         this.yearComboBox.TabIndex = 1;
         this.yearComboBox.ValueMember = StringTable.agv(-76188562);
-        this.yearComboBox.cbx(1992);
+        this.yearComboBox.SelectYear(1992);
         this.sectionHeader.BackColor = System.Drawing.Color.SlateGray;
         this.sectionHeader.Dock = System.Windows.Forms.DockStyle.Top;
         this.sectionHeader.ForeColor = System.Drawing.Color.White;
@@ -283,7 +283,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
     protected override void OnLoad(System.EventArgs e)
     {
         base.OnLoad(e);
-        this.yearComboBox.cbx(System.DateTime.Today.Year);
+        this.yearComboBox.SelectYear(System.DateTime.Today.Year);
     }
     private void yearComboBox_SelectedValueChanged(object sender, System.EventArgs e)
     {
@@ -291,7 +291,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
     }
     private void RefreshView()
     {
-        int year = this.yearComboBox.goa();
+        int year = this.yearComboBox.GetSelectedYear();
         this.LoadYear(year);
     }
     private void LoadYear(int year)
@@ -307,7 +307,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
             {
                 return;
             }
-            System.Data.DataTable dt = ReportBuilder.yk(this.dataTable, this.categoryFilter, year);
+            System.Data.DataTable dt = ReportBuilder.BuildMonthlyTableForCode(this.dataTable, this.categoryFilter, year);
             System.Data.DataTable dt2 = new System.Data.DataTable(StringTable.agv(-76202164));
             dt2.Columns.Add(StringTable.agv(-76188653), typeof(string));
             dt2.Columns.Add(StringTable.agv(-76190726), typeof(string));
@@ -341,7 +341,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
                     imagekey = StringTable.agv(-76192851);
                 }
                 string tmpstr = (valancecost.ToString(NumberFormats.bni) + StringTable.agv(-76191157));
-                System.Windows.Forms.ListViewItem lvi = this.monthListView.bqx(false, new string[] { title, tmpstr });
+                System.Windows.Forms.ListViewItem lvi = this.monthListView.AddItem(false, new string[] { title, tmpstr });
                 // The sign of the balance wins over the match key. Above zero gives the index 2
                 // key, below zero the index 1 key, and exactly zero keeps the index 0 or 3 key.
                 if ((new decimal(0) < valancecost))
@@ -402,10 +402,10 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
             SettingsDialog f = new SettingsDialog();
             try
             {
-                f.eiw(this.periodTable);
-                f.eiw(System.DateTime.Today);
-                f.eiw(this.categoryFilter);
-                f.eix(this.filterText);
+                f.SetEntryTable(this.periodTable);
+                f.SetSelectedDate(System.DateTime.Today);
+                f.SetOwnerKey(this.categoryFilter);
+                f.SetHeaderText(this.filterText);
                 f.ShowDialog(this);
             }
             finally

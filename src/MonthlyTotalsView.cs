@@ -157,7 +157,7 @@ public sealed class MonthlyTotalsView : UserControl
     {
         base.OnLoad(e);
         // Replaces the designer's 1992 with the current year.
-        this.cmbNendo.SetYear(DateTime.Today.Year);
+        this.cmbNendo.SelectYear(DateTime.Today.Year);
     }
 
     #region 非公開メソッド
@@ -172,7 +172,7 @@ public sealed class MonthlyTotalsView : UserControl
     /// 選択中の年で一覧を再更新する
     /// </summary>
     private void RefreshTaishouShain() {
-        int nendo = cmbNendo.GetYear();
+        int nendo = cmbNendo.GetSelectedYear();
         RefreshTaishouShain(nendo);
     }
 
@@ -190,7 +190,7 @@ public sealed class MonthlyTotalsView : UserControl
             // With no totals table the list stays empty, and the chart and footer keep their
             // previous contents.
             if(dtbKojinkyryoo == null) return;
-            DataTable nTable = ReportBuilder.BuildMonthlyTotals(dtbKojinkyryoo, this.strTeigen, this.strYousiki, new int?(nendo));
+            DataTable nTable = ReportBuilder.BuildMonthlyTableForKeys(dtbKojinkyryoo, this.strTeigen, this.strYousiki, new int?(nendo));
 
             DataTable table = new DataTable("Taishou");
             table.Columns.Add("key", typeof(string));
@@ -222,7 +222,7 @@ public sealed class MonthlyTotalsView : UserControl
                 }
                 string sabunDisp = sabun.ToString(NumberFormats.Amount) + StringTable.Get(-76191157);
 
-                ListViewItem item = lsvTaishouShain.Add(false, label, sabunDisp);
+                ListViewItem item = lsvTaishouShain.AddItem(false, label, sabunDisp);
                 // The sign of sabun overrides md001: positive gives md010 and negative gives
                 // md002. md001 remains only for a matched row whose sabun is exactly 0.
                 if(0 < sabun) {
@@ -319,7 +319,7 @@ public sealed class MonthlyTotalsView : UserControl
         this.lsvTaishouShain.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.lsvTaishouShain.HideSelection = false;
         this.lsvTaishouShain.Location = new System.Drawing.Point(4, 32);
-        this.lsvTaishouShain.SetMaxWidth(70);
+        this.lsvTaishouShain.SetMinimumColumnWidth(70);
         this.lsvTaishouShain.MultiSelect = false;
         this.lsvTaishouShain.Name = "lsvTaishouShain";
         this.lsvTaishouShain.Size = new System.Drawing.Size(116, 156);
@@ -365,7 +365,7 @@ public sealed class MonthlyTotalsView : UserControl
         // 
         // cmbNendo
         // 
-        this.cmbNendo.SetAllowEmpty(false);
+        this.cmbNendo.SetShowEmpty(false);
         this.cmbNendo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.cmbNendo.DisplayMember = StringTable.Get(-76188662);
         this.cmbNendo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -377,7 +377,7 @@ public sealed class MonthlyTotalsView : UserControl
         this.cmbNendo.SetStartYear(null);
         this.cmbNendo.TabIndex = 1;
         this.cmbNendo.ValueMember = StringTable.Get(-76188562);
-        this.cmbNendo.SetYear(1992);
+        this.cmbNendo.SelectYear(1992);
         // 
         // mnuLeft
         // 

@@ -53,15 +53,15 @@ public sealed class RecordBrowser : UserControl {
         linkLabel.BackColor = Color.Transparent;
 
         // Both header panels get the same colors, so swapping them does not change the look.
-        headerPanel.dtb(Color.White);
-        headerPanel.dtd(Color.White);
-        headerPanel.dtc(Color.LightSlateGray);
-        headerPanel.dta(Color.FromArgb(234, 240, 242));
+        headerPanel.SetTopColor(Color.White);
+        headerPanel.SetBottomColor(Color.White);
+        headerPanel.SetBorderColor(Color.LightSlateGray);
+        headerPanel.SetFillColor(Color.FromArgb(234, 240, 242));
 
-        emptyHeaderPanel.dtb(Color.White);
-        emptyHeaderPanel.dtd(Color.White);
-        emptyHeaderPanel.dtc(Color.LightSlateGray);
-        emptyHeaderPanel.dta(Color.FromArgb(234, 240, 242));
+        emptyHeaderPanel.SetTopColor(Color.White);
+        emptyHeaderPanel.SetBottomColor(Color.White);
+        emptyHeaderPanel.SetBorderColor(Color.LightSlateGray);
+        emptyHeaderPanel.SetFillColor(Color.FromArgb(234, 240, 242));
 
         this.treeBrowser.AddNodeSelected(new JobEventHandler(this.展開完了通知受け));
         this.treeBrowser.AddDataChanged(new EventHandler(this.選択行変更完了通知受け));

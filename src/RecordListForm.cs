@@ -56,7 +56,7 @@ public sealed class RecordListForm : BaseForm4
             listView.BeginUpdate();
             listView.Items.Clear();
 
-            DataTable table = ReportBuilder.SortedCopy( GetSourceTable() );
+            DataTable table = ReportBuilder.SortedCopy( DetailTable() );
             for ( int index = 0; index < table.Rows.Count; index++ )
             {
                 DataRow row = table.Rows[index];
@@ -119,7 +119,7 @@ public sealed class RecordListForm : BaseForm4
         return plItemSyubetBi;
     }
 
-    protected override bool ValidateSelection()
+    protected override bool wx()
     {
         // With nothing ticked, a message is shown and confirmation is rejected.
         if (listView.CheckedItems.Count == 0)
@@ -158,22 +158,22 @@ public sealed class RecordListForm : BaseForm4
         this.listViewContextMenuStrip = new CheckableListContextMenu();
         this.SuspendLayout();
         // 
-        // btnCancel
+        // wt
         // 
-        this.btnCancel.Location = new System.Drawing.Point(506, 382);
-        this.btnCancel.TabIndex = 3;
+        this.wt.Location = new System.Drawing.Point(506, 382);
+        this.wt.TabIndex = 3;
         // 
-        // btnOk
+        // wu
         // 
-        this.btnOk.Location = new System.Drawing.Point(8, 382);
-        this.btnOk.TabIndex = 2;
-        this.btnOk.Text = "ਆਇ";
+        this.wu.Location = new System.Drawing.Point(8, 382);
+        this.wu.TabIndex = 2;
+        this.wu.Text = "ਆਇ";
         // 
-        // groupBox
+        // wv
         // 
-        this.groupBox.Location = new System.Drawing.Point(4, 374);
-        this.groupBox.Size = new System.Drawing.Size(586, 2);
-        this.groupBox.TabIndex = 1;
+        this.wv.Location = new System.Drawing.Point(4, 374);
+        this.wv.Size = new System.Drawing.Size(586, 2);
+        this.wv.TabIndex = 1;
         // 
         // listView
         // 
@@ -205,9 +205,9 @@ public sealed class RecordListForm : BaseForm4
         this.Controls.Add(this.listView);
         this.Name = "ความ߿จักร";
         this.Text = "ความ߿จักร";
-        this.Controls.SetChildIndex( this.btnOk, 0 );
-        this.Controls.SetChildIndex( this.btnCancel, 0 );
-        this.Controls.SetChildIndex( this.groupBox, 0 );
+        this.Controls.SetChildIndex( this.wu, 0 );
+        this.Controls.SetChildIndex( this.wt, 0 );
+        this.Controls.SetChildIndex( this.wv, 0 );
         this.Controls.SetChildIndex( this.listView, 0 );
         this.ResumeLayout(false);
 

@@ -620,5 +620,45 @@ internal sealed partial class RegistryImageStore
             this.afm = iconPath;
             this.afn = icon;
         }
+
+        /// <summary>
+        /// 名前を取得します。
+        /// </summary>
+        internal string afo()
+        {
+            return this.afl;
+        }
+
+        /// <summary>
+        /// 名前を設定します。
+        /// </summary>
+        internal void afo(string value)
+        {
+            this.afl = value;
+        }
+
+        /// <summary>
+        /// アイコンパスを設定します。
+        /// </summary>
+        internal void afp(string value)
+        {
+            this.afm = value;
+        }
+
+        /// <summary>
+        /// アイコンを設定します。
+        /// </summary>
+        internal void afo(Image value)
+        {
+            this.afn = value;
+        }
+
+        /// <summary>
+        /// アイコンを取得します。
+        /// </summary>
+        internal Image gge()
+        {
+            return this.afn;
+        }
     }
 }

@@ -1518,10 +1518,10 @@ internal sealed class ReportBuilder {
 
         // 週の初日と最終日を取得
         CalendarMonth calendar = new CalendarMonth();
-        calendar.Year = date.Year;
-        calendar.Month = date.Month;
+        calendar.Year( date.Year );
+        calendar.Month( date.Month );
         // The first and last entries of the week returned for this date give the range bounds.
-        DkCollection week = calendar.GetWeek( WeekDay.Sunday, date.Day );
+        DkCollection week = calendar.GetWeekOfDay( WeekDay.Sunday, date.Day );
         DateTime firstDay = week.GetItem( 0 ).azz();
         DateTime lastDay = week.GetItem( week.Count - 1 ).azz();
         // The bounds use the same format that SaveRecord writes into the date column. The range
@@ -2059,6 +2059,21 @@ internal sealed class ReportBuilder {
             this.headerText = headerText;
             this.alignment = alignment;
         }
+
+        /// <summary>列名を取得します。</summary>
+        internal string GetKey() {
+            return this.columnName;
+        }
+
+        /// <summary>見出しを取得します。</summary>
+        internal string GetCaption() {
+            return this.headerText;
+        }
+
+        /// <summary>セルの寄せ方を取得します。</summary>
+        internal HorizontalAlignment GetAlignment() {
+            return this.alignment;
+        }
     }
 
 
@@ -2136,6 +2151,11 @@ internal sealed class ReportBuilder {
             // The definitions are copied into a typed array once, when the catalog is built.
             definitions = (ColumnDefinition[])list.ToArray( typeof( ColumnDefinition ) );
         }
+
+        /// <summary>列の定義の配列を取得します。</summary>
+        internal ColumnDefinition[] GetColumns() {
+            return this.definitions;
+        }
     }
 
 
@@ -2167,6 +2187,21 @@ internal sealed class ReportBuilder {
             this.columnName = columnName;
             this.headerText = headerText;
             this.alignment = alignment;
+        }
+
+        /// <summary>列名を取得します。</summary>
+        internal string GetKey() {
+            return this.columnName;
+        }
+
+        /// <summary>見出しを取得します。</summary>
+        internal string GetCaption() {
+            return this.headerText;
+        }
+
+        /// <summary>セルの寄せ方を取得します。</summary>
+        internal HorizontalAlignment GetAlignment() {
+            return this.alignment;
         }
     }
 
@@ -2210,6 +2245,11 @@ internal sealed class ReportBuilder {
             }
 
             aev = (ColumnSpec[])aeu.ToArray( typeof( ColumnSpec ) );
+        }
+
+        /// <summary>補助情報表の列の配列を取得します。</summary>
+        internal ColumnSpec[] GetColumns() {
+            return aev;
         }
 
         /// <summary>見出し</summary>

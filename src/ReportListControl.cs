@@ -233,7 +233,7 @@ public sealed class ReportListControl : UserControl
             string strYKBN = decYKBN.ToString(NumberFormats.keySEIJTxtBD) + "";
             bool blnVPrint = System.Convert.ToBoolean(dr["VPrint"]);
 
-            ListViewItem lvi = this.lvwList.Add(false, new string[] {
+            ListViewItem lvi = this.lvwList.AddItem(false, new string[] {
                     KamokuName ,strKON , strKHN , strKZO , strYJS , strHJS , strSBN ,
                     strKNBNBD ,strYBNBD ,strMTKJ ,strKNBN ,strYKBN });
 

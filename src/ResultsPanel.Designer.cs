@@ -100,7 +100,7 @@ public sealed class ResultsPanel : UserControl
                 };
                 bool enabled = Convert.ToBoolean(row[StringTable.agv(-76188737)]);
 
-                ListViewItem item = listView.bqx(false, texts);
+                ListViewItem item = listView.AddItem(false, texts);
                 string imageKey = StringTable.agv(-76192843);
                 if (!enabled)
                 {
@@ -155,7 +155,7 @@ public sealed class ResultsPanel : UserControl
         this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.listView.HideSelection = false;
         this.listView.Location = new System.Drawing.Point(4, 32);
-        this.listView.bqx(70);
+        this.listView.SetMinimumColumnWidth(70);
         this.listView.MultiSelect = false;
         this.listView.Name = StringTable.agv(-76188797);
         this.listView.Size = new System.Drawing.Size(152, 156);

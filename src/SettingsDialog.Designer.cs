@@ -85,7 +85,7 @@ partial class SettingsDialog
         this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.listView.HideSelection = false;
         this.listView.Location = new System.Drawing.Point(4, 56);
-        this.listView.bqx(70);
+        this.listView.SetMinimumColumnWidth(70);
         this.listView.MultiSelect = false;
         this.listView.Name = "";
         this.listView.Size = new System.Drawing.Size(160, 132);
@@ -512,7 +512,7 @@ partial class SettingsDialog
     {
         try
         {
-            ListViewItem item = e.SelectedItem;
+            ListViewItem item = e.SelectedItem();
             DataRow row = (DataRow)item.Tag;
             int year = Convert.ToInt32(row[StringTable.agv(-76188562)]);
             int month = Convert.ToInt32(row[StringTable.agv(-76188653)]);
@@ -583,7 +583,7 @@ partial class SettingsDialog
 
                 int day_val = Convert.ToInt32(day);
                 day = day_val.ToString(StringTable.agv(-76190002)) + "日";
-                ListViewItem item = this.listView.bqx(false, new string[] { day, title });
+                ListViewItem item = this.listView.AddItem(false, new string[] { day, title });
                 item.Tag = record;
             }
             ErrorReporter.hob(this.listView);

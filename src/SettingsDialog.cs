@@ -60,10 +60,10 @@ public sealed partial class SettingsDialog : FormBase
         SubscribeToolStripEvents();
 
         // Initialize controls: PanelDateTitle.
-        panelDateTitle.dtb(Color.White);
-        panelDateTitle.dtd(Color.White);
-        panelDateTitle.dtc(Color.LightSlateGray);
-        panelDateTitle.dta(Color.FromArgb(234, 240, 242));
+        panelDateTitle.SetTopColor(Color.White);
+        panelDateTitle.SetBottomColor(Color.White);
+        panelDateTitle.SetBorderColor(Color.LightSlateGray);
+        panelDateTitle.SetFillColor(Color.FromArgb(234, 240, 242));
 
         // Initialize controls: FormCalendar.
         SetSelectedDate(DateTime.Today);
@@ -71,7 +71,7 @@ public sealed partial class SettingsDialog : FormBase
         // FormCalendar_DateChanged.
         calendar.chq(new GroupEventHandler(this.FormCalendar_DateChanged));
 
-        listView.bqz(new ChangeEventHandler(this.listView_DoubleClick));
+        listView.AddItemActivated(new ChangeEventHandler(this.listView_DoubleClick));
 
         datePicker.bpx(new EventHandler(this.taskGroup_AfterItemSelected));
 

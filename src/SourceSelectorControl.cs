@@ -27,7 +27,7 @@ internal sealed class SourceSelectorControl : UserControl
     private ImageComboBox cmbKamokus;
     private ChoiceSelectorControl lstKesn;
     private System.Windows.Forms.Button btnBudgetList;
-    private System.Windows.Forms.EventHandler changeKesnYear;
+    private System.EventHandler changeKesnYear;
     private System.Data.DataTable kamokubmk;
     private System.Data.DataTable busyomk;
     private ViewMode targetKesn;
@@ -376,8 +376,8 @@ internal sealed class SourceSelectorControl : UserControl
 
             using (ItemFilterDialog dlg = new ItemFilterDialog())
             {
-                dlg.SetComparisonTable(this.busyomk);
-                dlg.SetSourceTable(this.kamokubmk);
+                dlg.SummaryTable(this.busyomk);
+                dlg.LookupTable(this.kamokubmk);
                 dlg.SetFilterValue(keyKesn);
                 // Cancel leaves the combo unchanged; any other result applies the chosen value.
                 if (DialogResult.Cancel == dlg.ShowDialog(this))
@@ -437,15 +437,15 @@ internal sealed class SourceSelectorControl : UserControl
             if (ReportBuilder.CodeGroups.PrimaryCode != keyKesn && ReportBuilder.CodeGroups.SecondaryCode != keyKesn)
                 return;
 
-            using (DetailDialog dlg = new DetailDialog())
+            using (ItemListForm dlg = new ItemListForm())
             {
-                dlg.SetComparisonTable(this.busyomk);
-                dlg.SetSourceTable(this.kamokubmk);
-                dlg.SetFilterValue(keyKesn);
+                dlg.SummaryTable(this.busyomk);
+                dlg.LookupTable(this.kamokubmk);
+                dlg.SetFilter(keyKesn);
                 if (DialogResult.Cancel == dlg.ShowDialog(this))
                     return;
 
-                string selected = dlg.GetResultValue();
+                string selected = dlg.GetSelectedName();
                 this.cmbKamokus.SelectedValue = selected;
             }
         }

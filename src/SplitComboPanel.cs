@@ -15,7 +15,7 @@ public sealed class SplitComboPanel : System.Windows.Forms.UserControl
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Panel pnlMain;
     private System.Windows.Forms.Splitter spt01;
-    private ItemComboBox cboEnding;
+    private IntegerChoiceBox cboEnding;
     private IntegerChoiceBox cboStarting;
     private int mintStarting;
     private int mintEnding;
@@ -54,7 +54,7 @@ public sealed class SplitComboPanel : System.Windows.Forms.UserControl
     private void InitializeComponent()
     {
         this.pnlMain = new System.Windows.Forms.Panel();
-        this.cboEnding = new ItemComboBox();
+        this.cboEnding = new IntegerChoiceBox();
         this.spt01 = new System.Windows.Forms.Splitter();
         this.cboStarting = new IntegerChoiceBox();
         this.pnlMain.SuspendLayout();

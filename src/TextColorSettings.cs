@@ -311,13 +311,13 @@ public sealed class ChartReportForm : BaseForm2
         // headerPanel
         //
         this.headerPanel.Controls.Add(this.titleRow);
-        this.headerPanel.dtb(System.Drawing.Color.White);
-        this.headerPanel.dtd(System.Drawing.Color.White);
+        this.headerPanel.SetTopColor(System.Drawing.Color.White);
+        this.headerPanel.SetBottomColor(System.Drawing.Color.White);
         this.headerPanel.Location = new System.Drawing.Point(24, 24);
         this.headerPanel.Name = StringTable.agv(-76209312);
-        this.headerPanel.dtc(System.Drawing.Color.LightSlateGray);
+        this.headerPanel.SetBorderColor(System.Drawing.Color.LightSlateGray);
         this.headerPanel.Size = new System.Drawing.Size(152, 56);
-        this.headerPanel.dta(System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(240)))), ((int)(((byte)(242))))));
+        this.headerPanel.SetFillColor(System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(240)))), ((int)(((byte)(242))))));
         this.headerPanel.TabIndex = 1;
         //
         // headerLabel
@@ -326,7 +326,7 @@ public sealed class ChartReportForm : BaseForm2
         this.headerLabel.Name = StringTable.agv(-76209258);
         this.headerLabel.Size = new System.Drawing.Size(120, 32);
         this.headerLabel.TabIndex = 0;
-        this.headerLabel.drw(StringTable.agv(-76209258));
+        this.headerLabel.SetText(StringTable.agv(-76209258));
         //
         // infoLabel
         //
@@ -515,7 +515,7 @@ public sealed class TransactionListControl : UserControl
                 #region // Listitem registration
                 // The twelve values must stay in the same order as the twelve column headers added
                 // in the constructor.
-                System.Windows.Forms.ListViewItem item = this.resultListView.bqx(false, new String[] {
+                System.Windows.Forms.ListViewItem item = this.resultListView.AddItem(false, new String[] {
                                                                                 name,
                                                                                 amountText,
                                                                                 costText,
@@ -613,7 +613,7 @@ public sealed class TransactionListControl : UserControl
         this.resultListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this.resultListView.HideSelection = false;
         this.resultListView.Location = new System.Drawing.Point(4, 32);
-        this.resultListView.bqx(70);
+        this.resultListView.SetMinimumColumnWidth(70);
         this.resultListView.MultiSelect = false;
         this.resultListView.Name = StringTable.agv(-76188797);
         this.resultListView.Size = new System.Drawing.Size(152, 156);

@@ -37,7 +37,7 @@ public sealed class TreeBrowserControl : UserControl
     private ToolStripSeparator toolBarSeparatorLeft;
     private ToolStripSeparator toolBarSeparatorRight;
     private SectionHeader sectionHeader;
-    private ExtendedTreeView snippetsView;
+    private DataTreeView snippetsView;
     private ToolStripSeparator toolBarSeparatorSort;
     private ToolStripButton toolBarButtonSortUp;
     private ToolStripButton toolBarButtonSortDown;
@@ -67,9 +67,9 @@ public sealed class TreeBrowserControl : UserControl
         snippetsView.AllowDrop = true;
         // Each delegate type binds to the snippetsView_ItemEvent overload whose parameter types
         // match it.
-        snippetsView.brs(new JoinEventHandler(snippetsView_ItemEvent));
-        snippetsView.brs(new IndexEventHandler(snippetsView_ItemEvent));
-        snippetsView.brs(new InputEventHandler(snippetsView_ItemEvent));
+        snippetsView.AddItemActivated(new JoinEventHandler(snippetsView_ItemEvent));
+        snippetsView.AddItemDeleted(new IndexEventHandler(snippetsView_ItemEvent));
+        snippetsView.AddLabelChanged(new InputEventHandler(snippetsView_ItemEvent));
         snippetsView.AfterSelect += delegate(object sender, TreeViewEventArgs e){snippetsView_AfterSelect(sender, e);};
         menuItemNew.Click += delegate(object sender, EventArgs e){menuItemNew_Click(sender, e);};
         menuItemRename.Click += delegate(object sender, EventArgs e){menuItemRename_Click(sender, e);};
@@ -226,7 +226,7 @@ public sealed class TreeBrowserControl : UserControl
         this.language = value;
     }
 
-    internal ExtendedTreeView GetTreeView()
+    internal DataTreeView GetTreeView()
     {
         return this.snippetsView;
     }
@@ -315,24 +315,24 @@ public sealed class TreeBrowserControl : UserControl
     /// </summary>
     public string GetSelectedPath()
     {
-        this.selectedPath = snippetsView.gmw();
+        this.selectedPath = snippetsView.GetSelectedKey();
         return this.selectedPath;
     }
 
     internal string GetPendingPath()
     {
-        this.pendingPath = snippetsView.gmw();
+        this.pendingPath = snippetsView.GetSelectedKey();
         return this.pendingPath;
     }
 
     /// <summary>
-    /// After brt runs, any resulting selection is scrolled into view. If nothing is selected, no
+    /// After SelectByKey runs, any resulting selection is scrolled into view. If nothing is selected, no
     /// scrolling happens.
     /// </summary>
     internal void SetPendingPath(string value)
     {
         this.pendingPath = value;
-        snippetsView.brt(this.pendingPath);
+        snippetsView.SelectByKey(this.pendingPath);
         TreeNode node = snippetsView.SelectedNode;
         if (node != null)
         {
@@ -606,8 +606,8 @@ public sealed class TreeBrowserControl : UserControl
         TreeNode node = snippetsView.SelectedNode;
         DataRow row = (DataRow)node.Tag;
         string id = row[ColumnNames.fyx].ToString();
-        // The host is told only when brs returns true. The id passed is the row's fyx value.
-        if (!snippetsView.brs(node, true))
+        // The host is told only when DeleteNode returns true. The id passed is the row's fyx value.
+        if (!snippetsView.DeleteNode(node, true))
         {
             return;
         }
@@ -627,7 +627,7 @@ public sealed class TreeBrowserControl : UserControl
             // GetIsRefreshing reports true only for the length of this call. The finally block
             // clears the flag even if the view call or the save throws.
             this.internalChange = true;
-            snippetsView.gmx();
+            snippetsView.MoveUp();
             // Whatever order the tree shows after the view call becomes the stored order in the
             // table.
             snippetsView_SortOrderSave();
@@ -643,7 +643,7 @@ public sealed class TreeBrowserControl : UserControl
         try
         {
             this.internalChange = true;
-            snippetsView.brt();
+            snippetsView.MoveDown();
             snippetsView_SortOrderSave();
         }
         finally
@@ -836,8 +836,8 @@ public sealed class TreeBrowserControl : UserControl
 
     private void snippetsView_AfterSelect(object source, TreeViewEventArgs e)
     {
-        // When gmv reports true, the host is not told and the menu keeps its previous state.
-        if (snippetsView.gmv())
+        // When IsMoving reports true, the host is not told and the menu keeps its previous state.
+        if (snippetsView.IsMoving())
         {
             return;
         }
@@ -953,7 +953,7 @@ public sealed class TreeBrowserControl : UserControl
         this.imageListSnippets = new System.Windows.Forms.ImageList(this.components);
         this.imageListSnippetsView = new System.Windows.Forms.ImageList(this.components);
         this.imageListState = new System.Windows.Forms.ImageList(this.components);
-        this.snippetsView = new ExtendedTreeView();
+        this.snippetsView = new DataTreeView();
         this.sectionHeader = new SectionHeader();
         this.snippetsViewToolBar.SuspendLayout();
         this.contextMenu.SuspendLayout();

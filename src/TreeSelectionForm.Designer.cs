@@ -56,7 +56,7 @@ partial class TreeSelectionForm
     /// <summary>
     /// 色付きフォルダツリー左
     /// </summary>
-    private ExtendedTreeView masterTree;
+    private DataTreeView masterTree;
 
     /// <summary>
     /// 色付きフォルダリスト左
@@ -71,7 +71,7 @@ partial class TreeSelectionForm
     /// <summary>
     /// 色付きフォルダツリー右
     /// </summary>
-    private ExtendedTreeView boundsTree;
+    private DataTreeView boundsTree;
 
     /// <summary>
     /// 実行ボタン
@@ -107,10 +107,10 @@ partial class TreeSelectionForm
         this.components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TreeSelectionForm));
         this.atVisualize = new ViewSwitcher();
-        this.masterTree = new ExtendedTreeView();
+        this.masterTree = new DataTreeView();
         this.masterLabel = new System.Windows.Forms.Label();
         this.boundsLabel = new System.Windows.Forms.Label();
-        this.boundsTree = new ExtendedTreeView();
+        this.boundsTree = new DataTreeView();
         this.executeButton = new System.Windows.Forms.Button();
         this.folderImages = new System.Windows.Forms.ImageList(this.components);
         this.SuspendLayout();

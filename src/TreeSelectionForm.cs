@@ -276,10 +276,10 @@ public sealed partial class TreeSelectionForm : BaseForm4
     private void LoadMasterData()
     {
         //マスタのロード
-        if (this.uw() == null) { return; }
+        if (this.DetailTable() == null) { return; }
 
         //ツリーにデータテーブルのコピーを表示
-        this.FillTree(this.masterTree, this.uw().Copy());
+        this.FillTree(this.masterTree, this.DetailTable().Copy());
     }
 
     /// <summary>
@@ -296,7 +296,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
     /// </summary>
     /// <param name="tree">対象ツリー</param>
     /// <param name="source">表示データ</param>
-    private void FillTree(ExtendedTreeView tree, DataTable source)
+    private void FillTree(DataTreeView tree, DataTable source)
     {
         try
         {
@@ -416,7 +416,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
         // pass null and cover all years.
         int year = DateTime.Today.Year;
         // Works on a copy, so the added column and the flags never touch the master table.
-        DataTable source = this.uw().Copy();
+        DataTable source = this.DetailTable().Copy();
         int index = this.atVisualize.GetSelectedIndex();
         bool ratio = false;
 
@@ -436,7 +436,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
                     foreach (DataRow row in source.Rows)
                     {
                         string code = row[StringTable.agv(-76186502)].ToString();
-                        row[column] = ReportBuilder.SumForCode(this.uv(), code, targetYear);
+                        row[column] = ReportBuilder.SumForCode(this.SummaryTable(), code, targetYear);
                     }
                 }
                 break;
@@ -454,7 +454,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
                     foreach (DataRow row in source.Rows)
                     {
                         string code = row[StringTable.agv(-76186502)].ToString();
-                        row[column] = ReportBuilder.PositiveRatioForCode(this.uv(), code, targetYear);
+                        row[column] = ReportBuilder.PositiveRatioForCode(this.SummaryTable(), code, targetYear);
                     }
                     ratio = true;
                 }

@@ -39,17 +39,17 @@ public sealed class ValuePanel : UserControl
 
     private void OnFirstInputValidated(object sender, EventArgs e)
     {
-        this.firstOutput.xy(this.firstInput.gej());
+        this.firstOutput.SetValue(this.firstInput.GetValue());
     }
 
     private void OnSecondInputValidated(object sender, EventArgs e)
     {
-        this.secondOutput.xy(this.secondInput.gej());
+        this.secondOutput.SetValue(this.secondInput.GetValue());
     }
 
     private void OnThirdInputValidated(object sender, EventArgs e)
     {
-        this.thirdOutput.xy(this.thirdInput.gej());
+        this.thirdOutput.SetValue(this.thirdInput.GetValue());
     }
 
     internal DisplayMode GetSelectedItem()
@@ -73,7 +73,7 @@ public sealed class ValuePanel : UserControl
     /// </summary>
     internal decimal? GetFirstValue()
     {
-        this.firstValue = this.firstInput.gej();
+        this.firstValue = this.firstInput.GetValue();
         return this.firstValue;
     }
 
@@ -84,34 +84,34 @@ public sealed class ValuePanel : UserControl
     internal void SetFirstValue(decimal? value)
     {
         this.firstValue = value;
-        this.firstInput.xy(this.firstValue);
-        this.firstOutput.xy(this.firstValue);
+        this.firstInput.SetValue(this.firstValue);
+        this.firstOutput.SetValue(this.firstValue);
     }
 
     internal decimal? GetSecondValue()
     {
-        this.secondValue = this.secondInput.gej();
+        this.secondValue = this.secondInput.GetValue();
         return this.secondValue;
     }
 
     internal void SetSecondValue(decimal? value)
     {
         this.secondValue = value;
-        this.secondInput.xy(this.secondValue);
-        this.secondOutput.xy(this.secondValue);
+        this.secondInput.SetValue(this.secondValue);
+        this.secondOutput.SetValue(this.secondValue);
     }
 
     internal decimal? GetThirdValue()
     {
-        this.thirdValue = this.thirdInput.gej();
+        this.thirdValue = this.thirdInput.GetValue();
         return this.thirdValue;
     }
 
     internal void SetThirdValue(decimal? value)
     {
         this.thirdValue = value;
-        this.thirdInput.xy(this.thirdValue);
-        this.thirdOutput.xy(this.thirdValue);
+        this.thirdInput.SetValue(this.thirdValue);
+        this.thirdOutput.SetValue(this.thirdValue);
     }
 
     protected override void Dispose(bool disposing)
@@ -146,14 +146,14 @@ public sealed class ValuePanel : UserControl
         this.statusIndicator.TabStop = false;
         this.secondInput.ImeMode = ImeMode.Disable;
         this.secondInput.Location = new Point(96, 34);
-        this.secondInput.xy(new decimal(new int[]
+        this.secondInput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.secondInput.xz(new decimal(new int[]
+        this.secondInput.SetMinimum(new decimal(new int[]
         {
             1,
             0,
@@ -164,18 +164,18 @@ public sealed class ValuePanel : UserControl
         this.secondInput.Size = new Size(20, 19);
         this.secondInput.TabIndex = 3;
         this.secondInput.TextAlign = HorizontalAlignment.Right;
-        this.secondInput.xy(true);
-        this.secondInput.xz(true);
+        this.secondInput.SetEnabled(true);
+        this.secondInput.SetFillZero(true);
         this.firstInput.ImeMode = ImeMode.Disable;
         this.firstInput.Location = new Point(96, 2);
-        this.firstInput.xy(new decimal(new int[]
+        this.firstInput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.firstInput.xz(new decimal(new int[]
+        this.firstInput.SetMinimum(new decimal(new int[]
         {
             1,
             0,
@@ -186,8 +186,8 @@ public sealed class ValuePanel : UserControl
         this.firstInput.Size = new Size(20, 19);
         this.firstInput.TabIndex = 1;
         this.firstInput.TextAlign = HorizontalAlignment.Right;
-        this.firstInput.xy(true);
-        this.firstInput.xz(true);
+        this.firstInput.SetEnabled(true);
+        this.firstInput.SetFillZero(true);
         this.secondUnitLabel.Location = new Point(120, 32);
         this.secondUnitLabel.Name = StringTable.agv(-76189876);
         this.secondUnitLabel.Size = new Size(52, 24);
@@ -202,14 +202,14 @@ public sealed class ValuePanel : UserControl
         this.secondSuffixLabel.TextAlign = ContentAlignment.MiddleLeft;
         this.firstOutput.ImeMode = ImeMode.Disable;
         this.firstOutput.Location = new Point(172, 34);
-        this.firstOutput.xy(new decimal(new int[]
+        this.firstOutput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.firstOutput.xz(new decimal(new int[]
+        this.firstOutput.SetMinimum(new decimal(new int[]
         {
             1,
             0,
@@ -222,8 +222,8 @@ public sealed class ValuePanel : UserControl
         this.firstOutput.TabIndex = 5;
         this.firstOutput.TabStop = false;
         this.firstOutput.TextAlign = HorizontalAlignment.Right;
-        this.firstOutput.xy(true);
-        this.firstOutput.xz(true);
+        this.firstOutput.SetEnabled(true);
+        this.firstOutput.SetFillZero(true);
         this.firstUnitLabel.Location = new Point(120, 0);
         this.firstUnitLabel.Name = StringTable.agv(-76190053);
         this.firstUnitLabel.Size = new Size(52, 24);
@@ -232,14 +232,14 @@ public sealed class ValuePanel : UserControl
         this.firstUnitLabel.TextAlign = ContentAlignment.MiddleLeft;
         this.secondOutput.ImeMode = ImeMode.Disable;
         this.secondOutput.Location = new Point(172, 66);
-        this.secondOutput.xy(new decimal(new int[]
+        this.secondOutput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.secondOutput.xz(new decimal(new int[]
+        this.secondOutput.SetMinimum(new decimal(new int[]
         {
             1,
             0,
@@ -252,8 +252,8 @@ public sealed class ValuePanel : UserControl
         this.secondOutput.TabIndex = 9;
         this.secondOutput.TabStop = false;
         this.secondOutput.TextAlign = HorizontalAlignment.Right;
-        this.secondOutput.xy(true);
-        this.secondOutput.xz(true);
+        this.secondOutput.SetEnabled(true);
+        this.secondOutput.SetFillZero(true);
         this.thirdUnitLabel.Location = new Point(120, 64);
         this.thirdUnitLabel.Name = StringTable.agv(-76190195);
         this.thirdUnitLabel.Size = new Size(52, 24);
@@ -262,14 +262,14 @@ public sealed class ValuePanel : UserControl
         this.thirdUnitLabel.TextAlign = ContentAlignment.MiddleLeft;
         this.thirdInput.ImeMode = ImeMode.Disable;
         this.thirdInput.Location = new Point(96, 66);
-        this.thirdInput.xy(new decimal(new int[]
+        this.thirdInput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.thirdInput.xz(new decimal(new int[]
+        this.thirdInput.SetMinimum(new decimal(new int[]
         {
             1,
             0,
@@ -280,8 +280,8 @@ public sealed class ValuePanel : UserControl
         this.thirdInput.Size = new Size(20, 19);
         this.thirdInput.TabIndex = 7;
         this.thirdInput.TextAlign = HorizontalAlignment.Right;
-        this.thirdInput.xy(true);
-        this.thirdInput.xz(true);
+        this.thirdInput.SetEnabled(true);
+        this.thirdInput.SetFillZero(true);
         this.thirdSuffixLabel.Location = new Point(196, 64);
         this.thirdSuffixLabel.Name = StringTable.agv(-76190185);
         this.thirdSuffixLabel.Size = new Size(52, 24);
@@ -296,14 +296,14 @@ public sealed class ValuePanel : UserControl
         this.fourthSuffixLabel.TextAlign = ContentAlignment.MiddleLeft;
         this.thirdOutput.ImeMode = ImeMode.Disable;
         this.thirdOutput.Location = new Point(172, 98);
-        this.thirdOutput.xy(new decimal(new int[]
+        this.thirdOutput.SetMaximum(new decimal(new int[]
         {
             9,
             0,
             0,
             0
         }));
-        this.thirdOutput.xz(new decimal(new int[]
+        this.thirdOutput.SetMinimum(new decimal(new int[]
         {
             0,
             0,
@@ -316,8 +316,8 @@ public sealed class ValuePanel : UserControl
         this.thirdOutput.TabIndex = 11;
         this.thirdOutput.TabStop = false;
         this.thirdOutput.TextAlign = HorizontalAlignment.Right;
-        this.thirdOutput.xy(true);
-        this.thirdOutput.xz(true);
+        this.thirdOutput.SetEnabled(true);
+        this.thirdOutput.SetFillZero(true);
         this.AutoScaleDimensions = new SizeF(6f, 12f);
         this.AutoScaleMode = AutoScaleMode.Font;
         base.Controls.Add(this.fourthSuffixLabel);

@@ -39,8 +39,8 @@ internal sealed class WizardForm : WizardFormBase {
         // This fixed size is applied after InitializeComponent, so it overrides the ClientSize set
         // there.
         this.Size = new Size(600, 550);
-        this.fyr(2);
-        this.fys(2);
+        this.SetStepCount(2);
+        this.SetLastStep(2);
 
         // ページ設定
         this.pagePanels = new Panel[2];
@@ -53,10 +53,10 @@ internal sealed class WizardForm : WizardFormBase {
         this.panelPage2P.Dock = DockStyle.Fill;
 
         // イベントセット
-        this.fyr(new FormatEventHandler(this.onStepChanged));
-        this.fyr(new CancelEventHandler(this.onStepChanging));
-        this.fyt(new CancelEventHandler(this.onStepClosing));
-        this.fyv(new EventHandler(this.onFinish));
+        this.AddStepChangedHandler(new FormatEventHandler(this.onStepChanged));
+        this.AddStepChangingHandler(new System.ComponentModel.CancelEventHandler(this.onStepChanging));
+        this.AddFinishingHandler(new System.ComponentModel.CancelEventHandler(this.onStepClosing));
+        this.AddFinishedHandler(new EventHandler(this.onFinish));
     }
 
     #endregion
@@ -128,9 +128,9 @@ internal sealed class WizardForm : WizardFormBase {
     /// </summary>
     private void showPage(WizardStep step) {
         for (int ix = 0; ix < this.pagePanels.Length; ix++) {
-            // fyt() is treated as 1-based. For example, 2 gives index 1, which shows panelPage2P
+            // GetCurrentStep() is treated as 1-based. For example, 2 gives index 1, which shows panelPage2P
             // and hides panelPage1P. A value outside 1 to 2 hides every page.
-            int currentI = this.fyt() - 1;
+            int currentI = this.GetCurrentStep() - 1;
             if (ix == currentI) {
                 this.pagePanels[ix].Visible = true;
             } else {
@@ -170,47 +170,47 @@ internal sealed class WizardForm : WizardFormBase {
         this.labelPage1L = new System.Windows.Forms.Label();
         this.panelPagesP = new System.Windows.Forms.Panel();
         this.aImageList1 = new System.Windows.Forms.ImageList(this.components);
-        this.fxy.SuspendLayout();
-        this.fxz.SuspendLayout();
+        this.headerPanel.SuspendLayout();
+        this.buttonPanel.SuspendLayout();
         this.panelPage2P.SuspendLayout();
         this.panelPage1P.SuspendLayout();
         this.panelPagesP.SuspendLayout();
         this.SuspendLayout();
         // 
-        // fxy
+        // headerPanel
         // 
-        this.fxy.Size = new System.Drawing.Size(554, 64);
+        this.headerPanel.Size = new System.Drawing.Size(554, 64);
         // 
-        // fxz
+        // buttonPanel
         // 
-        this.fxz.Location = new System.Drawing.Point(0, 513);
-        this.fxz.Size = new System.Drawing.Size(554, 40);
-        this.fxz.TabIndex = 2;
+        this.buttonPanel.Location = new System.Drawing.Point(0, 513);
+        this.buttonPanel.Size = new System.Drawing.Size(554, 40);
+        this.buttonPanel.TabIndex = 2;
         // 
-        // fya
+        // headerPictureBox
         // 
-        this.fya.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.agv(-76214125))));
-        this.fya.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+        this.headerPictureBox.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.agv(-76214125))));
+        this.headerPictureBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         // 
-        // fyb
+        // finishButton
         // 
-        this.fyb.Location = new System.Drawing.Point(380, 6);
+        this.finishButton.Location = new System.Drawing.Point(380, 6);
         // 
-        // fyc
+        // nextButton
         // 
-        this.fyc.Location = new System.Drawing.Point(292, 6);
+        this.nextButton.Location = new System.Drawing.Point(292, 6);
         // 
-        // fyd
+        // backButton
         // 
-        this.fyd.Location = new System.Drawing.Point(204, 6);
+        this.backButton.Location = new System.Drawing.Point(204, 6);
         // 
-        // fye
+        // cancelButton
         // 
-        this.fye.Location = new System.Drawing.Point(468, 6);
+        this.cancelButton.Location = new System.Drawing.Point(468, 6);
         // 
-        // fyf
+        // headerLabel
         // 
-        this.fyf.Size = new System.Drawing.Size(482, 48);
+        this.headerLabel.Size = new System.Drawing.Size(482, 48);
         // 
         // panelPage2P
         // 
@@ -293,11 +293,11 @@ internal sealed class WizardForm : WizardFormBase {
         this.Controls.Add(this.panelPagesP);
         this.Name = StringTable.agv(-76155552);
         this.Text = string.Empty;
-        this.Controls.SetChildIndex(this.fxz, 0);
-        this.Controls.SetChildIndex(this.fxy, 0);
+        this.Controls.SetChildIndex(this.buttonPanel, 0);
+        this.Controls.SetChildIndex(this.headerPanel, 0);
         this.Controls.SetChildIndex(this.panelPagesP, 0);
-        this.fxy.ResumeLayout(false);
-        this.fxz.ResumeLayout(false);
+        this.headerPanel.ResumeLayout(false);
+        this.buttonPanel.ResumeLayout(false);
         this.panelPage2P.ResumeLayout(false);
         this.panelPage2P.PerformLayout();
         this.panelPage1P.ResumeLayout(false);

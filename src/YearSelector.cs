@@ -87,13 +87,13 @@ public sealed class YearSelector : UserControl
 
     internal int GetSelectedYear()
     {
-        return this._cmbYear.goa();
+        return this._cmbYear.GetSelectedYear();
     }
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
         // Uses today's year at load time, not at construction time.
-        this._cmbYear.cbx(DateTime.Today.Year);
+        this._cmbYear.SelectYear(DateTime.Today.Year);
     }
     protected override void OnResize(EventArgs e)
     {
@@ -196,7 +196,7 @@ public sealed class YearSelector : UserControl
         // 
         // _cmbYear
         // 
-        this._cmbYear.cbx(false);
+        this._cmbYear.SetShowEmpty(false);
         this._cmbYear.DisplayMember = StringTable.agv(-76188662);
         this._cmbYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         this._cmbYear.FormattingEnabled = true;
@@ -204,10 +204,10 @@ public sealed class YearSelector : UserControl
         this._cmbYear.MaxDropDownItems = 50;
         this._cmbYear.Name = StringTable.agv(-76201986);
         this._cmbYear.Size = new System.Drawing.Size(72, 20);
-        this._cmbYear.cbx(default(int?));
+        this._cmbYear.SetStartYear(default(int?));
         this._cmbYear.TabIndex = 2;
         this._cmbYear.ValueMember = StringTable.agv(-76188562);
-        this._cmbYear.cbx(1992);
+        this._cmbYear.SelectYear(1992);
         // 
         // YearSelector
         // 

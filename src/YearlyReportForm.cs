@@ -57,14 +57,14 @@ public sealed class YearlyReportForm : BaseForm3
         this.dgvSoojiki.Dock = DockStyle.Fill;
         this.fooSougou.Dock = DockStyle.Fill;
 
-        this.dgvByCompany.SetKeyCaption("月");
-        this.dgvByFactory.SetKeyCaption(StringTable.Get(-76191205));
-        this.dgvByDepartment.SetKeyCaption(StringTable.Get(-76191216));
-        this.dgvByEmployee.SetKeyCaption(StringTable.Get(-76190745));
-        this.dgvByCompany.SetKeyColumn("month");
-        this.dgvByFactory.SetKeyColumn(StringTable.Get(-76190774));
-        this.dgvByDepartment.SetKeyColumn(StringTable.Get(-76190756));
-        this.dgvByEmployee.SetKeyColumn(StringTable.Get(-76190801));
+        this.dgvByCompany.SetColumnTitle("月");
+        this.dgvByFactory.SetColumnTitle(StringTable.Get(-76191205));
+        this.dgvByDepartment.SetColumnTitle(StringTable.Get(-76191216));
+        this.dgvByEmployee.SetColumnTitle(StringTable.Get(-76190745));
+        this.dgvByCompany.SetDisplayColumn(StringTable.Get(-76190726));
+        this.dgvByFactory.SetDisplayColumn(StringTable.Get(-76190774));
+        this.dgvByDepartment.SetDisplayColumn(StringTable.Get(-76190756));
+        this.dgvByEmployee.SetDisplayColumn(StringTable.Get(-76190801));
 
         this.hedSearch.SetTopColor(Color.White);
         this.hedSearch.SetBottomColor(Color.White);
@@ -330,11 +330,11 @@ public sealed class YearlyReportForm : BaseForm3
         base.OnLoad(e);
         // The tables go to the selector before the year is restored. RefreshReport returns early
         // while GetMainTable is null.
-        this.selSource.SetComparisonTable(this.GetMainTable());
-        this.selSource.SetSourceTable(this.GetSubTable());
+        this.selSource.SetComparisonTable(this.SummaryTable());
+        this.selSource.SetSourceTable(this.LookupTable());
         this.selSource.SetDataSide(this.viewMode);
         // This reads the same flag that OnClosing writes back with SetYearSpecified.
-        this.ndpGenyoku.SetSpecificYear(this.GetYearSpecified());
+        this.ndpGenyoku.SetSpecificYear(this.Confirmed());
     }
     /// <summary>
     /// 終了処理
@@ -343,7 +343,7 @@ public sealed class YearlyReportForm : BaseForm3
     protected override void OnClosing(CancelEventArgs e) {
         // The flag is stored before base.OnClosing raises Closing, so it is kept even if a handler
         // there cancels the close.
-        this.SetYearSpecified(this.ndpGenyoku.IsSpecificYear());
+        this.Confirmed(this.ndpGenyoku.IsSpecificYear());
         base.OnClosing(e);
     }
     #endregion
@@ -402,7 +402,7 @@ public sealed class YearlyReportForm : BaseForm3
     private void RefreshReport()
     {
         // Nothing is shown until the main table is set, because every builder below reads it.
-        if(this.GetMainTable() == null) return;
+        if(this.SummaryTable() == null) return;
 
         // nendo stays null unless the selector reports a specific year.
         int? nendo = null;
@@ -413,21 +413,21 @@ public sealed class YearlyReportForm : BaseForm3
         string option = this.selSource.GetSelectedOption();
         string value = this.selSource.GetSelectedValue();
 
-        DataTable byCompany = ReportBuilder.BuildCompanyTable(this.GetMainTable(), nendo, string.Empty, option, value);
-        DataTable byFactory = ReportBuilder.BuildFactoryTable(this.GetMainTable(), nendo, string.Empty, option, value);
-        DataTable byDepartment = ReportBuilder.BuildDepartmentTable(this.GetMainTable(), nendo, string.Empty, option, value);
-        DataTable byEmployee = ReportBuilder.BuildEmployeeTable(this.GetMainTable(), nendo, string.Empty, option, value);
-        this.dgvByCompany.SetTable(byCompany);
-        this.dgvByFactory.SetTable(byFactory);
-        this.dgvByDepartment.SetTable(byDepartment);
-        this.dgvByEmployee.SetTable(byEmployee);
+        DataTable byCompany = ReportBuilder.BuildMonthlyTable(this.SummaryTable(), nendo, string.Empty, option, value);
+        DataTable byFactory = ReportBuilder.BuildDayOfMonthTable(this.SummaryTable(), nendo, string.Empty, option, value);
+        DataTable byDepartment = ReportBuilder.BuildWeekdayTable(this.SummaryTable(), nendo, string.Empty, option, value);
+        DataTable byEmployee = ReportBuilder.BuildRangeBandTable(this.SummaryTable(), nendo, string.Empty, option, value);
+        this.dgvByCompany.SetDataTable(byCompany);
+        this.dgvByFactory.SetDataTable(byFactory);
+        this.dgvByDepartment.SetDataTable(byDepartment);
+        this.dgvByEmployee.SetDataTable(byEmployee);
 
         // Unlike the other builders, this one also takes the master table and receives no
         // empty-string argument.
-        DataTable period = ReportBuilder.BuildTableForPeriod(this.GetMainTable(), this.GetMasterTable(), nendo, option, value);
+        DataTable period = ReportBuilder.BuildTableForPeriod(this.SummaryTable(), this.DetailTable(), nendo, option, value);
         this.dgvSoojiki.LoadRows(StringTable.Get(-76191138), period);
 
-        DataTable totals = ReportBuilder.BuildTotalsTable(this.GetMainTable(), nendo, string.Empty, option, value);
+        DataTable totals = ReportBuilder.BuildTotalsTable(this.SummaryTable(), nendo, string.Empty, option, value);
         this.fooSougou.LoadTransactions(totals);
     }
 }

@@ -68,22 +68,22 @@ public sealed class CheckedItemsForm : BaseForm4
         this.cmn = new CheckableListContextMenu();
         this.SuspendLayout();
         // 
-        // btnOk
+        // wt
         // 
-        this.btnOk.Location = new System.Drawing.Point(506, 382);
-        this.btnOk.TabIndex = 5;
+        this.wt.Location = new System.Drawing.Point(506, 382);
+        this.wt.TabIndex = 5;
         // 
-        // btnCancel
+        // wu
         // 
-        this.btnCancel.Location = new System.Drawing.Point(8, 382);
-        this.btnCancel.TabIndex = 4;
-        this.btnCancel.Text = "キャンセル(&C)";
+        this.wu.Location = new System.Drawing.Point(8, 382);
+        this.wu.TabIndex = 4;
+        this.wu.Text = "キャンセル(&C)";
         // 
-        // label_Hanrei
+        // wv
         // 
-        this.label_Hanrei.Location = new System.Drawing.Point(4, 374);
-        this.label_Hanrei.Size = new System.Drawing.Size(586, 2);
-        this.label_Hanrei.TabIndex = 3;
+        this.wv.Location = new System.Drawing.Point(4, 374);
+        this.wv.Size = new System.Drawing.Size(586, 2);
+        this.wv.TabIndex = 3;
         // 
         // lvw_Souchi
         // 
@@ -133,9 +133,9 @@ public sealed class CheckedItemsForm : BaseForm4
         this.Controls.Add(this.lvw_Souchi);
         this.Name = "CheckedItemsForm";
         this.Text = "CheckedItemsForm";
-        this.Controls.SetChildIndex(this.btnCancel, 0);
-        this.Controls.SetChildIndex(this.btnOk, 0);
-        this.Controls.SetChildIndex(this.label_Hanrei, 0);
+        this.Controls.SetChildIndex(this.wu, 0);
+        this.Controls.SetChildIndex(this.wt, 0);
+        this.Controls.SetChildIndex(this.wv, 0);
         this.Controls.SetChildIndex(this.lvw_Souchi, 0);
         this.Controls.SetChildIndex(this.label1, 0);
         this.Controls.SetChildIndex(this._ChkList, 0);
@@ -177,7 +177,7 @@ public sealed class CheckedItemsForm : BaseForm4
             this.lvw_Souchi.Items.Clear();
 
             string selectedValue = this._ChkList.GetSelectedValue();
-            DataTable table = ReportBuilder.GetRowsByCode(this.ux(), selectedValue);
+            DataTable table = ReportBuilder.GetRowsByCode(this.LookupTable(), selectedValue);
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow row = table.Rows[i];
@@ -192,7 +192,7 @@ public sealed class CheckedItemsForm : BaseForm4
                 }
                 string reference = row["参照"].ToString();
                 // Each item keeps its source DataRow in Tag.
-                this.lvw_Souchi.xk(false, attribute, format, category, name, reference).Tag = row;
+                this.lvw_Souchi.AddItem(false, attribute, format, category, name, reference).Tag = row;
             }
 
             ErrorReporter.hob(this.lvw_Souchi);
@@ -222,7 +222,7 @@ public sealed class CheckedItemsForm : BaseForm4
         return result;
     }
 
-    protected override bool HasCheckedSelection()
+    protected override bool wx()
     {
         // With nothing checked the error is shown, false is returned and the export is not
         // attempted.

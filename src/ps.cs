@@ -553,10 +553,10 @@ public sealed class ReportView : System.Windows.Forms.UserControl
         this._ListView.ContextMenuStrip = this._ContextMenuStrip;
         this._ContextMenuStrip.SetListView(this._ListView);
         this._ToolStrip1.SetListView(this._ListView);
-        this._Panel1.SetLineColor(System.Drawing.Color.White);
-        this._Panel1.SetGradientStartColor(System.Drawing.Color.White);
-        this._Panel1.SetGradientEndColor(System.Drawing.Color.LightSlateGray);
-        this._Panel1.SetBaseColor(System.Drawing.Color.FromArgb(234, 240, 242));
+        this._Panel1.SetTopColor(System.Drawing.Color.White);
+        this._Panel1.SetBottomColor(System.Drawing.Color.White);
+        this._Panel1.SetBorderColor(System.Drawing.Color.LightSlateGray);
+        this._Panel1.SetFillColor(System.Drawing.Color.FromArgb(234, 240, 242));
         this._YearcomboBoxFrom.SelectedIndexChanged += new System.EventHandler(this.BtExecute_Click);
         this.StartMonthcomboBoxEx.SelectedIndexChanged += new System.EventHandler(this.BtExecute_Click);
         this._YearcomboBoxTo.SelectedIndexChanged += new System.EventHandler(this.BtExecute_Click);
@@ -902,7 +902,7 @@ public sealed class ReportView : System.Windows.Forms.UserControl
                 {
                     key = "YennoTerasu_SiitaNketu";
                 }
-                ListViewItem lvi = this._ListView.ListViewItemAdd(false, new string[] { kamokuName, strKashi });
+                ListViewItem lvi = this._ListView.AddItem(false, new string[] { kamokuName, strKashi });
                 lvi.ImageKey = key;
                 lvi.Tag = RowGroup;
             }
@@ -983,7 +983,7 @@ public sealed class ReportView : System.Windows.Forms.UserControl
         this._ListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
         this._ListView.HideSelection = false;
         this._ListView.Location = new System.Drawing.Point(4, 32);
-        this._ListView.SetMinHeight(70);
+        this._ListView.SetMinimumColumnWidth(70);
         this._ListView.MultiSelect = false;
         this._ListView.Name = "GalleryEx";
         this._ListView.Size = new System.Drawing.Size(152, 156);

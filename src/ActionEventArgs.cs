@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Argument of ActionEventHandler. It carries nothing beyond EventArgs.
+/// </summary>
+internal sealed class ActionEventArgs : EventArgs
+{
+    internal ActionEventArgs()
+    {
+    }
+}

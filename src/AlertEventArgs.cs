@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Argument of AlertEventHandler. It carries nothing beyond EventArgs.
+/// </summary>
+internal sealed class AlertEventArgs : EventArgs
+{
+    internal AlertEventArgs()
+    {
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// 一覧から 1 件を選ぶダイアログの基底クラス。
+/// cmr が一覧、cmt() が一覧の更新(読込時に呼ばれる)、wx() が OK 時の選択処理。
+/// </summary>
+public class BaseListForm : BaseForm4
+{
+    #region [ feilds ]
+    private IContainer components;
+    /// <summary>選択一覧。</summary>
+    protected ItemListView cmr;
+    #endregion
+
+    #region [ constractor ]
+    public BaseListForm()
+    {
+        this.InitializeComponent();
+    }
+    #endregion
+
+    #region [ overides ]
+    /// <summary>
+    /// The list is filled once the tables handed in before showing are in place.
+    /// </summary>
+    protected override void OnLoad(EventArgs e)
+    {
+        base.OnLoad(e);
+        this.cmt();
+    }
+
+    /// <summary>
+    /// リストの更新。サブクラスが一覧を作り直す。
+    /// </summary>
+    protected virtual void cmt()
+    {
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && this.components != null)
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+    #endregion
+
+    #region [ windows methods ]
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.cmr = new ItemListView();
+        this.SuspendLayout();
+        // 
+        // cmr
+        // 
+        this.cmr.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+        this.cmr.FullRowSelect = true;
+        this.cmr.HideSelection = false;
+        this.cmr.Location = new System.Drawing.Point(8, 8);
+        this.cmr.MultiSelect = false;
+        this.cmr.Name = "cmr";
+        this.cmr.Size = new System.Drawing.Size(276, 206);
+        this.cmr.TabIndex = 0;
+        this.cmr.UseCompatibleStateImageBehavior = false;
+        this.cmr.View = System.Windows.Forms.View.Details;
+        // 
+        // BaseListForm
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.ClientSize = new System.Drawing.Size(292, 266);
+        this.Controls.Add(this.cmr);
+        this.Name = "BaseListForm";
+        this.Text = "BaseListForm";
+        this.Controls.SetChildIndex(this.cmr, 0);
+        this.ResumeLayout(false);
+    }
+    #endregion
+}

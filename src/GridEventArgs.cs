@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Argument of GridEventHandler. It carries nothing beyond EventArgs.
+/// </summary>
+internal sealed class GridEventArgs : EventArgs
+{
+    internal GridEventArgs()
+    {
+    }
+}

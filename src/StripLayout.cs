@@ -1,0 +1,8 @@
+/// <summary>
+/// Render mode handed to EditToolStrip.SetRenderMode(StripLayout). The value equals
+/// System.Windows.Forms.ToolStripRenderMode.Professional, so a cast gives the render mode.
+/// </summary>
+internal enum StripLayout
+{
+    Professional = 2,
+}

@@ -1,0 +1,30 @@
+using System.Data;
+using Xunit;
+
+// The configuration file the main window reads at start and writes at exit (DataSetDefaults).
+public class ConfigTests
+{
+	[Fact]
+	public void MergedDefaultsHoldTheRowsMainFormReads()
+	{
+		DataSet config = DataSetDefaults.MergeDefaults(DataSetDefaults.CreateSchema());
+		DataRow window = config.Tables[NumberFormats.blw].Rows[0];
+		DataRow option = config.Tables[NumberFormats.bly].Rows[0];
+		Assert.Equal(800, (int)window[StringTable.agv(-76165694)]);
+		Assert.Equal(192, (int)window[StringTable.agv(-76165817)]);
+		Assert.False((bool)option[StringTable.agv(-76166141)]);
+		// The grid widths and the note text have no default: SaveConfig writes them, and only then is the set complete.
+		Assert.False(DataSetDefaults.IsDataSetValid(config));
+		window[StringTable.agv(-76165438)] = string.Empty;
+		window[StringTable.agv(-76165212)] = string.Empty;
+		Assert.True(DataSetDefaults.IsDataSetValid(config));
+	}
+
+	[Fact]
+	public void SetMissingATableIsNotValid()
+	{
+		DataSet config = DataSetDefaults.MergeDefaults(DataSetDefaults.CreateSchema());
+		config.Tables.Remove(NumberFormats.bly);
+		Assert.False(DataSetDefaults.IsDataSetValid(config));
+	}
+}

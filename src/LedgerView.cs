@@ -55,7 +55,9 @@ internal sealed class LedgerView : UserControl
         this.monthListView.Dock = DockStyle.Fill;
         this.dayListView.Dock = DockStyle.Fill;
         this.chartHost.Dock = DockStyle.Fill;
-        this.chartHost.GetCalendar().Dock = DockStyle.Fill;
+        // The week keeps the size ChartHost gives it: WeekCalendar snaps its own height to whole
+        // rows on every resize, so docking it would make the layout resize it back and forth.
+        this.chartHost.AutoScroll = true;
 
         // 明細一覧の列見出しは期間一覧 (DateRangeListForm) の同じ列と同じ文字列を使う。
         this.monthListView.Columns.Add(StringTable.agv(-76197060), 80);
@@ -596,7 +598,7 @@ internal sealed class LedgerView : UserControl
         // 
         // toolStripButtonToday
         // 
-        this.toolStripButtonToday.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        this.toolStripButtonToday.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
         this.toolStripButtonToday.ImageTransparentColor = Color.Magenta;
         this.toolStripButtonToday.Name = "toolStripButtonToday";
         this.toolStripButtonToday.Size = new Size(23, 22);

@@ -361,6 +361,12 @@ internal static class ErrorReporter
         {
             ProcessStartInfo info = new ProcessStartInfo(pathOrUrl);
             info.UseShellExecute = true;
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // Mono の ShellExecute は URL を開けないので、デスクトップの xdg-open に渡す
+                info = new ProcessStartInfo("xdg-open", "\"" + pathOrUrl.Replace("\"", "\\\"") + "\"");
+                info.UseShellExecute = false;
+            }
             Process.Start(info);
             return true;
         }
@@ -374,14 +380,6 @@ internal static class ErrorReporter
     internal static void hnv(string program, string arguments)
     {
         Process.Start(program, arguments);
-    }
-
-    /// <summary>ファイルを開く</summary>
-    internal static void Launch(string path)
-    {
-        ProcessStartInfo info = new ProcessStartInfo(path);
-        info.UseShellExecute = true;
-        Process.Start(info);
     }
 
     //--------------------------------------------------------------------

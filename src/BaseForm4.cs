@@ -116,8 +116,6 @@ public class BaseForm4 : BaseForm2
         // BaseForm4
         // 
         this.AcceptButton = this.wu;
-        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.CancelButton = this.wt;
         this.ClientSize = new System.Drawing.Size(292, 266);
         this.Controls.Add(this.wv);

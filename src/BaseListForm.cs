@@ -71,8 +71,6 @@ public class BaseListForm : BaseForm4
         // 
         // BaseListForm
         // 
-        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(292, 266);
         this.Controls.Add(this.cmr);
         this.Name = "BaseListForm";

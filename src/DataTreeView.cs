@@ -338,8 +338,8 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
                 return false;
             }
         }
-        // ツリーから削除
-        this.Nodes.Remove(node);
+        // ツリーから削除 (Mono's root collection does not remove a child node, so the node removes itself)
+        node.Remove();
         if (null != node.Tag)
         {
             if (node.Tag.GetType() == typeof(DataRow))
@@ -510,6 +510,9 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
             if (NumberFormats.bny < value.Length)
             {
                 value = value.Substring(0, NumberFormats.bny);
+                // The tree shows the name that is kept, not the longer text typed.
+                e.CancelEdit = true;
+                e.Node.Text = value;
             }
             TreeNode target = e.Node;
             DataRow aRow = (DataRow)target.Tag;

@@ -769,7 +769,8 @@ public sealed class DateFilteredGrid : UserControl
       }
       if( this.datePickerTo.Checked )
       {
-        filter += " AND TENA_RENRAKU_DT <= '" + this.datePickerTo.Value.ToString( NumberFormats.DateFormat ) + "'";
+        // Each condition after the first is joined with AND; an unchecked start leaves none before.
+        filter += ( hasFrom ? " AND " : string.Empty ) + "TENA_RENRAKU_DT <= '" + this.datePickerTo.Value.ToString( NumberFormats.DateFormat ) + "'";
         hasTo = true;
       }
       string toNumber = this.textToNumber.Text;
@@ -778,10 +779,11 @@ public sealed class DateFilteredGrid : UserControl
         // Doubling single quotes keeps a quote in the number inside the string literal of the
         // DataColumn expression syntax.
         toNumber = toNumber.Replace( "'" , "''" );
-        filter += " AND TO_NO = " + toNumber.ToString() + StringTable.Get( -76153188 );
+        filter += ( ( hasFrom || hasTo ) ? " AND " : string.Empty ) + "TO_NO = " + toNumber.ToString() + StringTable.Get( -76153188 );
         hasToNumber = true;
       }
-      filter += " )";
+      // With no condition at all every row is shown.
+      filter = ( hasFrom || hasTo || hasToNumber ) ? filter + " )" : string.Empty;
       string caption = string.Empty;
       if( ( hasFrom ) && ( false != hasTo ) )
       {

@@ -319,8 +319,6 @@ internal class WizardFormBase : BaseForm2
         // 
         // WizardFormBase
         // 
-        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.CancelButton = this.cancelButton;
         this.ClientSize = new System.Drawing.Size(554, 553);
         this.Controls.Add(this.buttonPanel);

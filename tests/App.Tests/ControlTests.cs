@@ -1,0 +1,259 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The tab controls on a document from ColumnNames.fzq(): records and category trees, date grid, year/month/day pickers.
+public class ControlTests
+{
+	[Fact]
+	public void RecordsTreeMovesRenamesAndDeletesItsRows()
+	{
+		DataSet document = ColumnNames.fzq();
+		DataTable items = document.Tables[NumberFormats.bma];
+		// The tables RecordBrowser hands on; SetMainTable(items) reloads through a hidden sort string, so the rows are hung here.
+		TreeBrowserControl browser = new TreeBrowserControl();
+		browser.SetExtraTable(document.Tables[NumberFormats.blz]);
+		browser.SetOtherTable(document.Tables[NumberFormats.bmb]);
+		DataTreeView tree = browser.GetTreeView();
+		TreeNode[] nodes = AddNodes(tree.Nodes, items, null, "a", "b", "c");
+
+		tree.SelectedNode = nodes[2];
+		browser.ExpandAllNodes();
+		Assert.Equal(1, nodes[2].Index);
+		Assert.Equal(new int[] { 0, 2, 1 }, Positions(nodes));
+		browser.CollapseAllNodes();
+		Assert.Equal(new int[] { 0, 1, 2 }, Positions(nodes));
+
+		Rename(nodes[0], "z");
+		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.fyy]);
+
+		Assert.True(tree.DeleteNode(nodes[1], false));
+		Assert.Equal(2, tree.Nodes.Count);
+		Assert.Equal(2, items.Rows.Count);
+	}
+
+	[Fact]
+	public void CategoryTreeMovesRenamesAndDeletesItsRowsButKeepsItsGroups()
+	{
+		DataSet document = ColumnNames.fzq();
+		DataTable tags = document.Tables[NumberFormats.bmb];
+		// The tables CategoryBrowser hands on; SetPageTable(tags) binds through a hidden filter, so the rows are hung here.
+		PageTreePanel panel = new PageTreePanel();
+		panel.SetContentTable(document.Tables[NumberFormats.blz]);
+		panel.SetHistoryTable(document.Tables[NumberFormats.bma]);
+		DataTreeView tree = panel.GetNodeTree();
+		TreeNode group = panel.GetArchiveRootNode();
+		TreeNode[] nodes = AddNodes(group.Nodes, tags, ReportBuilder.CodeGroups.SecondaryCode, "a", "b", "c");
+
+		tree.SelectedNode = nodes[2];
+		Assert.Equal(ReportBuilder.CodeGroups.SecondaryCode, panel.GetSelectedKind());
+		panel.RemoveSelectedNode();
+		Assert.Equal(1, nodes[2].Index);
+		Assert.Equal(new int[] { 0, 2, 1 }, Positions(nodes));
+		panel.MoveSelectedNode();
+		Assert.Equal(new int[] { 0, 1, 2 }, Positions(nodes));
+
+		Rename(nodes[0], "z");
+		Rename(group, "z");
+		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.fyy]);
+		Assert.NotEqual("z", group.Text);
+
+		Assert.True(tree.DeleteNode(nodes[1], false));
+		Assert.Equal(2, group.Nodes.Count);
+		Assert.Equal(2, tags.Rows.Count);
+	}
+
+	[Fact]
+	public void TreeLabelIsCutToTheLimitAndAnEmptyOneIsRefused()
+	{
+		DataSet document = ColumnNames.fzq();
+		TreeBrowserControl browser = new TreeBrowserControl();
+		TreeNode node = AddNodes(browser.GetTreeView().Nodes, document.Tables[NumberFormats.bma], null, "a")[0];
+		DataRow row = (DataRow)node.Tag;
+
+		string kept = new string('x', NumberFormats.bny);
+		Rename(node, kept + "x");
+		Assert.Equal(kept, row[ColumnNames.fyy]);
+		Assert.Equal(kept, node.Text);
+		Rename(node, string.Empty);
+		Assert.Equal(kept, row[ColumnNames.fyy]);
+		Assert.Equal(kept, node.Text);
+	}
+
+	[Fact]
+	public void DateGridSearchesByDateAndAddsAnEmptyRow()
+	{
+		DataSet document = ColumnNames.fzq();
+		DataTable active = document.Tables[NumberFormats.bmh];
+		AddDated(active, Day(1, 20), Day(2, 5), Day(1, 10));
+		using (Form form = new Form())
+		{
+			DateFilteredGrid grid = NewGrid(form, document);
+			Field<DateTimePicker>(grid, "datePickerFrom").Value = new DateTime(2024, 1, 1);
+			Field<DateTimePicker>(grid, "datePickerTo").Value = new DateTime(2024, 1, 31);
+			// What the search button runs, less its error box.
+			grid.ApplySearch();
+			Assert.Equal(new string[] { Day(1, 10), Day(1, 20) }, Shown(grid));
+
+			Field<ToolStripButton>(grid, "toolButtonAdd").PerformClick();
+			Assert.Equal(4, active.Rows.Count);
+			Assert.All(active.Rows[3].ItemArray, value => Assert.Equal(string.Empty, value));
+		}
+	}
+
+	[Fact]
+	public void DateGridSearchesAnOpenPeriod()
+	{
+		DataSet document = ColumnNames.fzq();
+		AddDated(document.Tables[NumberFormats.bmh], Day(1, 20), Day(2, 5), Day(1, 10));
+		using (Form form = new Form())
+		{
+			DateFilteredGrid grid = NewGrid(form, document);
+			Field<DateTimePicker>(grid, "datePickerFrom").Checked = false;
+			Field<DateTimePicker>(grid, "datePickerTo").Value = new DateTime(2024, 1, 15);
+			grid.ApplySearch();
+			Assert.Equal(new string[] { Day(1, 10) }, Shown(grid));
+			Field<DateTimePicker>(grid, "datePickerTo").Checked = false;
+			grid.ApplySearch();
+			Assert.Equal(new string[] { Day(1, 10), Day(1, 20), Day(2, 5) }, Shown(grid));
+		}
+	}
+
+	[Fact]
+	public void YearPickerRunsFromTheStartYearToThisYear()
+	{
+		int thisYear = DateTime.Today.Year;
+		using (Form form = new Form())
+		{
+			YearComboBox years = new YearComboBox();
+			form.Controls.Add(years);
+			// As the month-total views' designers set it up (once parented: Mono binds a list only under a form).
+			years.SetShowEmpty(false);
+			years.SetStartYear(null);
+			Assert.Equal(50, years.Items.Count);
+			years.SelectYear(thisYear);
+			Assert.Equal(thisYear, years.GetSelectedYear());
+
+			years.SetStartYear(thisYear - 2);
+			years.SelectYear(thisYear - 3);
+			Assert.Equal(3, years.Items.Count);
+			Assert.Equal(thisYear - 2, years.GetSelectedYear());
+			years.SetShowEmpty(true);
+			years.SelectYear(thisYear + 1);
+			Assert.Equal(-1, years.GetSelectedYear());
+		}
+	}
+
+	[Fact]
+	public void MonthAndDayPickersRunOneToTwelveAndOneToThirtyOne()
+	{
+		using (Form form = new Form())
+		{
+			MonthComboBox months = new MonthComboBox();
+			DayComboBox days = new DayComboBox();
+			form.Controls.Add(months);
+			form.Controls.Add(days);
+			months.SetShowEmpty(false);
+			days.SetShowEmptyOption(false);
+			months.SelectValue(13);
+			days.SetSelectedDay(32);
+			Assert.Equal(12, months.Items.Count);
+			Assert.Equal(31, days.Items.Count);
+			Assert.Equal(1, months.GetSelectedValue());
+			Assert.Equal(1, days.GetSelectedDay());
+
+			months.SetShowEmpty(true);
+			days.SetShowEmptyOption(true);
+			months.SelectValue(12);
+			days.SetSelectedDay(0);
+			Assert.Equal(12, months.GetSelectedValue());
+			Assert.Equal(-1, days.GetSelectedDay());
+		}
+	}
+
+	// One node per new row, the row in its Tag, as the panels' own bind hangs them.
+	private static TreeNode[] AddNodes(TreeNodeCollection nodes, DataTable table, string group, params string[] names)
+	{
+		TreeNode[] added = new TreeNode[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			DataRow row = table.NewRow();
+			row[ColumnNames.fyx] = ErrorReporter.gay(table, ColumnNames.fyx);
+			row[ColumnNames.fyy] = names[i];
+			row[ColumnNames.fyz] = i;
+			if (group != null)
+			{
+				row[ColumnNames.fze] = group;
+			}
+			table.Rows.Add(row);
+			added[i] = nodes.Add(names[i]);
+			added[i].Tag = row;
+		}
+		return added;
+	}
+
+	private static int[] Positions(TreeNode[] nodes)
+	{
+		return Array.ConvertAll(nodes, node => (int)((DataRow)node.Tag)[ColumnNames.fyz]);
+	}
+
+	// The user's F2 edit: Mono's tree puts its edit box among the tree's own controls.
+	private static void Rename(TreeNode node, string label)
+	{
+		node.BeginEdit();
+		foreach (Control box in node.TreeView.Controls)
+		{
+			box.Text = label;
+		}
+		node.EndEdit(false);
+	}
+
+	private static void AddDated(DataTable active, params string[] dates)
+	{
+		foreach (string date in dates)
+		{
+			DataRow row = active.NewRow();
+			foreach (DataColumn column in active.Columns)
+			{
+				row[column] = string.Empty;
+			}
+			row["TENA_RENRAKU_DT"] = date;
+			active.Rows.Add(row);
+		}
+	}
+
+	// A date of 2024 as the grid stores and searches it.
+	private static string Day(int month, int day)
+	{
+		return new DateTime(2024, month, day).ToString(NumberFormats.DateFormat);
+	}
+
+	// As MainForm2.ShowDocument hands the grid its tables.
+	private static DateFilteredGrid NewGrid(Form form, DataSet document)
+	{
+		DateFilteredGrid grid = new DateFilteredGrid();
+		form.Controls.Add(grid);
+		grid.SetArchiveTable(document.Tables[NumberFormats.bma]);
+		grid.SetActiveTable(document.Tables[NumberFormats.bmh]);
+		grid.ApplySearch();
+		return grid;
+	}
+
+	private static string[] Shown(DateFilteredGrid grid)
+	{
+		DataGridView view = Field<DataGridView>(grid, "dataGrid");
+		string[] dates = new string[view.Rows.Count];
+		for (int i = 0; i < dates.Length; i++)
+		{
+			dates[i] = (string)view[0, i].Value;
+		}
+		return dates;
+	}
+
+	private static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+}

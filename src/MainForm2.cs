@@ -2553,7 +2553,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            m form = new m();
+            AboutForm form = new AboutForm();
             form.ShowDialog(this);
         }
         catch (System.Exception ex)

@@ -237,7 +237,7 @@ internal sealed class UrlInputControl : UserControl {
             this.aToolTip1.SetToolTip(this.buttonPlayMusicB, StringTable.agv(-76211259));
 
             // アイコン作成
-            this.buttonPlayMusicB.Image = ImageCatalog.GetBitmap(StringTable.agv(-76211278));
+            this.buttonPlayMusicB.Image = ImageCatalog.GetBitmap("playMusic1.png");
 
         } catch (Exception ex) {
             ErrorReporter.gay(this, ex);

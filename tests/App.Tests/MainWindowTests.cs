@@ -1,0 +1,343 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The main window's jobs (MainForm2 on a hidden window, its handlers called as the menus call them), with a temporary configuration folder.
+public class MainWindowTests : IDisposable
+{
+	private const string Url = "http://example.invalid/page";
+	private readonly string folder = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
+	private readonly Dictionary<string, string> variables = new Dictionary<string, string>();
+	private readonly List<MainForm2> forms = new List<MainForm2>();
+
+	public MainWindowTests()
+	{
+		Directory.CreateDirectory(this.folder);
+		this.SetVariable("XDG_CONFIG_HOME", this.folder);
+		this.SetVariable("XDG_DESKTOP_DIR", this.folder);
+	}
+
+	public void Dispose()
+	{
+		foreach (MainForm2 form in this.forms)
+		{
+			Get<System.Windows.Forms.Timer>(form, "clockTimer").Dispose();
+			form.Dispose();
+		}
+		foreach (KeyValuePair<string, string> pair in this.variables)
+		{
+			Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+		}
+		Directory.Delete(this.folder, true);
+	}
+
+	[Fact]
+	public void FirstStartAsksTheViewModeWritesTheConfigurationAndShowsANewDocument()
+	{
+		MainForm2 form = this.Create(null);
+		Assert.Empty(Drive(() => Click(form, "OnFormLoad"), Answer<ImageChoiceForm>(d => { Get<RadioButton>(d, "createNewRadioButton").Checked = true; d.DialogResult = DialogResult.OK; })));
+		DataSet config = ErrorReporter.hng(ErrorReporter.gaz() + NumberFormats.ble + NumberFormats.blh);
+		Assert.Equal(((int)ViewMode.CreateNew).ToString(), config.Tables[NumberFormats.bly].Rows[0][DataSetDefaults.ValueColumnName]);
+		Assert.Equal(9, Get<DataSet>(form, "documentDataSet").Tables.Count);
+	}
+
+	[Fact]
+	public void StartWithAPathOpensThatDocumentAndAMissingPathGivesANewOne()
+	{
+		string path = this.WriteDocument("a");
+		MainForm2 form = this.Start(path);
+		Assert.Equal(path, Get<string>(form, "currentFilePath"));
+		Assert.Equal("a", Get<DataTable>(form, "itemTable").Rows[0][ColumnNames.fyy]);
+		MainForm2 missing = this.Start(path + ".gone");
+		Assert.Equal(0, Get<DataTable>(missing, "itemTable").Rows.Count);
+	}
+
+	[Fact]
+	public void FileNewReplacesTheOpenDocumentWithAnEmptyOne()
+	{
+		MainForm2 form = this.Start(this.WriteDocument("a"));
+		Assert.Empty(Drive(() => Click(form, "OnNewClick"), null));
+		Assert.Equal(string.Empty, Get<string>(form, "currentFilePath"));
+		Assert.Same(form.CurrentDataSet().Tables[NumberFormats.bma], Get<DataTable>(form, "itemTable"));
+		Assert.Equal(0, Get<DataTable>(form, "itemTable").Rows.Count);
+		Assert.True(Get<ToolStripMenuItem>(form, "fileSaveMenuItem").Enabled);
+	}
+
+	[Fact]
+	public void SaveChangesCheckAsksNothingForAnUntouchedDocumentAndSeesAnEditInTheTextView()
+	{
+		MainForm2 form = this.Start(null);
+		object[] args = { false };
+		Assert.Empty(Drive(() => Assert.True((bool)Call(form, "ConfirmDiscard", args)), null));
+		Assert.False((bool)args[0]);
+		Get<nl>(form, "textOutputView").fgw("title");
+		Call(form, "StoreDocumentProperties");
+		Assert.True(ErrorReporter.gay(Get<DataSet>(form, "savedDataSet"), Get<DataSet>(form, "documentDataSet")));
+	}
+
+	[Fact]
+	public void ConfigurationWrittenAtExitIsReadBackAtTheNextStart()
+	{
+		string path = this.WriteDocument("a");
+		MainForm2 first = this.Start(null);
+		Call(first, "OpenFile", path);
+		first.Bounds = new Rectangle(30, 40, 900, 700);
+		Get<TabControl>(first, "mainTabControl").SelectedIndex = 5;
+		Call(first, "SaveConfig");
+
+		MainForm2 second = null;
+		Assert.Empty(Drive(() => second = this.Start(null), Answer<ng>(d => { Get<CheckBox>(d, "skipCheckBox").Checked = true; d.DialogResult = DialogResult.OK; })));
+		Assert.Equal(new Rectangle(30, 40, 900, 700), second.Bounds);
+		Assert.Equal(5, Get<int>(second, "lastTabIndex"));
+		Assert.Equal(path, Get<string>(second, "currentFilePath"));
+		Assert.True(second.GetBool(DataSetDefaults.FlagColumnName, false));
+	}
+
+	[Fact]
+	public void RecentFilesOpensThePickedFileAndDropsTheTickedOnes()
+	{
+		string path = this.WriteDocument("a");
+		// One path only: several are joined and split by a hidden separator.
+		FileListHelper.SaveList(FileListHelper.ParseList(path));
+		MainForm2 form = this.Start(null);
+		Assert.Empty(Drive(() => Click(form, "OnRecentFilesClick"), Answer<cw>(d =>
+		{
+			ListViewItem item = Get<ListView>(d, "fileListView").Items[0];
+			item.Checked = true;
+			item.Selected = true;
+			Get<Button>(d, "okButton").PerformClick();
+		})));
+		Assert.Equal(path, Get<string>(form, "currentFilePath"));
+		Assert.Equal(string.Empty, FileListHelper.ReadSavedList());
+	}
+
+	[Fact]
+	public void ViewOptionsWriteTheOptionRowAndApplyTheViewMode()
+	{
+		MainForm2 form = this.Start(null);
+		Assert.Empty(Drive(() => Click(form, "OnViewOptionsClick"), Answer<ag>(d => { Get<RadioButton>(d, "secondaryRadioButton").Checked = true; Get<Button>(d, "okButton").PerformClick(); })));
+		Assert.Equal(((int)ViewMode.Secondary).ToString(), form.CurrentTable().Rows[0][DataSetDefaults.ValueColumnName]);
+		Assert.Equal(ViewMode.Secondary, Get<LedgerOverviewControl>(form, "overviewControl").GetViewMode());
+	}
+
+	[Fact]
+	public void WindowMenuPlacesTheWindowOnTheScreenHalves()
+	{
+		MainForm2 form = this.Create(null);
+		Rectangle area = Screen.PrimaryScreen.WorkingArea;
+		Assert.Empty(Drive(() => Click(form, "OnWindowRightClick"), null));
+		Assert.Equal(new Point(area.Width / 2, 0), form.Location);
+		Assert.Equal(area.Height, form.Height);
+		Assert.Empty(Drive(() => Click(form, "OnWindowBottomClick"), null));
+		Assert.Equal(new Point(0, area.Height / 2), form.Location);
+		Assert.Equal(area.Width, form.Width);
+	}
+
+	[Fact]
+	public void WebLinkAsksForTheAddressOnceThenOpensTheStoredOne()
+	{
+		this.UseStubs();
+		MainForm2 form = this.Start(null);
+		Assert.Empty(Drive(() => Click(form, "OnWebLinkClick"), Answer<UrlInputForm>(d => { Get<TextBox>(d, "textBoxFileName").Text = Url; Get<Button>(d, "wu").PerformClick(); })));
+		Assert.Equal(Url, form.GetString(DataSetDefaults.TextColumnName, null));
+		Assert.Empty(Drive(() => Click(form, "OnWebLinkClick"), null));
+		Assert.Equal(new[] { Url, Url }, this.WaitForLines("open.log", 2));
+	}
+
+	[Fact]
+	public void HelpOpensTheHelpFileInTheViewerAndTheAboutBox()
+	{
+		this.UseStubs();
+		MainForm2 form = this.Create(null);
+		Assert.Empty(Drive(() => Click(form, "OnAboutClick"), null));
+		Assert.EndsWith(NumberFormats.HelpFileName, this.WaitForLines("help.log", 1)[0]);
+		bool shown = false;
+		Assert.Empty(Drive(() => Click(form, "OnLicenseClick"), Answer<AboutForm>(d => { shown = true; d.Close(); })));
+		Assert.True(shown);
+	}
+
+	[Fact]
+	public void ToolShortcutsAreListedFromTheDesktopFolderAndOpened()
+	{
+		this.UseStubs();
+		string tool = Path.Combine(this.folder, "tool.sh");
+		File.WriteAllText(tool, string.Empty);
+		MainForm2 form = this.Create(null);
+		Call(form, "BuildShortcutItems");
+		ToolStripItemCollection items = Get<ToolStripMenuItem>(form, "viewMenu").DropDownItems;
+		ToolStripItem item = items[items.Count - 1];
+		Assert.Equal("tool", item.Text);
+		Assert.Empty(Drive(() => Call(form, "OnShortcutMenuClick", item, EventArgs.Empty), null));
+		Assert.Equal(new[] { tool }, this.WaitForLines("open.log", 1));
+	}
+
+	[Fact]
+	public void ClockTickShowsTheDateAndNoticesANewDay()
+	{
+		MainForm2 form = this.Create(null);
+		typeof(MainForm2).GetField("lastDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, DateTime.Today.AddDays(-1));
+		Click(form, "OnClockTick");
+		Assert.Equal(DateTime.Today, Get<DateTime>(form, "lastDate"));
+		Assert.Equal("\"" + DateTime.Now.ToString("yyyy/MM/dd") + "\"", Get<MainStatusBar>(form, "statusBar").DateLabel.Text);
+	}
+
+	[Fact]
+	public void LedgerTabShowsTheDaysEntriesAndRereadsThemWhenSelectedAgain()
+	{
+		MainForm2 form = this.Start(this.WriteDocument("a"));
+		ListView day = Get<ListView>(Get<LedgerView>(form, "ledgerView"), "dayListView");
+		Assert.Equal("a", day.Items[0].Text);
+		AddEntry(form.CurrentDataSet(), "b");
+		Assert.Single(day.Items);
+		// A hidden TabControl raises no SelectedIndexChanged under Mono: the handler is called as it would be.
+		Get<TabControl>(form, "mainTabControl").SelectedIndex = 5;
+		Get<TabControl>(form, "mainTabControl").SelectedIndex = 0;
+		Assert.Empty(Drive(() => Click(form, "OnTabChanged"), null));
+		Assert.Equal(new[] { "a", "b" }, new[] { day.Items[0].Text, day.Items[1].Text });
+	}
+
+	[Fact]
+	public void TextViewGivesBackItsTableUntouchedUntilTheTextIsEdited()
+	{
+		DataTable output = ColumnNames.fzq().Tables[NumberFormats.bmc];
+		output.Rows.Add("one");
+		output.Rows.Add("two");
+		output.AcceptChanges();
+		nl view = new nl();
+		view.fgw(output);
+		Assert.Same(output, view.fgw());
+		Assert.Equal(DataRowState.Unchanged, output.Rows[1].RowState);
+		Get<RichTextPanel>(view, "firstTextPanel").SetDisplayText("one" + Environment.NewLine + "three");
+		view.fgw();
+		Assert.Equal("three", output.Rows[1][nl.LineColumnName]);
+		view.Dispose();
+	}
+
+	private MainForm2 Create(string path)
+	{
+		MainForm2 form = path == null ? new MainForm2() : new MainForm2(path);
+		this.forms.Add(form);
+		// Load runs once the window has its handle.
+		Assert.NotEqual(IntPtr.Zero, form.Handle);
+		Call(form, "CloseSplash");
+		return form;
+	}
+
+	// As OnFormLoad does once a configuration exists (no view-mode question, no shortcut items).
+	private MainForm2 Start(string path)
+	{
+		MainForm2 form = this.Create(path);
+		Call(form, "ClearDocument", true);
+		Call(form, "LoadConfig", false);
+		return form;
+	}
+
+	private string WriteDocument(string name)
+	{
+		DataSet document = ColumnNames.fzq();
+		AddEntry(document, name);
+		string path = Path.Combine(this.folder, name + ".xml");
+		ErrorReporter.gay(path, document);
+		return path;
+	}
+
+	// An item and an entry of today that names it.
+	private static void AddEntry(DataSet document, string name)
+	{
+		DataTable items = document.Tables[NumberFormats.bma];
+		DataTable entries = document.Tables[NumberFormats.blz];
+		DataRow item = items.Rows.Add(ErrorReporter.gay(items, ColumnNames.fyx), name, items.Rows.Count);
+		DataRow entry = entries.NewRow();
+		entry[ColumnNames.fyx] = ErrorReporter.gay(entries, ColumnNames.fyx);
+		entry[StringTable.agv(-76188562)] = DateTime.Today.Year.ToString();
+		entry[StringTable.agv(-76188653)] = DateTime.Today.Month.ToString();
+		entry[StringTable.agv(-76195489)] = DateTime.Today.Day.ToString();
+		entry[StringTable.agv(-76196513)] = item[ColumnNames.fyx];
+		entries.Rows.Add(entry);
+	}
+
+	private void SetVariable(string name, string value)
+	{
+		this.variables.Add(name, Environment.GetEnvironmentVariable(name));
+		Environment.SetEnvironmentVariable(name, value);
+	}
+
+	// The stand-ins of stubs/ log what they are asked to open: xdg-open (first on PATH) and the help viewer.
+	private void UseStubs()
+	{
+		string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+		this.SetVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+		this.SetVariable("APP_OPEN_LOG", Path.Combine(this.folder, "open.log"));
+		this.SetVariable("MONO_HELP_VIEWER", Path.Combine(stubs, "mono-help-viewer"));
+		this.SetVariable("APP_HELP_LOG", Path.Combine(this.folder, "help.log"));
+	}
+
+	private string[] WaitForLines(string name, int count)
+	{
+		string log = Path.Combine(this.folder, name);
+		for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllLines(log).Length >= count); i++)
+		{
+			Thread.Sleep(50);
+		}
+		return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+	}
+
+	// Runs call while a timer answers this thread's modal dialogs; any other one (a message box) is closed and returned.
+	private static List<string> Drive(Action call, Func<Form, bool> answer)
+	{
+		List<string> unexpected = new List<string>();
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+		timer.Tick += delegate
+		{
+			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList())
+			{
+				if (answer == null || !answer(dialog))
+				{
+					unexpected.Add(dialog.GetType().Name);
+					dialog.Close();
+				}
+			}
+		};
+		timer.Start();
+		try
+		{
+			call();
+		}
+		finally
+		{
+			timer.Dispose();
+		}
+		return unexpected;
+	}
+
+	private static Func<Form, bool> Answer<T>(Action<T> act) where T : Form => dialog =>
+	{
+		if (dialog is T typed)
+		{
+			act(typed);
+		}
+		return dialog is T;
+	};
+
+	private static void Click(object target, string handler) => Call(target, handler, target, EventArgs.Empty);
+
+	private static object Call(object target, string name, params object[] args) =>
+		target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+
+	private static T Get<T>(object target, string name)
+	{
+		Type type = target.GetType();
+		while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+		{
+			type = type.BaseType;
+		}
+		return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+	}
+}

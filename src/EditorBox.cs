@@ -35,13 +35,13 @@ internal sealed class EditorBox : UserControl
     }
 
     /// <summary>中のエディタを返す。</summary>
-    internal MultilineTextBox GetEditor()
+    internal MultilineTextBox dvo()
     {
         return this.editor;
     }
 
     /// <summary>ツールバーをつなぎ、そのボタンがこのエディタに働くようにする。</summary>
-    internal void SetToolStrip(EditToolStrip toolStrip)
+    internal void dvo(EditToolStrip toolStrip)
     {
         toolStrip.SetEditor(this.editor);
     }
@@ -49,44 +49,48 @@ internal sealed class EditorBox : UserControl
     /// <summary>
     /// The text the editor starts with; it also becomes the start of the editor's undo history.
     /// </summary>
-    internal void SetDefaultText(string value)
+    internal void dvo(string value)
     {
         this.editor.Text = value;
         this.editor.StartUndoRedoText = value;
     }
 
     /// <summary>エディタを読み取り専用にするかどうか。</summary>
-    internal void SetReadOnly(bool value)
+    internal void dvp(bool value)
     {
         this.editor.ReadOnly = value;
     }
 
     /// <summary>枠線を描くかどうか。</summary>
-    internal void SetShowBorder(bool value)
+    internal void dvo(bool value)
     {
         this.showBorder = value;
         this.Invalidate();
     }
 
-    internal void SetTopBorderColor(Color value)
+    /// <summary>上の枠線の色。</summary>
+    internal void dvo(Color value)
     {
         this.topBorderColor = value;
         this.Invalidate();
     }
 
-    internal void SetLeftBorderColor(Color value)
+    /// <summary>左の枠線の色。</summary>
+    internal void dvp(Color value)
     {
         this.leftBorderColor = value;
         this.Invalidate();
     }
 
-    internal void SetRightBorderColor(Color value)
+    /// <summary>右の枠線の色。</summary>
+    internal void dvq(Color value)
     {
         this.rightBorderColor = value;
         this.Invalidate();
     }
 
-    internal void SetBottomBorderColor(Color value)
+    /// <summary>下の枠線の色。</summary>
+    internal void dvr(Color value)
     {
         this.bottomBorderColor = value;
         this.Invalidate();

@@ -968,7 +968,7 @@ public sealed class LedgerOverviewControl : UserControl {
         }
         // Unlike the rows, the subtotal is formatted without the appended suffix.
         string totalText = total.ToString(NumberFormats.bni);
-        summaryList.SetItemTexts(totalItem, new string[] { title, totalText });
+        summaryList.xk(totalItem, new string[] { title, totalText });
         totalItem.ImageKey = imageKey;
         System.Drawing.Font font = totalItem.Font;
         // The bold font is built from the item's current font, so only the style changes.

@@ -41,13 +41,13 @@ internal sealed class MultilineTextBox : TextBox
     }
 
     /// <summary>保存要求(Ctrl+S・保存ボタン)を受け付けるかどうかを設定する。</summary>
-    internal void SetSaveEnabled(bool value)
+    internal void fpo(bool value)
     {
         this.saveEnabled = value;
     }
 
     /// <summary>保存要求のイベントを登録する。</summary>
-    internal void AddSaveRequested(EventHandler handler)
+    internal void fpo(EventHandler handler)
     {
         this.saveRequested += handler;
     }

@@ -61,7 +61,7 @@ public sealed class YearlyReportForm : BaseForm3
         this.dgvByFactory.SetColumnTitle(StringTable.Get(-76191205));
         this.dgvByDepartment.SetColumnTitle(StringTable.Get(-76191216));
         this.dgvByEmployee.SetColumnTitle(StringTable.Get(-76190745));
-        this.dgvByCompany.SetDisplayColumn(StringTable.Get(-76190726));
+        this.dgvByCompany.SetDisplayColumn("month");
         this.dgvByFactory.SetDisplayColumn(StringTable.Get(-76190774));
         this.dgvByDepartment.SetDisplayColumn(StringTable.Get(-76190756));
         this.dgvByEmployee.SetDisplayColumn(StringTable.Get(-76190801));

@@ -118,13 +118,13 @@ internal sealed class AboutForm : Form {
     }
 
     private void linkUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-        // The link text itself is handed to the shell, which opens it with the default handler.
-        System.Diagnostics.Process.Start(this.linkLabelUrl.Text);
+        // The link text itself is handed to the desktop's opener, which opens it with the default handler.
+        ErrorReporter.hnh(this.linkLabelUrl.Text);
     }
 
     private void linkMail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-        // The address is prefixed with Constants.mailLink before being handed to the shell.
-        System.Diagnostics.Process.Start(Constants.mailLink + this.linkLabelMail.Text);
+        // The address is prefixed with Constants.mailLink before being handed to the desktop's opener.
+        ErrorReporter.hnh(Constants.mailLink + this.linkLabelMail.Text);
     }
 
     protected override void Dispose(bool disposing) {
@@ -226,6 +226,8 @@ internal sealed class AboutForm : Form {
         this.linkLabelUrl.TabStop = true;
         this.linkLabelUrl.Text = "https://www.vendor.example/";
         this.linkLabelUrl.TextAlign = ContentAlignment.MiddleRight;
+        // Mono lays a link wider than its label outside the label, where it can be neither seen nor clicked; cut short it stays.
+        this.linkLabelUrl.AutoEllipsis = true;
         this.linkLabelUrl.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkUrl_LinkClicked);
         // 
         // labelCompanyName

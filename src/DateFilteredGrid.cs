@@ -868,16 +868,18 @@ public sealed class DateFilteredGrid : UserControl
       for( int i = 0 ; i < selectedRows.Count ; i++ )
       {
         DataGridViewRow row = selectedRows[i];
-        this.dataGrid.Rows.Remove( row );
+        // Mono's grid does not pass a removed row on to the bound view, so the row is deleted there.
+        ( (DataRowView)row.DataBoundItem ).Delete();
       }
       for( int i = 0 ; i < selectedCells.Count ; i++ )
       {
         DataGridViewCell cell = selectedCells[i];
-        int rowIndex = cell.RowIndex;
+        // Mono keeps the old index of a cell whose row is gone: such a cell counts as having none.
+        int rowIndex = ( null == cell.OwningRow.DataGridView ) ? -1 : cell.RowIndex;
         if( 0 <= rowIndex )
         {
           DataGridViewRow row = this.dataGrid.Rows[rowIndex];
-          this.dataGrid.Rows.Remove( row );
+          ( (DataRowView)row.DataBoundItem ).Delete();
         }
       }
     }

@@ -2534,7 +2534,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            System.Diagnostics.Process.Start(StringTable.agv(-76212063));
+            ErrorReporter.hnh(StringTable.agv(-76212063));
         }
         catch (System.Exception ex)
         {

@@ -122,6 +122,15 @@ public class ControlTests
 	}
 
 	[Fact]
+	public void DateGridDeletesTheChosenRowsFromTheDocument()
+	{
+		Delete(false, new string[] { Day(1, 1), Day(1, 2), Day(1, 3) }, 1);
+		Delete(false, new string[] { Day(1, 1), Day(1, 2), Day(1, 3), Day(1, 4) }, 1, 2);
+		// Rows chosen by one or more of their cells.
+		Delete(true, new string[] { Day(1, 1), Day(1, 2), Day(1, 3), Day(1, 4) }, 0, 2);
+	}
+
+	[Fact]
 	public void YearPickerRunsFromTheStartYearToThisYear()
 	{
 		int thisYear = DateTime.Today.Year;
@@ -239,6 +248,56 @@ public class ControlTests
 		grid.SetActiveTable(document.Tables[NumberFormats.bmh]);
 		grid.ApplySearch();
 		return grid;
+	}
+
+	// The user selects rows by their headers (or cells), clicks Delete and answers OK: the other rows stay, the chosen ones are deleted in the document, and no error box shows.
+	private static void Delete(bool byCells, string[] dates, params int[] chosen)
+	{
+		DataSet document = ColumnNames.fzq();
+		DataTable active = document.Tables[NumberFormats.bmh];
+		AddDated(active, dates);
+		active.AcceptChanges();
+		using (Form form = new Form())
+		{
+			DateFilteredGrid grid = NewGrid(form, document);
+			Field<DateTimePicker>(grid, "datePickerFrom").Checked = false;
+			Field<DateTimePicker>(grid, "datePickerTo").Checked = false;
+			grid.ApplySearch();
+			DataGridView view = Field<DataGridView>(grid, "dataGrid");
+			view.ClearSelection();
+			foreach (int i in chosen)
+			{
+				view.Rows[i].Selected = !byCells;
+				view[0, i].Selected = true;
+				view[1, i].Selected = true;
+			}
+			int boxes = 0;
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 50;
+				timer.Tick += delegate
+				{
+					foreach (Form box in Application.OpenForms)
+					{
+						if (box.Modal)
+						{
+							boxes++;
+							box.DialogResult = DialogResult.OK;
+							return;
+						}
+					}
+				};
+				timer.Start();
+				Field<ToolStripButton>(grid, "toolButtonDelete").PerformClick();
+			}
+			Assert.Equal(1, boxes);
+			string[] kept = Array.FindAll(dates, date => Array.IndexOf(chosen, Array.IndexOf(dates, date)) < 0);
+			Assert.Equal(kept, Shown(grid));
+			for (int i = 0; i < dates.Length; i++)
+			{
+				Assert.Equal(Array.IndexOf(chosen, i) < 0 ? DataRowState.Unchanged : DataRowState.Deleted, active.Rows[i].RowState);
+			}
+		}
 	}
 
 	private static string[] Shown(DateFilteredGrid grid)

@@ -152,12 +152,14 @@ public class MainWindowTests : IDisposable
 	}
 
 	[Fact]
-	public void HelpOpensTheHelpFileInTheViewerAndTheAboutBox()
+	public void HelpOpensTheHelpFileInTheViewerTheWebHelpAndTheAboutBox()
 	{
 		this.UseStubs();
 		MainForm2 form = this.Create(null);
 		Assert.Empty(Drive(() => Click(form, "OnAboutClick"), null));
 		Assert.EndsWith(NumberFormats.HelpFileName, this.WaitForLines("help.log", 1)[0]);
+		Assert.Empty(Drive(() => Click(form, "OnWebHelpClick"), null));
+		Assert.Equal(new[] { StringTable.agv(-76212063) }, this.WaitForLines("open.log", 1));
 		bool shown = false;
 		Assert.Empty(Drive(() => Click(form, "OnLicenseClick"), Answer<AboutForm>(d => { shown = true; d.Close(); })));
 		Assert.True(shown);

@@ -271,26 +271,19 @@ public class ControlTests
 				view[0, i].Selected = true;
 				view[1, i].Selected = true;
 			}
-			int boxes = 0;
-			using (Timer timer = new Timer())
+			// The question is answered OK; any other box (an error) is closed and returned.
+			bool asked = false;
+			Assert.Empty(MainWindowTests.Drive(() => Field<ToolStripButton>(grid, "toolButtonDelete").PerformClick(), box =>
 			{
-				timer.Interval = 50;
-				timer.Tick += delegate
+				bool first = !asked;
+				asked = true;
+				if (first)
 				{
-					foreach (Form box in Application.OpenForms)
-					{
-						if (box.Modal)
-						{
-							boxes++;
-							box.DialogResult = DialogResult.OK;
-							return;
-						}
-					}
-				};
-				timer.Start();
-				Field<ToolStripButton>(grid, "toolButtonDelete").PerformClick();
-			}
-			Assert.Equal(1, boxes);
+					box.DialogResult = DialogResult.OK;
+				}
+				return first;
+			}));
+			Assert.True(asked);
 			string[] kept = Array.FindAll(dates, date => Array.IndexOf(chosen, Array.IndexOf(dates, date)) < 0);
 			Assert.Equal(kept, Shown(grid));
 			for (int i = 0; i < dates.Length; i++)

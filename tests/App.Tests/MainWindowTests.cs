@@ -292,7 +292,7 @@ public class MainWindowTests : IDisposable
 	}
 
 	// Runs call while a timer answers this thread's modal dialogs; any other one (a message box) is closed and returned.
-	private static List<string> Drive(Action call, Func<Form, bool> answer)
+	internal static List<string> Drive(Action call, Func<Form, bool> answer)
 	{
 		List<string> unexpected = new List<string>();
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };

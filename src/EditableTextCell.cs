@@ -27,7 +27,7 @@ internal sealed class EditableTextCell : DataGridViewTextBoxCell
         base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
         // 編集コントロールを取得します。
-        var ctl = this.DataGridView.EditingControl as EditingTextBox;
+        var ctl = this.DataGridView.EditingControl as TextBox;
 
         // セルの値を文字列にします。
         string text = string.Empty;
@@ -48,8 +48,7 @@ internal sealed class EditableTextCell : DataGridViewTextBoxCell
     {
         get
         {
-            // InitializeEditingControl casts the editing control to this type. If the two disagree
-            // the cast yields null and setting Text throws.
+            // InitializeEditingControl casts the editing control to TextBox, which this type is.
             return typeof(EditingTextBox);
         }
     }

@@ -332,6 +332,8 @@ internal sealed class PrintPreviewForm : Form
     {
         try
         {
+            // Mono's preview leaves its own controller on the document, so Print would only draw another preview.
+            this.document.PrintController = new StandardPrintController();
             this.document.Print();
         }
         catch (Exception ex)

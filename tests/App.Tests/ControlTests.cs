@@ -131,6 +131,25 @@ public class ControlTests
 	}
 
 	[Fact]
+	public void TemplateColumnCellEditsItsRawValue()
+	{
+		using (Form form = new Form())
+		{
+			DataGridView view = new DataGridView { AllowUserToAddRows = false };
+			view.Columns.Add(new TemplateColumn());
+			view.Rows.Add("raw");
+			form.Controls.Add(view);
+			form.Show();
+			view.CurrentCell = view.Rows[0].Cells[0];
+			Assert.True(view.BeginEdit(false));
+			Assert.Equal("raw", view.EditingControl.Text);
+			view.EditingControl.Text = "typed";
+			Assert.True(view.EndEdit());
+			Assert.Equal("typed", view.Rows[0].Cells[0].Value);
+		}
+	}
+
+	[Fact]
 	public void YearPickerRunsFromTheStartYearToThisYear()
 	{
 		int thisYear = DateTime.Today.Year;

@@ -222,6 +222,41 @@ public class MainWindowTests : IDisposable
 		view.Dispose();
 	}
 
+	[Fact]
+	public void TextPanelSaveOpensThePreviewWithItsPageAndPrintSendsOneJobToThePrinter()
+	{
+		nl view = new nl();
+		RichTextPanel panel = Get<RichTextPanel>(view, "firstTextPanel");
+		panel.SetDisplayText("one");
+		int jobs = PrinterJobs();
+		int pages = 0;
+		Assert.Empty(Drive(() => Click(panel, "save_Clicked"), Answer<PrintPreviewForm>(preview =>
+		{
+			if (pages == 0)
+			{
+				PrintPreviewControl control = Get<PrintPreviewControl>(preview, "previewControl");
+				control.Refresh();
+				pages = Get<System.Drawing.Printing.PreviewPageInfo[]>(control, "page_infos").Length;
+				Get<ToolStripButton>(preview, "printButton").PerformClick();
+				preview.Close();
+			}
+		})));
+		Assert.Equal(1, pages);
+		Assert.Equal(jobs + 1, PrinterJobs());
+		view.Dispose();
+	}
+
+	// The jobs the default printer's queue has seen, finished or not.
+	private static int PrinterJobs()
+	{
+		using (System.Diagnostics.Process lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-W all -o") { RedirectStandardOutput = true, UseShellExecute = false }))
+		{
+			string[] lines = lpstat.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+			lpstat.WaitForExit();
+			return lines.Length;
+		}
+	}
+
 	private MainForm2 Create(string path)
 	{
 		MainForm2 form = path == null ? new MainForm2() : new MainForm2(path);

@@ -150,6 +150,26 @@ public class ControlTests
 	}
 
 	[Fact]
+	public void CalendarColumnCellEditsItsDate()
+	{
+		using (Form form = new Form())
+		{
+			DataGridView view = new DataGridView { AllowUserToAddRows = false };
+			view.Columns.Add(new CalendarColumn());
+			view.Rows.Add(new DateTime(2025, 3, 4));
+			form.Controls.Add(view);
+			form.Show();
+			view.CurrentCell = view.Rows[0].Cells[0];
+			Assert.True(view.BeginEdit(false));
+			DateTimeEditingControl picker = (DateTimeEditingControl)view.EditingControl;
+			Assert.Equal(new DateTime(2025, 3, 4), picker.Value.Date);
+			picker.Value = new DateTime(2026, 1, 2);
+			Assert.True(view.EndEdit());
+			Assert.Equal(new DateTime(2026, 1, 2), view.Rows[0].Cells[0].Value);
+		}
+	}
+
+	[Fact]
 	public void YearPickerRunsFromTheStartYearToThisYear()
 	{
 		int thisYear = DateTime.Today.Year;

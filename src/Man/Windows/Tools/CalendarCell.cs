@@ -21,8 +21,10 @@ namespace Man.Windows.Tools
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue,
         DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's base call installs its own text box as the editing control and is the one
+            // that hands the grid to it, so the picker is handed the grid here instead.
             DateTimeEditingControl ctl = this.DataGridView.EditingControl as DateTimeEditingControl;
+            ctl.EditingControlDataGridView = this.DataGridView;
             // Set the value of the editing control to the current cell value.
             object obj = this.Value;
             string fale = string.Empty;

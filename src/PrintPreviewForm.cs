@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 印刷プレビュー画面です。PrintSettings から用紙・余白・見出し・脚注などの設定を受け取り、
-/// 見出し(と日付)・脚注を置いたページをプレビューまたは印刷します。
+/// 見出し(と日付)・脚注の間に本文(RTF)の行を置いたページをプレビューまたは印刷します。
 /// </summary>
 internal sealed class PrintPreviewForm : Form
 {
@@ -27,7 +27,9 @@ internal sealed class PrintPreviewForm : Form
     private PrintSort printSort;
     private string title;
     private float cellWidth;
-    private string printerName;
+    private string richText;
+    private string[] bodyLines;
+    private int nextLine;
     private int pagesPerSheet;
     private float cellHeight;
     private string headerText;
@@ -47,12 +49,13 @@ internal sealed class PrintPreviewForm : Form
         this.margins = new Margins(100, 100, 100, 100);
         this.colorMode = ColorMode.Color;
         this.title = string.Empty;
-        this.printerName = string.Empty;
+        this.richText = string.Empty;
         this.pagesPerSheet = 1;
         this.headerText = string.Empty;
         this.footerText = string.Empty;
         this.dateFormat = string.Empty;
 
+        this.document.BeginPrint += new PrintEventHandler(this.OnBeginPrint);
         this.document.PrintPage += new PrintPageEventHandler(this.OnPrintPage);
         this.printButton.Click += new EventHandler(this.OnPrintClick);
         this.closeButton.Click += new EventHandler(this.OnCloseClick);
@@ -188,10 +191,10 @@ internal sealed class PrintPreviewForm : Form
         this.cellWidth = value;
     }
 
-    /// <summary>プリンタ名</summary>
+    /// <summary>印刷する本文の RTF(印刷は既定のプリンタへ)</summary>
     internal void emn(string value)
     {
-        this.printerName = value;
+        this.richText = value;
     }
 
     /// <summary>1 画面に並べるページ数</summary>
@@ -276,10 +279,6 @@ internal sealed class PrintPreviewForm : Form
             this.Text = this.title;
             this.document.DocumentName = this.title;
         }
-        if (0 < this.printerName.Length)
-        {
-            this.document.PrinterSettings.PrinterName = this.printerName;
-        }
         PageSettings page = this.document.DefaultPageSettings;
         // The paper sizes come from the printer; with no printer installed the default size stays.
         if (this.document.PrinterSettings.IsValid)
@@ -299,14 +298,41 @@ internal sealed class PrintPreviewForm : Form
     }
 
     /// <summary>
-    /// 余白の内側の上端に見出し(と日付)を、下端に脚注を描きます。
+    /// 印刷(プレビューも)のたびに本文の RTF を行に分け、最初の行から始めます。
+    /// </summary>
+    private void OnBeginPrint(object sender, PrintEventArgs e)
+    {
+        this.nextLine = 0;
+        this.bodyLines = new string[0];
+        if (0 < this.richText.Length)
+        {
+            using (RichTextBox reader = new RichTextBox())
+            {
+                reader.Rtf = this.richText;
+                this.bodyLines = reader.Lines;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 余白の内側の上端に見出し(と日付)を、下端に脚注を、その間に入るだけ本文の行を描きます。
+    /// 残りの行は次のページに描きます。
     /// </summary>
     private void OnPrintPage(object sender, PrintPageEventArgs e)
     {
-        Rectangle bounds = e.MarginBounds;
+        // Mono places text on a printer's page in points whatever the page unit, so a printed page
+        // is drawn in points (72 to the inch, where the margins and header height are in 1/100 inch).
+        float scale = 1f;
+        if (!this.document.PrintController.IsPreview)
+        {
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            scale = 0.72f;
+        }
+        Rectangle margin = e.MarginBounds;
+        RectangleF bounds = new RectangleF(margin.X * scale, margin.Y * scale, margin.Width * scale, margin.Height * scale);
         Brush brush = Brushes.Black;
         float lineHeight = this.printFont.GetHeight(e.Graphics);
-        float headerBand = Math.Max(this.headerHeight, lineHeight);
+        float headerBand = Math.Max(this.headerHeight * scale, lineHeight);
 
         RectangleF headerRect = new RectangleF(bounds.Left, bounds.Top, bounds.Width, headerBand);
         using (StringFormat format = new StringFormat())
@@ -324,8 +350,18 @@ internal sealed class PrintPreviewForm : Form
             RectangleF footerRect = new RectangleF(bounds.Left, bounds.Bottom - lineHeight, bounds.Width, lineHeight);
             format.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(this.footerText, this.printFont, brush, footerRect, format);
+
+            format.Alignment = StringAlignment.Near;
+            float y = bounds.Top + headerBand;
+            while (this.nextLine < this.bodyLines.Length && y + lineHeight <= footerRect.Top)
+            {
+                RectangleF lineRect = new RectangleF(bounds.Left, y, bounds.Width, lineHeight);
+                e.Graphics.DrawString(this.bodyLines[this.nextLine], this.printFont, brush, lineRect, format);
+                this.nextLine++;
+                y += lineHeight;
+            }
         }
-        e.HasMorePages = false;
+        e.HasMorePages = this.nextLine < this.bodyLines.Length;
     }
 
     private void OnPrintClick(object sender, EventArgs e)

@@ -223,11 +223,12 @@ public class MainWindowTests : IDisposable
 	}
 
 	[Fact]
-	public void TextPanelSaveOpensThePreviewWithItsPageAndPrintSendsOneJobToThePrinter()
+	public void TextPanelSaveOpensThePreviewWithItsPagesAndPrintSendsOneJobToThePrinter()
 	{
 		nl view = new nl();
 		RichTextPanel panel = Get<RichTextPanel>(view, "firstTextPanel");
-		panel.SetDisplayText("one");
+		// More lines than one page holds.
+		panel.SetDisplayText(string.Join("\n", new string('x', 200).ToCharArray()));
 		int jobs = PrinterJobs();
 		int pages = 0;
 		Assert.Empty(Drive(() => Click(panel, "save_Clicked"), Answer<PrintPreviewForm>(preview =>
@@ -241,7 +242,7 @@ public class MainWindowTests : IDisposable
 				preview.Close();
 			}
 		})));
-		Assert.Equal(1, pages);
+		Assert.True(1 < pages);
 		Assert.Equal(jobs + 1, PrinterJobs());
 		view.Dispose();
 	}

@@ -213,7 +213,8 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         this.oldText = value;
     }
     /// <summary>
-    /// node must be the parent whose Nodes hold the selection. bMenu stays true during the remove
+    /// node must be the parent whose Nodes hold the selection, or null for the tree's top-level
+    /// nodes. bMenu stays true during the remove
     /// and insert so IsMoving reports it while selection events fire; the finally resets it and
     /// ends the update even on failure.
     /// </summary>
@@ -221,6 +222,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
     {
         TreeNode selectedNode = SelectedNode;
         if (null == selectedNode) return;
+        TreeNodeCollection nodes = (null == node) ? this.Nodes : node.Nodes;
         int currentIndex = selectedNode.Index;
         // すでに先頭のノードの場合
         if (currentIndex == 0) return;
@@ -231,8 +233,8 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         {
             this.bMenu = true;
             BeginUpdate();
-            node.Nodes.Remove(selectedNode);
-            node.Nodes.Insert(currentIndex, selectedNode);
+            nodes.Remove(selectedNode);
+            nodes.Insert(currentIndex, selectedNode);
             SelectedNode = selectedNode;
             selectedNode.EnsureVisible();
         }
@@ -247,9 +249,10 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
     {
         TreeNode selectedNode = SelectedNode;
         if (null == selectedNode) return;
+        TreeNodeCollection nodes = (null == node) ? this.Nodes : node.Nodes;
         int currentIndex = selectedNode.Index;
         // すでに末尾のノードの場合
-        if (node.Nodes.Count - 1 == currentIndex) return;
+        if (nodes.Count - 1 == currentIndex) return;
         // Example: a child at index 1 of 4 is removed, leaving 3, and reinserted at 2, which
         // places it after its former next sibling.
         currentIndex++;
@@ -257,8 +260,8 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         {
             this.bMenu = true;
             BeginUpdate();
-            node.Nodes.Remove(selectedNode);
-            node.Nodes.Insert(currentIndex, selectedNode);
+            nodes.Remove(selectedNode);
+            nodes.Insert(currentIndex, selectedNode);
             SelectedNode = selectedNode;
             selectedNode.EnsureVisible();
         }
@@ -274,26 +277,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
     /// </summary>
     internal void MoveUp()
     {
-        TreeNode selectedNode = SelectedNode;
-        if (null == selectedNode) return;
-        int currentIndex = selectedNode.Index;
-        // すでに先頭のノードの場合
-        if (currentIndex == 0) return;
-        currentIndex--;
-        try
-        {
-            this.bMenu = true;
-            BeginUpdate();
-            this.Nodes.Remove(selectedNode);
-            this.Nodes.Insert(currentIndex, selectedNode);
-            SelectedNode = selectedNode;
-            selectedNode.EnsureVisible();
-        }
-        finally
-        {
-            this.bMenu = false;
-            EndUpdate();
-        }
+        MoveUp(null);
     }
 
     /// <summary>
@@ -302,26 +286,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
     /// </summary>
     internal void MoveDown()
     {
-        TreeNode selectedNode = SelectedNode;
-        if (null == selectedNode) return;
-        int currentIndex = selectedNode.Index;
-        // すでに末尾のノードの場合
-        if (this.Nodes.Count - 1 == currentIndex) return;
-        currentIndex++;
-        try
-        {
-            this.bMenu = true;
-            BeginUpdate();
-            this.Nodes.Remove(selectedNode);
-            this.Nodes.Insert(currentIndex, selectedNode);
-            SelectedNode = selectedNode;
-            selectedNode.EnsureVisible();
-        }
-        finally
-        {
-            this.bMenu = false;
-            EndUpdate();
-        }
+        MoveDown(null);
     }
     /// <summary>
     /// With dialog true the user confirms first; Cancel returns false and leaves both tree and

@@ -168,6 +168,7 @@ public sealed class ChartPanel : UserControl {
         legend1.BorderColor = System.Drawing.Color.SlateGray;
         legend1.Name = "Legend1";
         legend1.ShadowOffset = 4;
+        this._chart.Legends.Add(legend1);
         this._chart.Location = new System.Drawing.Point(8, 8);
         this._chart.Name = "_chart";
         // 

@@ -203,6 +203,7 @@ public sealed class ChartView : System.Windows.Forms.UserControl
 		legend.BorderColor = Color.SlateGray;
 		legend.Name = StringTable.Get(-76190343);
 		legend.ShadowOffset = 4;
+		this.chart.Legends.Add(legend);
 		
 		this.chart.Location = new Point(4, 8);
 		this.chart.Name = StringTable.Get(-76190290);

@@ -260,6 +260,7 @@ internal sealed class DataSetDefaults
         drowGen[ NumberFormats.GXMLD_GEN_KYARADIVSEL ] = 160;
         drowGen[ NumberFormats.GXMLD_GEN_INDEXSELECT ] = 160;
 
+        drowGen[ NumberFormats.GXMLD_L1 ] = String.Empty;
         drowGen[ NumberFormats.GXMLD_L2 ] = 180;
         drowGen[ NumberFormats.GXMLD_L3 ] = 180;
         drowGen[ NumberFormats.GXMLD_L4 ] = 180;
@@ -272,6 +273,7 @@ internal sealed class DataSetDefaults
         drowGen[ NumberFormats.GXMLD_L11 ] = false;
         drowGen[ NumberFormats.GXMLD_L12 ] = false;
         drowGen[ NumberFormats.GXMLD_L13 ] = "null";
+        drowGen[ NumberFormats.GXMLD_L14 ] = String.Empty;
         drowGen[ NumberFormats.GXMLD_L15 ] = 0;
         drowGen[ NumberFormats.GXMLD_L16 ] = "メモ帳";
         drowGen[ NumberFormats.GXMLD_L17 ] = "メモ帳";

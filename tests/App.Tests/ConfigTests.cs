@@ -13,10 +13,6 @@ public class ConfigTests
 		Assert.Equal(800, (int)window[StringTable.agv(-76165694)]);
 		Assert.Equal(192, (int)window[StringTable.agv(-76165817)]);
 		Assert.False((bool)option[StringTable.agv(-76166141)]);
-		// The grid widths and the note text have no default: SaveConfig writes them, and only then is the set complete.
-		Assert.False(DataSetDefaults.IsDataSetValid(config));
-		window[StringTable.agv(-76165438)] = string.Empty;
-		window[StringTable.agv(-76165212)] = string.Empty;
 		Assert.True(DataSetDefaults.IsDataSetValid(config));
 	}
 

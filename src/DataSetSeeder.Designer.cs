@@ -25,6 +25,8 @@ internal sealed class DataSetSeeder {
     internal static global::System.Data.DataSet CreateDataSet() {
         global::System.Data.DataSet dataSet = new global::System.Data.DataSet(NumberFormats.bld);
         CreateTables(dataSet);
+        FillMainTable(dataSet.Tables[MainTableName]);
+        FillLookupTable(dataSet.Tables[LookupTableName]);
         return dataSet;
     }
     private static void CreateTables(global::System.Data.DataSet dataSet) {

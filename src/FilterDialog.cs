@@ -525,8 +525,8 @@ public sealed class FilterDialog : FormBase
 
 	private void ShowResult()
 	{
-		DateTime? nullMinDate = null;
-		DateTime? nullMaxDate = null;
+		DateTime? nullMinDate = startDatePicker.Checked ? (DateTime?)startDatePicker.Value.Date : null;
+		DateTime? nullMaxDate = endDatePicker.Checked ? (DateTime?)endDatePicker.Value.Date : null;
 
 		string fiscalYearReplacePrefectureCode = lookupBox.GetSelectedKey();
 

@@ -442,7 +442,8 @@ internal sealed class FindReplaceForm : Form
         bool backward = false;
         if (this.checkBox1.Checked)
         {
-            backward = true;
+            selectionStart = 0;
+            selectionLength = 0;
         }
 
         return this.FindCore(target, text, selectionStart, selectionLength, wrap, backward);

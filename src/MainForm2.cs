@@ -1079,7 +1079,11 @@ internal sealed class MainForm2 : BaseForm2
 
             if (needSave)
             {
-                SaveFile();
+                if (!SaveFile())
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
             RememberCurrentFile();
             SaveConfig();
@@ -1548,8 +1552,7 @@ internal sealed class MainForm2 : BaseForm2
         try
         {
             // A file that reads but fails the format check is converted. One that cannot be read
-            // at all is replaced by an empty document without a message, while the chosen path is
-            // still kept as the current file.
+            // at all is replaced by an empty, untitled document without a message.
             System.Data.DataSet ds = ErrorReporter.hng(fileName0);
             if (ColumnNames.fzq(ds))
             {
@@ -1564,6 +1567,8 @@ internal sealed class MainForm2 : BaseForm2
         {
             // 読めなかったなら新規ファイルを作る
             this.documentDataSet = ColumnNames.fzq();
+            fileName0 = string.Empty;
+            fileName02 = string.Empty;
         }
 
         BindTables();
@@ -1985,7 +1990,10 @@ internal sealed class MainForm2 : BaseForm2
 
             if (needSave)
             {
-                SaveFile(false);
+                if (!SaveFile(false))
+                {
+                    return;
+                }
             }
 
             CreateNewDocument();
@@ -2020,7 +2028,10 @@ internal sealed class MainForm2 : BaseForm2
 
             if (needSave)
             {
-                SaveFile(false);
+                if (!SaveFile(false))
+                {
+                    return;
+                }
             }
 
             if (!OpenFile())
@@ -2112,7 +2123,10 @@ internal sealed class MainForm2 : BaseForm2
 
             if (needSave)
             {
-                SaveFile(false);
+                if (!SaveFile(false))
+                {
+                    return;
+                }
             }
 
             if (!OpenFile(s))

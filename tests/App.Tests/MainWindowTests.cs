@@ -57,6 +57,10 @@ public class MainWindowTests : IDisposable
 		Assert.Equal("a", Get<DataTable>(form, "itemTable").Rows[0][ColumnNames.fyy]);
 		MainForm2 missing = this.Start(path + ".gone");
 		Assert.Equal(0, Get<DataTable>(missing, "itemTable").Rows.Count);
+		// A file that is no document gives a new, untitled one, so a save cannot overwrite that file.
+		string other = Path.Combine(this.folder, "other.txt");
+		File.WriteAllText(other, "text");
+		Assert.Equal(string.Empty, Get<string>(this.Start(other), "currentFilePath"));
 	}
 
 	[Fact]
@@ -68,6 +72,22 @@ public class MainWindowTests : IDisposable
 		Assert.Same(form.CurrentDataSet().Tables[NumberFormats.bma], Get<DataTable>(form, "itemTable"));
 		Assert.Equal(0, Get<DataTable>(form, "itemTable").Rows.Count);
 		Assert.True(Get<ToolStripMenuItem>(form, "fileSaveMenuItem").Enabled);
+
+		// Yes to saving an edited, untitled document, then Cancel in the save dialog, keeps that document.
+		Get<nl>(form, "textOutputView").fgw("title");
+		DataSet edited = Get<DataSet>(form, "documentDataSet");
+		Func<Form, bool> yes = d =>
+		{
+			if (d.GetType().Name != "MessageBoxForm")
+			{
+				return false;
+			}
+			d.DialogResult = DialogResult.Yes;
+			return true;
+		};
+		// The one dialog closed unanswered is the save dialog.
+		Assert.Single(Drive(() => Click(form, "OnNewClick"), yes));
+		Assert.Same(edited, Get<DataSet>(form, "documentDataSet"));
 	}
 
 	[Fact]

@@ -178,7 +178,7 @@ public sealed class MainStatusBar : StatusStrip
     {
         DateTime dtmDetail = DateTime.Now;
 
-        String strTime = "\"" + dtmDetail.ToString( "hh:mm:ss" ) + "\"";
+        String strTime = "\"" + dtmDetail.ToString( "HH:mm:ss" ) + "\"";
         String strDate = "\"" + dtmDetail.ToString( "yyyy/MM/dd" ) + "\"";
 
         // CapsLockとNumLock の状態を取得する

@@ -166,6 +166,11 @@ public class ControlTests
 			picker.Value = new DateTime(2026, 1, 2);
 			Assert.True(view.EndEdit());
 			Assert.Equal(new DateTime(2026, 1, 2), view.Rows[0].Cells[0].Value);
+
+			// Text that is no date opens the picker on today.
+			view.Rows[0].Cells[0].Value = "text";
+			Assert.True(view.BeginEdit(false));
+			Assert.Equal(DateTime.Today, ((DateTimeEditingControl)view.EditingControl).Value.Date);
 		}
 	}
 

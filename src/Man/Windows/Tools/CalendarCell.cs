@@ -34,9 +34,9 @@ namespace Man.Windows.Tools
             }
             // A null or empty cell value opens the editor on today's date.
             DateTime today = DateTime.Today;
-            if (0 < fale.Length)
+            if (0 < fale.Length && !DateTime.TryParse(fale, out today))
             {
-                DateTime.TryParse(fale, out today);
+                today = DateTime.Today;
             }
             ctl.Value = today;
         }

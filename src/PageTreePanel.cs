@@ -534,7 +534,7 @@ public sealed partial class PageTreePanel : UserControl
             try
             {
                 popupNew.SetDataSource( tbl_files);
-                popupNew.SetFilter( _selected_group);
+                popupNew.SetFilter( filegroup);
 
                 // Only Cancel aborts. Any other dialog result is taken as acceptance and the
                 // values are read back.
@@ -643,7 +643,7 @@ public sealed partial class PageTreePanel : UserControl
             try
             {
                 popupNew.SetDataSource( tbl_files);
-                popupNew.SetFilter( _selected_group);
+                popupNew.SetFilter( GetSelectedKind());
                 popupNew.SetTitle(  old_file_name);
                 popupNew.SetLookup(  old_group_name);
                 popupNew.SetMode( old_type_name);
@@ -771,7 +771,10 @@ public sealed partial class PageTreePanel : UserControl
         }
 
         DataBind( order_sql);
-        SynchronizeFileNodeSort();
+        if( treeView.GetSelectedRoot() != null)
+        {
+            SynchronizeFileNodeSort();
+        }
 
         UpdateControls();
     }

@@ -303,6 +303,7 @@ internal sealed class PrintSettings : System.ComponentModel.Component
         f.emq(this.dateFormat);
         f.emo(this.rowHeight);
         f.emp(this.columnWidth);
+        f.eml(this.printSort);
         f.hep();
     }
     protected override void Dispose(bool disposing)

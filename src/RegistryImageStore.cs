@@ -185,8 +185,11 @@ internal sealed partial class RegistryImageStore
         RegistryKey key = GetRootKey(hive);
         try
         {
-            object value = key.GetValue(name);
-            return (value);
+            using (RegistryKey subKey = key.OpenSubKey(name))
+            {
+                object value = subKey.GetValue(string.Empty);
+                return (value);
+            }
         }
         catch
         {
@@ -428,6 +431,7 @@ internal sealed partial class RegistryImageStore
                             // The icon location is the key's default value, read with an empty
                             // value name.
                             object value = iconKey.GetValue(string.Empty);
+                            iconKey.Close();
                             if (value != null)
                             {
                                 string iconPath = value.ToString();
@@ -481,12 +485,14 @@ internal sealed partial class RegistryImageStore
                         string message = ex.Message;
                     }
                 }
+                entryKey.Close();
             }
             catch (Exception ex)
             {
                 string message = ex.Message;
             }
         }
+        rootKey.Close();
 
         IconEntry[] result;
         // Yields an empty array when nothing matched.

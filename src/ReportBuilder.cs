@@ -1919,6 +1919,7 @@ internal sealed class ReportBuilder {
             target = dra[ 0 ];
         } else {
             target = dt.NewRow();
+            target[ StringTable.agv( -76186502 ) ] = key;
             dt.Rows.Add( target );
         }
 

@@ -178,6 +178,7 @@ public sealed class TrendChart:System.Windows.Forms.UserControl {
         legend1.BorderColor = System.Drawing.Color.SlateGray;
         legend1.Name = StringTable.agv(-76190343);
         legend1.ShadowOffset = 4;
+        this.chart.Legends.Add(legend1);
 
         /* 枠の設置座標 */
         this.chart.Location = new System.Drawing.Point(4, 8);

@@ -277,12 +277,21 @@ internal sealed class WeekCalendar : UserControl
     }
 
     /// <summary>
-    /// RefreshDate reads this on every call, but the slot order in cbArray is set from it only in
-    /// AddControls.
+    /// RefreshDate reads this on every call. Once the cells exist, the slot order in cbArray is
+    /// rebuilt here and the cells are laid out and dated again.
     /// </summary>
     public void SetWeekStartDay(WeekStartDay value)
     {
         this.menmFirstDay = value;
+        if(this.cbArray != null)
+        {
+            if(WeekStartDay.Monday == this.menmFirstDay)
+                this.cbArray = new ItemListPanel[] { this.pbxMon, this.pbxTue, this.pbxWed, this.pbxThu, this.pbxFri, this.pbxSat, this.pbxSun };
+            else
+                this.cbArray = new ItemListPanel[] { this.pbxSun, this.pbxMon, this.pbxTue, this.pbxWed, this.pbxThu, this.pbxFri, this.pbxSat };
+            this.SetDayButtons();
+            this.RefreshDate();
+        }
     }
 
     public string GetCellFormat()

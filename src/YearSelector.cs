@@ -82,7 +82,14 @@ public sealed class YearSelector : UserControl
     }
     internal void SetSpecificYear(bool value)
     {
-        this._rdbMonth.Checked = value;
+        if (value)
+        {
+            this._rdbMonth.Checked = true;
+        }
+        else
+        {
+            this._rdbYear.Checked = true;
+        }
     }
 
     internal int GetSelectedYear()

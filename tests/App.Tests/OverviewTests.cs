@@ -26,8 +26,12 @@ public class OverviewTests
 	{
 		using (BaseForm3 form = (BaseForm3)Activator.CreateInstance(window))
 		{
-			// The user's switch to one year, made before the tables come so that no total is run.
-			Field<YearSelector>(form, selector).SetSpecificYear(true);
+			// The user's switches to all years and to one year, made before the tables come so that no total is run.
+			YearSelector years = Field<YearSelector>(form, selector);
+			years.SetSpecificYear(true);
+			years.SetSpecificYear(false);
+			Assert.False(Field<YearComboBox>(years, "_cmbYear").Enabled);
+			years.SetSpecificYear(true);
 			Hand(form, Document());
 			form.Confirmed(false);
 

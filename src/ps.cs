@@ -741,7 +741,11 @@ public sealed class ReportView : System.Windows.Forms.UserControl
             int refnum = nowDate.Year;
             dv.Sort = "date";
             string refyear = dv[0]["date"].ToString();
-            int.TryParse(refyear, out refnum);
+            DateTime refdate;
+            if (!int.TryParse(refyear, out refnum))
+            {
+                refnum = DateTime.TryParse(refyear, out refdate) ? refdate.Year : nowDate.Year;
+            }
 
             this._YearcomboBoxFrom.SetStartYear(new int?(refnum));
             this._YearcomboBoxTo.SetStartYear(new int?(refnum));

@@ -70,7 +70,7 @@ internal sealed class MainForm2 : BaseForm2
 
     #endregion
 
-    private ag viewOptionsDialog;
+    private ViewOptionsDialog viewOptionsDialog;
 
     private System.Windows.Forms.Timer clockTimer;
 
@@ -2390,7 +2390,7 @@ internal sealed class MainForm2 : BaseForm2
             // non-null only while the dialog is open.
             if (this.viewOptionsDialog == null)
             {
-                this.viewOptionsDialog = new ag();
+                this.viewOptionsDialog = new ViewOptionsDialog();
             }
             this.viewOptionsDialog.CurrentTable(this.optionTable);
 

@@ -142,7 +142,7 @@ public class MainWindowTests : IDisposable
 	public void ViewOptionsWriteTheOptionRowAndApplyTheViewMode()
 	{
 		MainForm2 form = this.Start(null);
-		Assert.Empty(Drive(() => Click(form, "OnViewOptionsClick"), Answer<ag>(d => { Get<RadioButton>(d, "secondaryRadioButton").Checked = true; Get<Button>(d, "okButton").PerformClick(); })));
+		Assert.Empty(Drive(() => Click(form, "OnViewOptionsClick"), Answer<ViewOptionsDialog>(d => { Get<RadioButton>(d, "secondaryRadioButton").Checked = true; Get<Button>(d, "okButton").PerformClick(); })));
 		Assert.Equal(((int)ViewMode.Secondary).ToString(), form.CurrentTable().Rows[0][DataSetDefaults.ValueColumnName]);
 		Assert.Equal(ViewMode.Secondary, Get<LedgerOverviewControl>(form, "overviewControl").GetViewMode());
 	}

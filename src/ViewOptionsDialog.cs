@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// 編集するのは表示モード (ImageChoiceForm と同じ二択、文字列の "1"/"2")、前回のファイルを開くときの
 /// 確認を省くフラグ、ツール/アドレスを開くで使うアドレスの 3 つ。OK で書き戻し、キャンセルでは何も変えない。
 /// </summary>
-internal sealed class ag : BaseForm2
+internal sealed class ViewOptionsDialog : BaseForm2
 {
     private System.ComponentModel.IContainer components;
     private GroupBox modeGroupBox;
@@ -20,7 +20,7 @@ internal sealed class ag : BaseForm2
     private Button okButton;
     private Button cancelButton;
 
-    public ag()
+    public ViewOptionsDialog()
     {
         this.InitializeComponent();
 
@@ -149,7 +149,7 @@ internal sealed class ag : BaseForm2
         this.cancelButton.Text = "キャンセル";
         this.cancelButton.UseVisualStyleBackColor = true;
         // 
-        // ag
+        // ViewOptionsDialog
         // 
         this.AcceptButton = this.okButton;
         this.AutoScaleDimensions = new SizeF(6F, 12F);
@@ -165,7 +165,7 @@ internal sealed class ag : BaseForm2
         this.FormBorderStyle = FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "ag";
+        this.Name = "ViewOptionsDialog";
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterParent;

@@ -204,10 +204,10 @@ internal static class ColumnNames
         dtb.Columns.Add(fzf, typeof(String));
     }
 
-    /// <summary>出力表 (bmc)、出力スタイル表 (bmd)。テキスト出力タブ (nl) が 1 行ずつ書く。</summary>
+    /// <summary>出力表 (bmc)、出力スタイル表 (bmd)。テキスト出力タブ (TextOutputView) が 1 行ずつ書く。</summary>
     private static void CreateTextTable(DataTable dtb)
     {
-        dtb.Columns.Add(nl.LineColumnName, typeof(String));
+        dtb.Columns.Add(TextOutputView.LineColumnName, typeof(String));
     }
 
     /// <summary>日ごとの記録表 (bme)。ReportBuilder.FilterTableByDate で絞り込まれる。</summary>

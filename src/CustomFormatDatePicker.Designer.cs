@@ -26,7 +26,7 @@ public sealed class CustomFormatDatePicker : DateTimePicker
         InitializeComponent();
 
         // カスタム書式を設定
-        this.CustomFormat = CT.APPPARM_STRING_DATEFORMAT;
+        this.CustomFormat = DateInputFormat.APPPARM_STRING_DATEFORMAT;
 
         // 表示書式をカスタムに変更
         this.Format = DateTimePickerFormat.Custom;

@@ -19,7 +19,7 @@ using System.Data.OleDb;
 /// </summary>
 internal sealed class MainForm2 : BaseForm2
 {
-    private hk splashForm;
+    private SplashForm splashForm;
     private string startupFilePath;
     /// <summary>
     /// When true, closing skips the prompt and saving, and load errors are not shown to the user.
@@ -128,7 +128,7 @@ internal sealed class MainForm2 : BaseForm2
     private System.Windows.Forms.ToolStripMenuItem webLinkMenuItem;
     private CategoryBrowser categoryBrowser;
     private LedgerView ledgerView;
-    private nl textOutputView;
+    private TextOutputView textOutputView;
     private System.Windows.Forms.ToolStripMenuItem webHelpMenuItem;
     private LedgerOverviewControl overviewControl;
     private System.Windows.Forms.ImageList tabImageList;
@@ -217,7 +217,7 @@ internal sealed class MainForm2 : BaseForm2
         this.overviewTabPage = new System.Windows.Forms.TabPage();
         this.overviewControl = new LedgerOverviewControl();
         this.textTabPage = new System.Windows.Forms.TabPage();
-        this.textOutputView = new nl();
+        this.textOutputView = new TextOutputView();
         this.tabImageList = new System.Windows.Forms.ImageList(this.components);
         this.menuStripMain.SuspendLayout();
         this.toolStripMain.SuspendLayout();
@@ -757,7 +757,7 @@ internal sealed class MainForm2 : BaseForm2
     /// </summary>
     public MainForm2()
     {
-        this.splashForm = new hk();
+        this.splashForm = new SplashForm();
 
         this.splashForm.Show();
         this.splashForm.Refresh();
@@ -824,7 +824,7 @@ internal sealed class MainForm2 : BaseForm2
         // This minimum also bounds ArrangeWindow, which enlarges any half smaller than 800 x 600.
         this.MinimumSize = new System.Drawing.Size(800, 600);
 
-        ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new ak());
+        ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new MenuColorTable());
 
         // Docked Fill and shown while no document is open. ShowDocument and ClearDocument toggle
         // it against mainPanel.
@@ -1411,7 +1411,7 @@ internal sealed class MainForm2 : BaseForm2
                     s0 += StringTable.agv(-76161101);
                     s0 += files1;
 
-                    ng d0 = new ng();
+                    OpenLastFileDialog d0 = new OpenLastFileDialog();
                     d0.ffb(s0);
                     d0.ffb(skipConfirm);
 
@@ -2101,7 +2101,7 @@ internal sealed class MainForm2 : BaseForm2
             // The list is re-read from storage every time the dialog opens.
             LoadRecentFiles();
 
-            cw d = new cw();
+            RecentFilesDialog d = new RecentFilesDialog();
             d.aok(this.recentFilesTable);
             System.Windows.Forms.DialogResult dr = d.ShowDialog(this);
             // The table the dialog returns replaces the list even when the dialog is cancelled.
@@ -2430,7 +2430,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ArrangeWindow(cg.LeftHalf);
+            ArrangeWindow(WindowLayout.LeftHalf);
         }
         catch (System.Exception ex)
         {
@@ -2449,7 +2449,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ArrangeWindow(cg.RightHalf);
+            ArrangeWindow(WindowLayout.RightHalf);
         }
         catch (System.Exception ex)
         {
@@ -2468,7 +2468,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ArrangeWindow(cg.TopHalf);
+            ArrangeWindow(WindowLayout.TopHalf);
         }
         catch (System.Exception ex)
         {
@@ -2487,7 +2487,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ArrangeWindow(cg.BottomHalf);
+            ArrangeWindow(WindowLayout.BottomHalf);
         }
         catch (System.Exception ex)
         {
@@ -2506,7 +2506,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ArrangeWindow(cg.FullScreen);
+            ArrangeWindow(WindowLayout.FullScreen);
         }
         catch (System.Exception ex)
         {
@@ -2630,7 +2630,7 @@ internal sealed class MainForm2 : BaseForm2
     /// <summary>
     /// 画面の作業領域に合わせてウィンドウを配置する
     /// </summary>
-    private void ArrangeWindow(cg layout)
+    private void ArrangeWindow(WindowLayout layout)
     {
         System.Drawing.Rectangle area = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
         int width = area.Width;
@@ -2645,21 +2645,21 @@ internal sealed class MainForm2 : BaseForm2
         System.Drawing.Size size = new System.Drawing.Size(width, height);
         switch (layout)
         {
-            case cg.LeftHalf:
+            case WindowLayout.LeftHalf:
                 size = new System.Drawing.Size(halfWidth, height);
                 break;
-            case cg.RightHalf:
+            case WindowLayout.RightHalf:
                 location = new System.Drawing.Point(halfWidth, 0);
                 size = new System.Drawing.Size(halfWidth, height);
                 break;
-            case cg.TopHalf:
+            case WindowLayout.TopHalf:
                 size = new System.Drawing.Size(width, halfHeight);
                 break;
-            case cg.BottomHalf:
+            case WindowLayout.BottomHalf:
                 location = new System.Drawing.Point(0, halfHeight);
                 size = new System.Drawing.Size(width, halfHeight);
                 break;
-            case cg.FullScreen:
+            case WindowLayout.FullScreen:
                 break;
         }
         this.Location = location;

@@ -74,7 +74,7 @@ public class MainWindowTests : IDisposable
 		Assert.True(Get<ToolStripMenuItem>(form, "fileSaveMenuItem").Enabled);
 
 		// Yes to saving an edited, untitled document, then Cancel in the save dialog, keeps that document.
-		Get<nl>(form, "textOutputView").fgw("title");
+		Get<TextOutputView>(form, "textOutputView").fgw("title");
 		DataSet edited = Get<DataSet>(form, "documentDataSet");
 		Func<Form, bool> yes = d =>
 		{
@@ -97,7 +97,7 @@ public class MainWindowTests : IDisposable
 		object[] args = { false };
 		Assert.Empty(Drive(() => Assert.True((bool)Call(form, "ConfirmDiscard", args)), null));
 		Assert.False((bool)args[0]);
-		Get<nl>(form, "textOutputView").fgw("title");
+		Get<TextOutputView>(form, "textOutputView").fgw("title");
 		Call(form, "StoreDocumentProperties");
 		Assert.True(ErrorReporter.gay(Get<DataSet>(form, "savedDataSet"), Get<DataSet>(form, "documentDataSet")));
 	}
@@ -113,7 +113,7 @@ public class MainWindowTests : IDisposable
 		Call(first, "SaveConfig");
 
 		MainForm2 second = null;
-		Assert.Empty(Drive(() => second = this.Start(null), Answer<ng>(d => { Get<CheckBox>(d, "skipCheckBox").Checked = true; d.DialogResult = DialogResult.OK; })));
+		Assert.Empty(Drive(() => second = this.Start(null), Answer<OpenLastFileDialog>(d => { Get<CheckBox>(d, "skipCheckBox").Checked = true; d.DialogResult = DialogResult.OK; })));
 		Assert.Equal(new Rectangle(30, 40, 900, 700), second.Bounds);
 		Assert.Equal(5, Get<int>(second, "lastTabIndex"));
 		Assert.Equal(path, Get<string>(second, "currentFilePath"));
@@ -127,7 +127,7 @@ public class MainWindowTests : IDisposable
 		// One path only: several are joined and split by a hidden separator.
 		FileListHelper.SaveList(FileListHelper.ParseList(path));
 		MainForm2 form = this.Start(null);
-		Assert.Empty(Drive(() => Click(form, "OnRecentFilesClick"), Answer<cw>(d =>
+		Assert.Empty(Drive(() => Click(form, "OnRecentFilesClick"), Answer<RecentFilesDialog>(d =>
 		{
 			ListViewItem item = Get<ListView>(d, "fileListView").Items[0];
 			item.Checked = true;
@@ -232,20 +232,20 @@ public class MainWindowTests : IDisposable
 		output.Rows.Add("one");
 		output.Rows.Add("two");
 		output.AcceptChanges();
-		nl view = new nl();
+		TextOutputView view = new TextOutputView();
 		view.fgw(output);
 		Assert.Same(output, view.fgw());
 		Assert.Equal(DataRowState.Unchanged, output.Rows[1].RowState);
 		Get<RichTextPanel>(view, "firstTextPanel").SetDisplayText("one" + Environment.NewLine + "three");
 		view.fgw();
-		Assert.Equal("three", output.Rows[1][nl.LineColumnName]);
+		Assert.Equal("three", output.Rows[1][TextOutputView.LineColumnName]);
 		view.Dispose();
 	}
 
 	[Fact]
 	public void TextPanelSaveOpensThePreviewWithItsPagesAndPrintSendsOneJobToThePrinter()
 	{
-		nl view = new nl();
+		TextOutputView view = new TextOutputView();
 		RichTextPanel panel = Get<RichTextPanel>(view, "firstTextPanel");
 		// More lines than one page holds.
 		panel.SetDisplayText(string.Join("\n", new string('x', 200).ToCharArray()));

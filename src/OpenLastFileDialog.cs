@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// 起動時に前回のファイルを開くかどうかを訊く確認画面。OK で開く。
 /// 「次回から確認しない」のチェックは閉じた後に hjg で読み出され、設定の確認省略フラグに書き戻される。
 /// </summary>
-internal sealed class ng : Form
+internal sealed class OpenLastFileDialog : Form
 {
     private System.ComponentModel.IContainer components;
     private Label messageLabel;
@@ -14,7 +14,7 @@ internal sealed class ng : Form
     private Button okButton;
     private Button cancelButton;
 
-    public ng()
+    public OpenLastFileDialog()
     {
         this.InitializeComponent();
 
@@ -98,7 +98,7 @@ internal sealed class ng : Form
         this.cancelButton.Text = "キャンセル";
         this.cancelButton.UseVisualStyleBackColor = true;
         // 
-        // ng
+        // OpenLastFileDialog
         // 
         this.AcceptButton = this.okButton;
         this.AutoScaleDimensions = new SizeF(6F, 12F);
@@ -112,7 +112,7 @@ internal sealed class ng : Form
         this.FormBorderStyle = FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "ng";
+        this.Name = "OpenLastFileDialog";
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterParent;

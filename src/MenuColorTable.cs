@@ -7,13 +7,13 @@ using System.Windows.Forms;
 /// 色はダイアログのヘッダー (InputDialog) と同じ淡い青灰色のグラデーションと
 /// LightSlateGray の枠線に合わせる。ここで上書きしない色は既定の配色のまま。
 /// </summary>
-internal sealed class ak : ProfessionalColorTable
+internal sealed class MenuColorTable : ProfessionalColorTable
 {
     private static readonly Color GradientBegin = Color.FromArgb(234, 240, 242);
     private static readonly Color GradientEnd = Color.White;
     private static readonly Color Border = Color.LightSlateGray;
 
-    public ak()
+    public MenuColorTable()
     {
     }
 

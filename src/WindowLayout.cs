@@ -1,7 +1,7 @@
 /// <summary>
 /// ウィンドウの配置 (MainForm2.ArrangeWindow)。画面の作業領域の左右上下の半分、または全体。
 /// </summary>
-internal enum cg
+internal enum WindowLayout
 {
     LeftHalf,
     RightHalf,

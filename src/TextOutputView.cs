@@ -15,7 +15,7 @@ using System.Windows.Forms;
 /// 左の文章の幅 (hju) と下の文章の高さ (hjy) も利用者の設定に保存される。
 /// 1 番目の文章の members は fgw/hjs/hjt、2 番目は fgx/hjw/hjx。
 /// </summary>
-internal sealed class nl : UserControl
+internal sealed class TextOutputView : UserControl
 {
     /// <summary>
     /// 文章の 1 行を入れる表の列の名前。表にこの列が無ければ、書き戻すときに追加する。
@@ -47,7 +47,7 @@ internal sealed class nl : UserControl
     private string fileFilter;
     private MultilineTextBox activeEditor;
 
-    public nl()
+    public TextOutputView()
     {
         this.InitializeComponent();
 
@@ -554,7 +554,7 @@ internal sealed class nl : UserControl
         this.secondFlagCheckBox.TabIndex = 0;
         this.secondFlagCheckBox.UseVisualStyleBackColor = true;
         // 
-        // nl
+        // TextOutputView
         // 
         this.AutoScaleDimensions = new SizeF(6F, 12F);
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -562,7 +562,7 @@ internal sealed class nl : UserControl
         this.Controls.Add(this.splitterLeft);
         this.Controls.Add(this.firstPanel);
         this.Controls.Add(this.toolStrip);
-        this.Name = "nl";
+        this.Name = "TextOutputView";
         this.Size = new Size(632, 312);
         this.toolStrip.ResumeLayout(false);
         this.toolStrip.PerformLayout();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 /// 次に一覧を保存するときに外される (FileListHelper.JoinLines)。表は OK でもキャンセルでも gid で返される。
 /// OK で選んだ行のパスが gie で返される。
 /// </summary>
-internal sealed class cw : Form
+internal sealed class RecentFilesDialog : Form
 {
     private System.ComponentModel.IContainer components;
     private ListView fileListView;
@@ -21,7 +21,7 @@ internal sealed class cw : Form
     private DataTable fileTable;
     private string selectedPath;
 
-    public cw()
+    public RecentFilesDialog()
     {
         this.InitializeComponent();
 
@@ -187,7 +187,7 @@ internal sealed class cw : Form
         this.cancelButton.Text = "閉じる";
         this.cancelButton.UseVisualStyleBackColor = true;
         // 
-        // cw
+        // RecentFilesDialog
         // 
         this.AutoScaleDimensions = new SizeF(6F, 12F);
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -200,7 +200,7 @@ internal sealed class cw : Form
         this.MaximizeBox = false;
         this.MinimizeBox = false;
         this.MinimumSize = new Size(320, 200);
-        this.Name = "cw";
+        this.Name = "RecentFilesDialog";
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterParent;

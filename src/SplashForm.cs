@@ -6,14 +6,14 @@ using System.Windows.Forms;
 /// 起動画面。MainForm2 のコンストラクタが InitializeComponent の前に所有者なしで表示し、
 /// CloseSplash で閉じる。枠もタスクバーのボタンもない絵で、アプリ名とバージョンを表示する。
 /// </summary>
-internal sealed class hk : Form
+internal sealed class SplashForm : Form
 {
     private System.ComponentModel.IContainer components;
     private Panel framePanel;
     private Label titleLabel;
     private Label versionLabel;
 
-    public hk()
+    public SplashForm()
     {
         this.InitializeComponent();
 
@@ -71,7 +71,7 @@ internal sealed class hk : Form
         this.versionLabel.TabIndex = 1;
         this.versionLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
-        // hk
+        // SplashForm
         // 
         this.AutoScaleDimensions = new SizeF(6F, 12F);
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -81,7 +81,7 @@ internal sealed class hk : Form
         this.FormBorderStyle = FormBorderStyle.None;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "hk";
+        this.Name = "SplashForm";
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterScreen;

@@ -1412,13 +1412,13 @@ internal sealed class MainForm2 : BaseForm2
                     s0 += files1;
 
                     OpenLastFileDialog d0 = new OpenLastFileDialog();
-                    d0.ffb(s0);
-                    d0.ffb(skipConfirm);
+                    d0.SetMessage(s0);
+                    d0.SetSkipChecked(skipConfirm);
 
                     if (DialogResult.OK == d0.ShowDialog(this))
                     {
                         opened2 = true;
-                        skipConfirm = d0.hjg();
+                        skipConfirm = d0.IsSkipChecked();
                         d2[StringTable.agv(-76166141)] = skipConfirm;
                     }
                 }
@@ -2102,16 +2102,16 @@ internal sealed class MainForm2 : BaseForm2
             LoadRecentFiles();
 
             RecentFilesDialog d = new RecentFilesDialog();
-            d.aok(this.recentFilesTable);
+            d.SetFileTable(this.recentFilesTable);
             System.Windows.Forms.DialogResult dr = d.ShowDialog(this);
             // The table the dialog returns replaces the list even when the dialog is cancelled.
-            this.recentFilesTable = d.gid();
+            this.recentFilesTable = d.GetFileTable();
             if (System.Windows.Forms.DialogResult.Cancel == dr)
             {
                 return;
             }
 
-            string s = d.gie();
+            string s = d.GetSelectedPath();
 
             // The discard prompt comes after a file is picked, so cancelling the picker never asks
             // about unsaved changes.
@@ -2691,12 +2691,12 @@ internal sealed class MainForm2 : BaseForm2
     private void BuildShortcutItems()
     {
         bool ssFileTabExisted = false;
-        nn form = new nn();
-        foreach (nn.nz ssFile in form.hkb())
+        ToolShortcutList shortcutList = new ToolShortcutList();
+        foreach (ToolShortcutList.ToolShortcut ssFile in shortcutList.GetShortcuts())
         {
-            string caption = ssFile.fqq;
-            string fname = ssFile.fqo;
-            string fpath = ssFile.fqp;
+            string caption = ssFile.fileName;
+            string fname = ssFile.title;
+            string fpath = ssFile.fullPath;
 
             if (System.IO.File.Exists(fpath))
             {

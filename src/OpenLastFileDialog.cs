@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 起動時に前回のファイルを開くかどうかを訊く確認画面。OK で開く。
-/// 「次回から確認しない」のチェックは閉じた後に hjg で読み出され、設定の確認省略フラグに書き戻される。
+/// 「次回から確認しない」のチェックは閉じた後に IsSkipChecked で読み出され、設定の確認省略フラグに書き戻される。
 /// </summary>
 internal sealed class OpenLastFileDialog : Form
 {
@@ -24,7 +24,7 @@ internal sealed class OpenLastFileDialog : Form
     /// <summary>
     /// 表示するメッセージを設定する。
     /// </summary>
-    internal void ffb(string message)
+    internal void SetMessage(string message)
     {
         this.messageLabel.Text = message;
     }
@@ -32,7 +32,7 @@ internal sealed class OpenLastFileDialog : Form
     /// <summary>
     /// 「次回から確認しない」の初期状態を設定する。
     /// </summary>
-    internal void ffb(bool initialChecked)
+    internal void SetSkipChecked(bool initialChecked)
     {
         this.skipCheckBox.Checked = initialChecked;
     }
@@ -40,7 +40,7 @@ internal sealed class OpenLastFileDialog : Form
     /// <summary>
     /// 「次回から確認しない」の状態を返す。
     /// </summary>
-    internal bool hjg()
+    internal bool IsSkipChecked()
     {
         return this.skipCheckBox.Checked;
     }

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 /// <summary>
 /// 最近使用したファイルの一覧画面。FileListHelper.ParseList の表 (削除フラグ、パス、存在フラグ) を受け取り、
 /// 1 行ずつ表示する。存在しないファイルは灰色で表示する。チェックした行は削除フラグが立ち、
-/// 次に一覧を保存するときに外される (FileListHelper.JoinLines)。表は OK でもキャンセルでも gid で返される。
-/// OK で選んだ行のパスが gie で返される。
+/// 次に一覧を保存するときに外される (FileListHelper.JoinLines)。表は OK でもキャンセルでも GetFileTable で返される。
+/// OK で選んだ行のパスが GetSelectedPath で返される。
 /// </summary>
 internal sealed class RecentFilesDialog : Form
 {
@@ -38,7 +38,7 @@ internal sealed class RecentFilesDialog : Form
     /// <summary>
     /// 一覧の表を設定する。表の写しに対して削除フラグを書き込む。
     /// </summary>
-    internal void aok(DataTable list)
+    internal void SetFileTable(DataTable list)
     {
         this.fileTable = list.Copy();
 
@@ -72,7 +72,7 @@ internal sealed class RecentFilesDialog : Form
     /// <summary>
     /// 削除フラグを反映した一覧の表を返す。
     /// </summary>
-    internal DataTable gid()
+    internal DataTable GetFileTable()
     {
         return this.fileTable;
     }
@@ -80,7 +80,7 @@ internal sealed class RecentFilesDialog : Form
     /// <summary>
     /// OK で選ばれたファイルのパスを返す。
     /// </summary>
-    internal string gie()
+    internal string GetSelectedPath()
     {
         return this.selectedPath;
     }

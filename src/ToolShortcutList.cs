@@ -7,11 +7,11 @@ using System.IO;
 /// 名前順に列挙する。隠しファイルとシステム ファイルは含めない。MainForm2 は存在するファイルだけを
 /// 表示メニューとツールバーに加え、クリックでシェルに開かせる。デスクトップ フォルダーが無ければ一覧は空。
 /// </summary>
-internal sealed class nn
+internal sealed class ToolShortcutList
 {
     private readonly string folder;
 
-    public nn()
+    public ToolShortcutList()
     {
         this.folder = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
     }
@@ -19,9 +19,9 @@ internal sealed class nn
     /// <summary>
     /// ショートカットを列挙する。
     /// </summary>
-    internal IEnumerable<nn.nz> hkb()
+    internal IEnumerable<ToolShortcutList.ToolShortcut> GetShortcuts()
     {
-        List<nn.nz> items = new List<nn.nz>();
+        List<ToolShortcutList.ToolShortcut> items = new List<ToolShortcutList.ToolShortcut>();
         if (this.folder.Length == 0 || !Directory.Exists(this.folder))
         {
             return items;
@@ -35,22 +35,22 @@ internal sealed class nn
             {
                 continue;
             }
-            nn.nz item = new nn.nz();
-            item.fqq = file.Name;
-            item.fqo = Path.GetFileNameWithoutExtension(file.Name);
-            item.fqp = file.FullName;
+            ToolShortcutList.ToolShortcut item = new ToolShortcutList.ToolShortcut();
+            item.fileName = file.Name;
+            item.title = Path.GetFileNameWithoutExtension(file.Name);
+            item.fullPath = file.FullName;
             items.Add(item);
         }
         return items;
     }
 
     /// <summary>
-    /// ショートカット 1 件。fqq はファイル名、fqo は拡張子を除いた表示名、fqp はフル パス。
+    /// ショートカット 1 件。fileName はファイル名、title は拡張子を除いた表示名、fullPath はフル パス。
     /// </summary>
-    internal sealed class nz
+    internal sealed class ToolShortcut
     {
-        internal string fqq;
-        internal string fqo;
-        internal string fqp;
+        internal string fileName;
+        internal string title;
+        internal string fullPath;
     }
 }

@@ -1207,10 +1207,10 @@ internal sealed class MainForm2 : BaseForm2
         dr[StringTable.agv(-76165487)] = this.overviewControl.GetDetailWidth();
         dr[StringTable.agv(-76165512)] = this.overviewControl.GetSummaryWidth();
 
-        dr[StringTable.agv(-76165538)] = this.textOutputView.hju();
-        dr[StringTable.agv(-76165594)] = this.textOutputView.fgy();
-        dr[StringTable.agv(-76165578)] = this.textOutputView.hjy();
-        dr[StringTable.agv(-76165626)] = this.textOutputView.fgz();
+        dr[StringTable.agv(-76165538)] = this.textOutputView.GetFirstWidth();
+        dr[StringTable.agv(-76165594)] = this.textOutputView.GetPrintTitle();
+        dr[StringTable.agv(-76165578)] = this.textOutputView.GetSecondHeight();
+        dr[StringTable.agv(-76165626)] = this.textOutputView.GetFileFilter();
 
         dr[StringTable.agv(-76165610)] = this.overviewControl.GetCategoryDialogFlag();
         dr[StringTable.agv(-76165150)] = this.overviewControl.GetDateDialogFlag();
@@ -1362,10 +1362,10 @@ internal sealed class MainForm2 : BaseForm2
         this.overviewControl.SetSortField(sortField);
         this.overviewControl.SetSortDirection(sortDirection);
 
-        this.textOutputView.fgw(textValue1);
-        this.textOutputView.fgy(textValue2);
-        this.textOutputView.fgx(textValue3);
-        this.textOutputView.fgz(textValue4);
+        this.textOutputView.SetFirstWidth(textValue1);
+        this.textOutputView.SetPrintTitle(textValue2);
+        this.textOutputView.SetSecondHeight(textValue3);
+        this.textOutputView.SetFileFilter(textValue4);
 
         this.mainPanel.Visible = false;
 
@@ -1684,18 +1684,18 @@ internal sealed class MainForm2 : BaseForm2
             if (this.statusBar.GetProgressBar().Value < this.statusBar.GetProgressBar().Maximum) { this.statusBar.GetProgressBar().Value += 1; }
             // The output tables are taken back from the text view, replacing the references bound
             // from the document.
-            this.outputTable = this.textOutputView.fgw();
-            this.outputStyleTable = this.textOutputView.fgx();
+            this.outputTable = this.textOutputView.GetFirstTable();
+            this.outputStyleTable = this.textOutputView.GetSecondTable();
 
             // The document's properties live in row 0 of the property table, which must exist.
             System.Data.DataRow dr = this.propertyTable.Rows[0];
 
             string selectedKey = this.recordBrowser.GetSelectedKey();
             string filterText = this.categoryBrowser.GetFilterText();
-            string link = this.textOutputView.hjs();
-            string css = this.textOutputView.hjw();
-            bool linkFlag = this.textOutputView.hjt();
-            bool cssFlag = this.textOutputView.hjx();
+            string link = this.textOutputView.GetFirstTitle();
+            string css = this.textOutputView.GetSecondTitle();
+            bool linkFlag = this.textOutputView.IsFirstTitleShown();
+            bool cssFlag = this.textOutputView.IsSecondTitleShown();
 
             dr[StringTable.agv(-76162903)] = selectedKey;
             dr[StringTable.agv(-76162885)] = filterText;
@@ -1722,7 +1722,7 @@ internal sealed class MainForm2 : BaseForm2
         this.recordBrowser.ResetLayout();
         this.categoryBrowser.ResetLayout();
         this.overviewControl.ResetState();
-        this.textOutputView.hjv();
+        this.textOutputView.ClearContent();
 
         ToolStripProgressBar tspb = this.statusBar.GetProgressBar();
         try
@@ -1770,8 +1770,8 @@ internal sealed class MainForm2 : BaseForm2
             this.overviewControl.Refresh();
             tspb.Value += 1;
 
-            this.textOutputView.fgw(this.outputTable);
-            this.textOutputView.fgx(this.outputStyleTable);
+            this.textOutputView.SetFirstTable(this.outputTable);
+            this.textOutputView.SetSecondTable(this.outputStyleTable);
             tspb.Value += 1;
 
             try
@@ -1808,11 +1808,11 @@ internal sealed class MainForm2 : BaseForm2
             this.recordBrowser.SetSelectedKey(t0);
             this.categoryBrowser.SetFilterText(t1);
 
-            this.textOutputView.fgw(t2);
-            this.textOutputView.fgx(t3);
+            this.textOutputView.SetFirstTitle(t2);
+            this.textOutputView.SetSecondTitle(t3);
 
-            this.textOutputView.fgw(b1);
-            this.textOutputView.fgx(b2);
+            this.textOutputView.SetFirstTitleShown(b1);
+            this.textOutputView.SetSecondTitleShown(b2);
             tspb.Value += 1;
 
             // Lets the newly shown tabs paint before the caller continues.
@@ -1865,7 +1865,7 @@ internal sealed class MainForm2 : BaseForm2
         this.recordBrowser.ResetLayout();
         this.categoryBrowser.ResetLayout();
         this.overviewControl.ResetState();
-        this.textOutputView.hjv();
+        this.textOutputView.ClearContent();
     }
 
     private void CreateNewDocument()

@@ -11,9 +11,8 @@ using System.Windows.Forms;
 /// 2 つの文章を、それぞれ RichTextPanel で編集する。文章ごとに見出しの文字列と、見出しを出力に
 /// 含めるかどうかのフラグを持つ (文書のプロパティ表に保存される)。
 /// 右上には 2 つの文章をつないだ出力を読み取り専用で表示し、その印刷プレビューの題名と、
-/// 出力をファイルに保存するときのファイルの種類は利用者の設定 (fgy、fgz) から取る。
-/// 左の文章の幅 (hju) と下の文章の高さ (hjy) も利用者の設定に保存される。
-/// 1 番目の文章の members は fgw/hjs/hjt、2 番目は fgx/hjw/hjx。
+/// 出力をファイルに保存するときのファイルの種類は利用者の設定 (SetPrintTitle、SetFileFilter) から取る。
+/// 左の文章の幅 (GetFirstWidth) と下の文章の高さ (GetSecondHeight) も利用者の設定に保存される。
 /// </summary>
 internal sealed class TextOutputView : UserControl
 {
@@ -77,12 +76,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 1 番目の文章の幅を設定する。
     /// </summary>
-    internal void fgw(int value)
+    internal void SetFirstWidth(int value)
     {
         this.firstPanel.Width = value;
     }
 
-    internal int hju()
+    internal int GetFirstWidth()
     {
         return this.firstPanel.Width;
     }
@@ -90,12 +89,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 2 番目の文章の高さを設定する。
     /// </summary>
-    internal void fgx(int value)
+    internal void SetSecondHeight(int value)
     {
         this.secondPanel.Height = value;
     }
 
-    internal int hjy()
+    internal int GetSecondHeight()
     {
         return this.secondPanel.Height;
     }
@@ -103,13 +102,13 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 出力の印刷プレビューの題名を設定する。
     /// </summary>
-    internal void fgy(string value)
+    internal void SetPrintTitle(string value)
     {
         this.printTitle = value;
         this.outputTextPanel.SetContent(this.printTitle);
     }
 
-    internal string fgy()
+    internal string GetPrintTitle()
     {
         return this.printTitle;
     }
@@ -117,12 +116,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 出力を保存するときのファイルの種類 (ファイル ダイアログの Filter) を設定する。
     /// </summary>
-    internal void fgz(string value)
+    internal void SetFileFilter(string value)
     {
         this.fileFilter = value;
     }
 
-    internal string fgz()
+    internal string GetFileFilter()
     {
         return this.fileFilter;
     }
@@ -134,7 +133,7 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 1 番目の文章の表を設定し、その文章を表示する。
     /// </summary>
-    internal void fgw(DataTable value)
+    internal void SetFirstTable(DataTable value)
     {
         this.firstTable = value;
         this.firstTextPanel.SetDisplayText(ReadText(this.firstTable));
@@ -143,19 +142,19 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 編集した 1 番目の文章を表に書き戻して返す。
     /// </summary>
-    internal DataTable fgw()
+    internal DataTable GetFirstTable()
     {
         WriteText(this.firstTable, this.firstTextPanel.GetDisplayText());
         return this.firstTable;
     }
 
-    internal void fgx(DataTable value)
+    internal void SetSecondTable(DataTable value)
     {
         this.secondTable = value;
         this.secondTextPanel.SetDisplayText(ReadText(this.secondTable));
     }
 
-    internal DataTable fgx()
+    internal DataTable GetSecondTable()
     {
         WriteText(this.secondTable, this.secondTextPanel.GetDisplayText());
         return this.secondTable;
@@ -164,12 +163,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 1 番目の文章の見出し。
     /// </summary>
-    internal void fgw(string value)
+    internal void SetFirstTitle(string value)
     {
         this.firstTitleTextBox.Text = value;
     }
 
-    internal string hjs()
+    internal string GetFirstTitle()
     {
         return this.firstTitleTextBox.Text;
     }
@@ -177,12 +176,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 2 番目の文章の見出し。
     /// </summary>
-    internal void fgx(string value)
+    internal void SetSecondTitle(string value)
     {
         this.secondTitleTextBox.Text = value;
     }
 
-    internal string hjw()
+    internal string GetSecondTitle()
     {
         return this.secondTitleTextBox.Text;
     }
@@ -190,12 +189,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 1 番目の文章の見出しを出力に含めるかどうか。
     /// </summary>
-    internal void fgw(bool value)
+    internal void SetFirstTitleShown(bool value)
     {
         this.firstFlagCheckBox.Checked = value;
     }
 
-    internal bool hjt()
+    internal bool IsFirstTitleShown()
     {
         return this.firstFlagCheckBox.Checked;
     }
@@ -203,12 +202,12 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 2 番目の文章の見出しを出力に含めるかどうか。
     /// </summary>
-    internal void fgx(bool value)
+    internal void SetSecondTitleShown(bool value)
     {
         this.secondFlagCheckBox.Checked = value;
     }
 
-    internal bool hjx()
+    internal bool IsSecondTitleShown()
     {
         return this.secondFlagCheckBox.Checked;
     }
@@ -216,7 +215,7 @@ internal sealed class TextOutputView : UserControl
     /// <summary>
     /// 文書が無いときの状態にする。表を手放し、文章と見出しを空に、フラグを外す。
     /// </summary>
-    internal void hjv()
+    internal void ClearContent()
     {
         this.firstTable = null;
         this.secondTable = null;

@@ -74,7 +74,7 @@ public class MainWindowTests : IDisposable
 		Assert.True(Get<ToolStripMenuItem>(form, "fileSaveMenuItem").Enabled);
 
 		// Yes to saving an edited, untitled document, then Cancel in the save dialog, keeps that document.
-		Get<TextOutputView>(form, "textOutputView").fgw("title");
+		Get<TextOutputView>(form, "textOutputView").SetFirstTitle("title");
 		DataSet edited = Get<DataSet>(form, "documentDataSet");
 		Func<Form, bool> yes = d =>
 		{
@@ -97,7 +97,7 @@ public class MainWindowTests : IDisposable
 		object[] args = { false };
 		Assert.Empty(Drive(() => Assert.True((bool)Call(form, "ConfirmDiscard", args)), null));
 		Assert.False((bool)args[0]);
-		Get<TextOutputView>(form, "textOutputView").fgw("title");
+		Get<TextOutputView>(form, "textOutputView").SetFirstTitle("title");
 		Call(form, "StoreDocumentProperties");
 		Assert.True(ErrorReporter.gay(Get<DataSet>(form, "savedDataSet"), Get<DataSet>(form, "documentDataSet")));
 	}
@@ -233,11 +233,11 @@ public class MainWindowTests : IDisposable
 		output.Rows.Add("two");
 		output.AcceptChanges();
 		TextOutputView view = new TextOutputView();
-		view.fgw(output);
-		Assert.Same(output, view.fgw());
+		view.SetFirstTable(output);
+		Assert.Same(output, view.GetFirstTable());
 		Assert.Equal(DataRowState.Unchanged, output.Rows[1].RowState);
 		Get<RichTextPanel>(view, "firstTextPanel").SetDisplayText("one" + Environment.NewLine + "three");
-		view.fgw();
+		view.GetFirstTable();
 		Assert.Equal("three", output.Rows[1][TextOutputView.LineColumnName]);
 		view.Dispose();
 	}

@@ -119,12 +119,12 @@ internal sealed class AboutForm : Form {
 
     private void linkUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
         // The link text itself is handed to the desktop's opener, which opens it with the default handler.
-        ErrorReporter.hnh(this.linkLabelUrl.Text);
+        ErrorReporter.OpenWithShell(this.linkLabelUrl.Text);
     }
 
     private void linkMail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
         // The address is prefixed with Constants.mailLink before being handed to the desktop's opener.
-        ErrorReporter.hnh(Constants.mailLink + this.linkLabelMail.Text);
+        ErrorReporter.OpenWithShell(Constants.mailLink + this.linkLabelMail.Text);
     }
 
     protected override void Dispose(bool disposing) {

@@ -45,7 +45,7 @@ public class BaseForm4 : BaseForm2
         catch (Exception ex)
         {
             // A thrown exception is reported and the dialog stays open.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

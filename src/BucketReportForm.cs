@@ -224,7 +224,7 @@ public sealed class BucketReportForm : BaseForm4
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -259,7 +259,7 @@ public sealed class BucketReportForm : BaseForm4
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -393,14 +393,14 @@ public sealed class BucketReportForm : BaseForm4
 
         if (!upper.HasValue || !middle.HasValue || !lower.HasValue)
         {
-            ErrorReporter.gba(this, caption + StringTable.agv(-76217133));
+            ErrorReporter.ShowWarning(this, caption + StringTable.agv(-76217133));
             return false;
         }
 
         //閾値は大きい順でなければならない
         if (upper <= middle || middle <= lower)
         {
-            ErrorReporter.gba(this, caption + StringTable.agv(-76217162));
+            ErrorReporter.ShowWarning(this, caption + StringTable.agv(-76217162));
             return false;
         }
 

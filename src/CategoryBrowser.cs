@@ -225,7 +225,7 @@ public sealed class CategoryBrowser : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -246,7 +246,7 @@ public sealed class CategoryBrowser : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

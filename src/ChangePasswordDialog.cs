@@ -152,7 +152,7 @@ public sealed class ChangePasswordDialog : BaseForm4
         string p = this._txtCurrentPassword.Text;
         if (this._new_library_password_salt != p)
         {
-            ErrorReporter.gba(this, StringTable.agv(-76201023));
+            ErrorReporter.ShowWarning(this, StringTable.agv(-76201023));
             return false;
         }
 
@@ -160,7 +160,7 @@ public sealed class ChangePasswordDialog : BaseForm4
         string npwd2 = this._txtConfirmPassword.Text;
         if (npwd != npwd2)
         {
-            ErrorReporter.gba(this, StringTable.agv(-76201023));
+            ErrorReporter.ShowWarning(this, StringTable.agv(-76201023));
             return false;
         }
 

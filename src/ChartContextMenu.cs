@@ -107,7 +107,7 @@ internal sealed class ChartContextMenu : ContextMenuStrip
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -124,7 +124,7 @@ internal sealed class ChartContextMenu : ContextMenuStrip
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -218,7 +218,7 @@ internal sealed class ChartContextMenu : ContextMenuStrip
             }
             catch
             {
-                ErrorReporter.gba(this, StringTable.agv(-76200900));
+                ErrorReporter.ShowWarning(this, StringTable.agv(-76200900));
                 return;
             }
         }

@@ -37,7 +37,7 @@ internal sealed class ContextMenuChart : Chart
         catch (System.Exception ex)
         {
             // Editor errors are reported instead of thrown, and the cursor is always restored.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

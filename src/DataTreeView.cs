@@ -298,7 +298,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         {
             string nodeText = node.Text;
             string msg = NumberFormats.bpd(nodeText);
-            if (DialogResult.Cancel == ErrorReporter.hnb(this, msg))
+            if (DialogResult.Cancel == ErrorReporter.ConfirmOkCancel(this, msg))
             {
                 return false;
             }
@@ -404,7 +404,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -491,7 +491,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

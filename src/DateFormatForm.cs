@@ -293,7 +293,7 @@ public sealed class DateFormatForm : BaseForm4
         {
             // Any failure keeps the previous preview text and disables wu until a pattern
             // renders again.
-            ErrorReporter.gba(this, "不正なフォーマット書式です");
+            ErrorReporter.ShowWarning(this, "不正なフォーマット書式です");
             this.wu.Enabled = false;
         }
     }

@@ -367,7 +367,7 @@ internal sealed class DateRangeDialog : InputDialog
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     private void OnLookupTableChanged(object sender, EventArgs e)
@@ -378,7 +378,7 @@ internal sealed class DateRangeDialog : InputDialog
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     private void OnSourceTableChanged(object sender, EventArgs e)
@@ -389,7 +389,7 @@ internal sealed class DateRangeDialog : InputDialog
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     /// <summary>

@@ -291,7 +291,7 @@ public sealed class DateRangeListForm : BaseForm4
                 item.Tag = dr;
             }
 
-            ErrorReporter.hob(this.listView);
+            ErrorReporter.AdjustColumnWidths(this.listView);
         }
         finally
         {
@@ -311,7 +311,7 @@ public sealed class DateRangeListForm : BaseForm4
         if (this.listView.CheckedItems.Count == 0)
         {
             // Nothing is exported while no item is checked.
-            ErrorReporter.gba(this, StringTable.agv(-76155086));
+            ErrorReporter.ShowWarning(this, StringTable.agv(-76155086));
             return (false);
         }
 

@@ -16,29 +16,19 @@ internal static class ErrorReporter
     //  メッセージボックス
     //--------------------------------------------------------------------
 
-    /// <summary>例外のエラー表示</summary>
-    internal static void gay(IWin32Window owner, Exception ex)
-    {
-        ShowErrorBox(owner, ex.Message);
-    }
-
-    /// <summary>エラー表示</summary>
-    internal static void gay(IWin32Window owner, string message)
-    {
-        ShowErrorBox(owner, message);
-    }
-
     /// <summary>エラー表示 (親ウィンドウなし)</summary>
-    internal static void gay(string message)
+    internal static void ShowError(string message)
     {
         ShowErrorBox(null, message);
     }
 
+    /// <summary>例外のエラー表示</summary>
     internal static void ShowError(IWin32Window owner, Exception ex)
     {
         ShowErrorBox(owner, ex.Message);
     }
 
+    /// <summary>エラー表示</summary>
     internal static void ShowError(IWin32Window owner, string message)
     {
         ShowErrorBox(owner, message);
@@ -54,14 +44,8 @@ internal static class ErrorReporter
         ShowErrorBox(owner, ex.Message);
     }
 
-    /// <summary>お知らせ表示</summary>
-    internal static void gaz(IWin32Window owner, string message)
-    {
-        ShowInformationBox(owner, message);
-    }
-
     /// <summary>お知らせ表示 (親ウィンドウなし)</summary>
-    internal static void gaz(string message)
+    internal static void ShowInformation(string message)
     {
         ShowInformationBox(null, message);
     }
@@ -71,19 +55,14 @@ internal static class ErrorReporter
         ShowInformationBox(owner, message);
     }
 
+    /// <summary>お知らせ表示</summary>
     internal static void ShowInformation(IWin32Window owner, string message)
     {
         ShowInformationBox(owner, message);
     }
 
-    /// <summary>警告表示</summary>
-    internal static void gba(IWin32Window owner, string message)
-    {
-        ShowWarningBox(owner, message);
-    }
-
     /// <summary>警告表示 (親ウィンドウなし)</summary>
-    internal static void gba(string message)
+    internal static void ShowWarning(string message)
     {
         ShowWarningBox(null, message);
     }
@@ -93,6 +72,7 @@ internal static class ErrorReporter
         ShowWarningBox(owner, message);
     }
 
+    /// <summary>警告表示</summary>
     internal static void ShowWarning(IWin32Window owner, string message)
     {
         ShowWarningBox(owner, message);
@@ -111,7 +91,7 @@ internal static class ErrorReporter
     }
 
     /// <summary>OK / キャンセルの確認</summary>
-    internal static DialogResult hnb(IWin32Window owner, string message)
+    internal static DialogResult ConfirmOkCancel(IWin32Window owner, string message)
     {
         return MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
     }
@@ -120,7 +100,7 @@ internal static class ErrorReporter
     /// 文書を保存するかどうかを はい / いいえ / キャンセル で訊く。文書の名前だけを受け取り、
     /// 問いの文はここで組み立てる。
     /// </summary>
-    internal static DialogResult hnc(IWin32Window owner, string docName)
+    internal static DialogResult AskSaveChanges(IWin32Window owner, string docName)
     {
         string message = "「" + docName + "」への変更を保存しますか？";
         return MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -146,10 +126,10 @@ internal static class ErrorReporter
     //--------------------------------------------------------------------
 
     /// <summary>
-    /// DataSet を XML ファイルに書く。スキーマも一緒に書くので、hng で読み戻したときに
+    /// DataSet を XML ファイルに書く。スキーマも一緒に書くので、ReadDataSet で読み戻したときに
     /// 列の型 (Int32, Boolean, Decimal ...) がそのまま戻る。書けない例外は呼び出し側へ。
     /// </summary>
-    internal static void gay(string path, DataSet ds)
+    internal static void WriteDataSet(string path, DataSet ds)
     {
         ds.WriteXml(path, XmlWriteMode.WriteSchema);
     }
@@ -158,7 +138,7 @@ internal static class ErrorReporter
     /// XML ファイルを新しい DataSet に読む。ファイルにスキーマがあればその型で読む。
     /// 読めない例外は呼び出し側へ。
     /// </summary>
-    internal static DataSet hng(string path)
+    internal static DataSet ReadDataSet(string path)
     {
         DataSet ds = new DataSet();
         ds.ReadXml(path);
@@ -168,7 +148,7 @@ internal static class ErrorReporter
     /// <summary>
     /// 保存した時の控えと今の内容を比べ、変わっていれば true。
     /// </summary>
-    internal static bool gay(DataSet saved, DataSet current)
+    internal static bool IsChanged(DataSet saved, DataSet current)
     {
         return saved.GetXml() != current.GetXml();
     }
@@ -176,7 +156,7 @@ internal static class ErrorReporter
     /// <summary>
     /// 表の指定の列にまだ無い新しいキーを返す。
     /// </summary>
-    internal static string gay(DataTable table, string column)
+    internal static string NewKey(DataTable table, string column)
     {
         string key = Guid.NewGuid().ToString("N");
         while (ContainsValue(table, column, key))
@@ -266,7 +246,7 @@ internal static class ErrorReporter
     }
 
     /// <summary>パスのファイル名部分</summary>
-    internal static string hnn(string path)
+    internal static string GetFileName(string path)
     {
         return Path.GetFileName(path);
     }
@@ -351,7 +331,7 @@ internal static class ErrorReporter
     /// ファイルや URL を関連付けられたプログラムで開く。空のとき、または起動できなかったときは
     /// false。
     /// </summary>
-    internal static bool hnh(string pathOrUrl)
+    internal static bool OpenWithShell(string pathOrUrl)
     {
         if (string.IsNullOrEmpty(pathOrUrl))
         {
@@ -377,7 +357,7 @@ internal static class ErrorReporter
     }
 
     /// <summary>プログラムを引数付きで起動する</summary>
-    internal static void hnv(string program, string arguments)
+    internal static void StartProgram(string program, string arguments)
     {
         Process.Start(program, arguments);
     }
@@ -409,11 +389,6 @@ internal static class ErrorReporter
         {
             listView.EndUpdate();
         }
-    }
-
-    internal static void hob(ListView listView)
-    {
-        AdjustColumnWidths(listView);
     }
 
     internal static void FitColumnWidths(ListView listView)
@@ -472,20 +447,14 @@ internal static class ErrorReporter
     /// <summary>見出し付きの全項目をタブ区切りの文字列にする (コピー、保存用)</summary>
     internal static string MakeListViewToString(ListView listView)
     {
-        return hod(listView, true, true);
-    }
-
-    /// <summary>見出し付きの全項目をタブ区切りの文字列にする (クリップボード用)</summary>
-    internal static string hoa(ListView listView)
-    {
-        return hod(listView, true, true);
+        return GetListViewText(listView, true, true);
     }
 
     /// <summary>
     /// 一覧をタブ区切りの文字列にする。header が true なら 1 行目に列見出し、all が false なら
     /// 選択した項目だけ。対象の項目が無ければ空文字列。
     /// </summary>
-    internal static string hod(ListView listView, bool header, bool all)
+    internal static string GetListViewText(ListView listView, bool header, bool all)
     {
         return ListViewToText(listView, header, all, "\t", false);
     }
@@ -493,7 +462,7 @@ internal static class ErrorReporter
     /// <summary>
     /// format が "csv" ならカンマ区切り (値は二重引用符で囲む)、それ以外はタブ区切り。
     /// </summary>
-    internal static string gay(ListView listView, bool header, bool all, string format)
+    internal static string GetListViewText(ListView listView, bool header, bool all, string format)
     {
         if (string.Equals(format, "csv", StringComparison.OrdinalIgnoreCase))
         {
@@ -503,7 +472,7 @@ internal static class ErrorReporter
     }
 
     /// <summary>
-    /// DataGridView の表示列をタブ区切りの文字列にする。header と all は hod と同じ。
+    /// DataGridView の表示列をタブ区切りの文字列にする。header と all は GetListViewText と同じ。
     /// 新規入力用の行は含めない。
     /// </summary>
     internal static string GetGridText(DataGridView grid, bool header, bool all)

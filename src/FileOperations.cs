@@ -176,7 +176,7 @@ internal sealed class FileOperations
         if (report)
         {
             string message = exception.Message;
-            ErrorReporter.gay(message);
+            ErrorReporter.ShowError(message);
             return;
         }
         throw exception;

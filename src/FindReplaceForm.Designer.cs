@@ -659,7 +659,7 @@ internal sealed class FindReplaceForm : Form
         /// </summary>
         internal void fag(string message)
         {
-            ErrorReporter.gba(message);
+            ErrorReporter.ShowWarning(message);
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ internal sealed class FindReplaceForm : Form
         /// </summary>
         internal void faf(Exception ex)
         {
-            ErrorReporter.gay((IWin32Window)null, ex);
+            ErrorReporter.ShowError((IWin32Window)null, ex);
         }
     }
 }

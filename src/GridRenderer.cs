@@ -614,7 +614,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 	}
 	private void OnCheckAllClick(object sender, EventArgs e)
 	{
-		// Any exception from the loop or the subscribers goes to ErrorReporter.gay instead of
+		// Any exception from the loop or the subscribers goes to ErrorReporter.ShowError instead of
 		// escaping the click; finally always restores the cursor.
 		try
 		{
@@ -633,7 +633,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.gay(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -659,7 +659,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.gay(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -672,13 +672,13 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		{
 			return;
 		}
-		string text = ErrorReporter.hoa(this.listView);
+		string text = ErrorReporter.MakeListViewToString(this.listView);
 		// Clipboard.SetText throws on an empty string, so an empty list leaves the clipboard
 		// untouched and shows no message.
 		if (0 < text.Length)
 		{
 			Clipboard.SetText(text);
-			ErrorReporter.gaz(this, NumberFormats.gki);
+			ErrorReporter.ShowInformation(this, NumberFormats.gki);
 		}
 	}
 	/// <summary>
@@ -692,7 +692,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		}
 		// This text only decides whether there is anything to save; the text actually written is
 		// rebuilt below for the chosen format.
-		string text = ErrorReporter.hod(this.listView, true, true);
+		string text = ErrorReporter.GetListViewText(this.listView, true, true);
 		if (0 < text.Length)
 		{
 			SaveFileDialog dialog = new SaveFileDialog();
@@ -715,16 +715,16 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 			{
 				format = "txt";
 			}
-			text = ErrorReporter.gay(this.listView, true, true, format);
+			text = ErrorReporter.GetListViewText(this.listView, true, true, format);
 			try
 			{
 				// The file is overwritten and encoded with code page 932. A failed write is
-				// reported through ErrorReporter.gba and not rethrown.
+				// reported through ErrorReporter.ShowWarning and not rethrown.
 				File.WriteAllText(fileName, text, Encoding.GetEncoding(932));
 			}
 			catch
 			{
-				ErrorReporter.gba(this, NumberFormats.gkm);
+				ErrorReporter.ShowWarning(this, NumberFormats.gkm);
 			}
 		}
 		return true;

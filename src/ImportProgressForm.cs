@@ -106,7 +106,7 @@ public sealed class ImportProgressForm : ProgressForm {
             this.GetStatusLabel().Text = message;
 
         } catch(Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
             this.Close();
         }
     }
@@ -127,7 +127,7 @@ public sealed class ImportProgressForm : ProgressForm {
 
         } catch (Exception ex) {
             // Rows added before the failure stay in LookupTable(); nothing is rolled back.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
             this.Close();
 
         } finally {
@@ -179,7 +179,7 @@ public sealed class ImportProgressForm : ProgressForm {
             string valueS = dr[StringTable.agv(-76195679)].ToString();
 
             // データ行追加
-            string idS = ErrorReporter.gay(this.LookupTable(), ColumnNames.fyx);
+            string idS = ErrorReporter.NewKey(this.LookupTable(), ColumnNames.fyx);
             DataRow row = this.LookupTable().NewRow();
             row[ColumnNames.fyx] = idS;
             row[ColumnNames.fyy] = nameS;

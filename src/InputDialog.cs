@@ -81,7 +81,7 @@ public class InputDialog : BaseForm2
         catch (Exception ex)
         {
             // A thrown exception is reported and the dialog stays open.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

@@ -121,7 +121,7 @@ public sealed class ItemFilterDialog : BaseListForm {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {
-            ErrorReporter.gba(StringTable.agv(-76202954));
+            ErrorReporter.ShowWarning(StringTable.agv(-76202954));
             return false;
         }
         // Only the first selected item counts. When nothing is selected, GetResultValue keeps its

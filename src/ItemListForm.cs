@@ -114,7 +114,7 @@ public sealed class ItemListForm : BaseListForm
         // selection unchanged.
         if (cmr.SelectedItems.Count == 0)
         {
-            ErrorReporter.gba(StringTable.agv(-76160851));
+            ErrorReporter.ShowWarning(StringTable.agv(-76160851));
             return false;
         }
 

@@ -144,7 +144,7 @@ public sealed class ItemPickerDialog : BaseListForm {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {
-            ErrorReporter.gba(StringTable.agv(-76202936));
+            ErrorReporter.ShowWarning(StringTable.agv(-76202936));
             return false;
         }
         // Only the first selected item is used, even when several are selected.

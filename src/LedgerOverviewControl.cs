@@ -846,9 +846,9 @@ public sealed class LedgerOverviewControl : UserControl {
                 detailList.Items.Clear();
                 FillPeriodLists();
                 FillDetailList(periodTable);
-                ErrorReporter.hob(periodList);
-                ErrorReporter.hob(monthList);
-                ErrorReporter.hob(detailList);
+                ErrorReporter.AdjustColumnWidths(periodList);
+                ErrorReporter.AdjustColumnWidths(monthList);
+                ErrorReporter.AdjustColumnWidths(detailList);
             }
             DataTable primaryTable = ReportBuilder.BuildPrimaryPeriodTable(dataTable, summaryTable, default(int?));
             DataTable secondaryTable = ReportBuilder.BuildSecondaryPeriodTable(dataTable, summaryTable, default(int?));
@@ -862,7 +862,7 @@ public sealed class LedgerOverviewControl : UserControl {
                 AddGroup(secondaryTable, ReportBuilder.CodeGroups.SecondaryName, SecondaryGroupImageKey);
                 AddGroup(primaryTable, ReportBuilder.CodeGroups.PrimaryName, PrimaryGroupImageKey);
             }
-            ErrorReporter.hob(summaryList);
+            ErrorReporter.AdjustColumnWidths(summaryList);
         } finally {
             periodList.EndUpdate();
             monthList.EndUpdate();
@@ -991,14 +991,14 @@ public sealed class LedgerOverviewControl : UserControl {
         e.Cancel = cancel;
     }
     private void OpenReportMenuItem_Click(object sender, System.EventArgs e) {
-        // Exceptions from the dialog are reported through ErrorReporter.gay instead of escaping
+        // Exceptions from the dialog are reported through ErrorReporter.ShowError instead of escaping
         // the click handler.
         if (0 == reportList.SelectedItems.Count)  return;
         try {
             ListViewItem item = reportList.SelectedItems[0];
             OpenReport(item);
         } catch (System.Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     private void ReportList_ItemSelected(object sender, FilterEventArgs e) {
@@ -1006,7 +1006,7 @@ public sealed class LedgerOverviewControl : UserControl {
             ListViewItem item = e.cav();
             OpenReport(item);
         } catch (System.Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     /// <summary>

@@ -387,7 +387,7 @@ internal sealed class LedgerView : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -400,7 +400,7 @@ internal sealed class LedgerView : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {

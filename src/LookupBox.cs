@@ -155,7 +155,7 @@ internal sealed partial class LookupBox : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -167,7 +167,7 @@ internal sealed partial class LookupBox : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -214,7 +214,7 @@ internal sealed partial class LookupBox : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -250,7 +250,7 @@ internal sealed partial class LookupBox : UserControl
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {

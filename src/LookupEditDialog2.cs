@@ -169,7 +169,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {
-            ErrorReporter.gba("項目を選択してください。");
+            ErrorReporter.ShowWarning("項目を選択してください。");
             return false;
         }
         ListViewItem li = this.cmr.SelectedItems[0];
@@ -185,7 +185,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
         try {
             this.cmt();
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 

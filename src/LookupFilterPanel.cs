@@ -268,7 +268,7 @@ public sealed class LookupFilterPanel : UserControl
         {
             // Exceptions from subscribers go to ErrorReporter instead of propagating into the
             // combo box.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 

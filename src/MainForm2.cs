@@ -936,7 +936,7 @@ internal sealed class MainForm2 : BaseForm2
                 ChooseViewMode();
                 try
                 {
-                    ErrorReporter.gay(configFilePath, this.configDataSet);
+                    ErrorReporter.WriteDataSet(configFilePath, this.configDataSet);
                 }
                 catch (UnauthorizedAccessException ex)
                 {
@@ -962,7 +962,7 @@ internal sealed class MainForm2 : BaseForm2
                 this.toolStripMain.Visible = false;
                 this.statusBar.Visible = false;
 
-                ErrorReporter.gay(this, NumberFormats.bld + StringTable.agv(-76161291));
+                ErrorReporter.ShowError(this, NumberFormats.bld + StringTable.agv(-76161291));
 
                 EnableSaveCommands(false);
             }
@@ -1094,7 +1094,7 @@ internal sealed class MainForm2 : BaseForm2
             {
                 return;
             }
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -1129,7 +1129,7 @@ internal sealed class MainForm2 : BaseForm2
             configExists = true;
             try
             {
-                System.Data.DataSet ds = ErrorReporter.hng(configFilePath);
+                System.Data.DataSet ds = ErrorReporter.ReadDataSet(configFilePath);
                 if (DataSetDefaults.IsDataSetValid(ds))
                 {
                     this.configDataSet = ds;
@@ -1235,7 +1235,7 @@ internal sealed class MainForm2 : BaseForm2
         string configFilePath = GetConfigFilePath();
         try
         {
-            ErrorReporter.gay(configFilePath, this.configDataSet);
+            ErrorReporter.WriteDataSet(configFilePath, this.configDataSet);
 
         }
         catch (UnauthorizedAccessException ex)
@@ -1453,7 +1453,7 @@ internal sealed class MainForm2 : BaseForm2
                 s0 += StringTable.agv(-76161101);
                 s0 += files1;
 
-                ErrorReporter.gaz(this, s0);
+                ErrorReporter.ShowInformation(this, s0);
 
                 CreateNewDocument();
 
@@ -1546,14 +1546,14 @@ internal sealed class MainForm2 : BaseForm2
         // When only a path is known, the display name is derived from it.
         if (fileName02 == string.Empty && fileName0 != string.Empty)
         {
-            fileName02 = ErrorReporter.hnn(fileName0);
+            fileName02 = ErrorReporter.GetFileName(fileName0);
         }
 
         try
         {
             // A file that reads but fails the format check is converted. One that cannot be read
             // at all is replaced by an empty, untitled document without a message.
-            System.Data.DataSet ds = ErrorReporter.hng(fileName0);
+            System.Data.DataSet ds = ErrorReporter.ReadDataSet(fileName0);
             if (ColumnNames.fzq(ds))
             {
                 this.documentDataSet = ds;
@@ -1618,7 +1618,7 @@ internal sealed class MainForm2 : BaseForm2
             }
 
             path = d.FileName;
-            name = ErrorReporter.hnn(path);
+            name = ErrorReporter.GetFileName(path);
         }
         else
         {
@@ -1628,12 +1628,12 @@ internal sealed class MainForm2 : BaseForm2
 
         try
         {
-            ErrorReporter.gay(path, this.documentDataSet);
+            ErrorReporter.WriteDataSet(path, this.documentDataSet);
         }
         catch (UnauthorizedAccessException ex)
         {
             string s0 = ex.Message;
-            ErrorReporter.gay(this, s0);
+            ErrorReporter.ShowError(this, s0);
             return false;
         }
 
@@ -1888,7 +1888,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             StoreDocumentProperties();
 
-            if (ErrorReporter.gay(this.savedDataSet, this.documentDataSet))
+            if (ErrorReporter.IsChanged(this.savedDataSet, this.documentDataSet))
             {
                 string v = this.currentFileName;
                 // An untitled document is named from the format string and the application title.
@@ -1898,7 +1898,7 @@ internal sealed class MainForm2 : BaseForm2
                 }
 
                 t = v;
-                System.Windows.Forms.DialogResult d = ErrorReporter.hnc(this, t);
+                System.Windows.Forms.DialogResult d = ErrorReporter.AskSaveChanges(this, t);
                 // Only Cancel stops the caller. Yes asks the caller to save, and No or any other
                 // result lets it go on without saving.
                 if (System.Windows.Forms.DialogResult.Cancel == d)
@@ -1916,7 +1916,7 @@ internal sealed class MainForm2 : BaseForm2
         {
             string v = string.Format(StringTable.agv(-76161163), NumberFormats.bld);
             t = v;
-            System.Windows.Forms.DialogResult d = ErrorReporter.hnc(this, v);
+            System.Windows.Forms.DialogResult d = ErrorReporter.AskSaveChanges(this, v);
             if (System.Windows.Forms.DialogResult.Cancel == d)
             {
                 return false;
@@ -1964,7 +1964,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2006,7 +2006,7 @@ internal sealed class MainForm2 : BaseForm2
             // On failure, save commands are disabled so a half-loaded document cannot be saved
             // from the menu or toolbar.
             EnableSaveCommands(false);
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2045,7 +2045,7 @@ internal sealed class MainForm2 : BaseForm2
         catch (System.Exception ex)
         {
             EnableSaveCommands(false);
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2065,7 +2065,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2084,7 +2084,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2139,7 +2139,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2159,7 +2159,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2191,12 +2191,12 @@ internal sealed class MainForm2 : BaseForm2
             // The form can return empty text, in which case nothing is launched.
             if (0 < exec.Length)
             {
-                ErrorReporter.hnh(exec);
+                ErrorReporter.OpenWithShell(exec);
             }
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2227,7 +2227,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2257,7 +2257,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2287,7 +2287,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2351,7 +2351,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2404,7 +2404,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2434,7 +2434,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2453,7 +2453,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2472,7 +2472,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2491,7 +2491,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2510,7 +2510,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2529,7 +2529,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2548,11 +2548,11 @@ internal sealed class MainForm2 : BaseForm2
         {
             this.Cursor = Cursors.WaitCursor;
 
-            ErrorReporter.hnh(StringTable.agv(-76212063));
+            ErrorReporter.OpenWithShell(StringTable.agv(-76212063));
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2572,7 +2572,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2596,7 +2596,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2617,7 +2617,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -2758,13 +2758,13 @@ internal sealed class MainForm2 : BaseForm2
             if (t.Tag != null)
             {
                 string fpath = t.Tag.ToString();
-                ErrorReporter.hnh(fpath);
+                ErrorReporter.OpenWithShell(fpath);
             }
         }
         catch
         {
             string s0 = caption + StringTable.agv(-76161198);
-            ErrorReporter.gba(this, s0);
+            ErrorReporter.ShowWarning(this, s0);
         }
     }
 
@@ -2783,13 +2783,13 @@ internal sealed class MainForm2 : BaseForm2
             if (t.Tag != null)
             {
                 string fpath = t.Tag.ToString();
-                ErrorReporter.hnh(fpath);
+                ErrorReporter.OpenWithShell(fpath);
             }
         }
         catch
         {
             string s0 = caption + StringTable.agv(-76161198);
-            ErrorReporter.gba(this, s0);
+            ErrorReporter.ShowWarning(this, s0);
         }
     }
 

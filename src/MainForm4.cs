@@ -334,7 +334,7 @@ public sealed class MainForm4 : BaseForm3
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -351,7 +351,7 @@ public sealed class MainForm4 : BaseForm3
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

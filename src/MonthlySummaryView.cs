@@ -362,7 +362,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
                 dr_new[StringTable.agv(-76202175)] = tmpstr;
                 dt2.Rows.Add(dr_new);
             }
-            ErrorReporter.hob(this.monthListView);
+            ErrorReporter.AdjustColumnWidths(this.monthListView);
             // Both read dt2, so they must run after the loop has added all twelve rows.
             this.UpdateChart(dt2, year);
             this.UpdateTotals(dt2, year);
@@ -417,7 +417,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

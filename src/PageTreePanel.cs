@@ -556,7 +556,7 @@ public sealed partial class PageTreePanel : UserControl
 
             // The new row's fyx value comes from the table and column passed here. It is stored
             // unchanged below.
-            string file_owner = ErrorReporter.gay( tbl_files, ColumnNames.fyx);
+            string file_owner = ErrorReporter.NewKey( tbl_files, ColumnNames.fyx);
             string sort_desc  = " DESC";
             int    iIndex = 0;
             
@@ -792,7 +792,7 @@ public sealed partial class PageTreePanel : UserControl
         {
             // Exceptions end here rather than escaping the event, and the cursor is restored in
             // finally either way.
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -810,7 +810,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -829,7 +829,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -847,7 +847,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -865,7 +865,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -883,7 +883,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -901,7 +901,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -919,7 +919,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -935,7 +935,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -953,7 +953,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -971,7 +971,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {
@@ -1011,7 +1011,7 @@ public sealed partial class PageTreePanel : UserControl
         }
         catch( Exception exc)
         {
-            ErrorReporter.gay( this, exc);
+            ErrorReporter.ShowError( this, exc);
         }
         finally
         {

@@ -167,8 +167,8 @@ internal sealed partial class PowerControl
             return false;
         }
 
-        // Hands the path and the string table entry to ErrorReporter.hnv.
-        ErrorReporter.hnv(path, StringTable.agv(-76167808));
+        // Hands the path and the string table entry to ErrorReporter.StartProgram.
+        ErrorReporter.StartProgram(path, StringTable.agv(-76167808));
         return true;
     }
 
@@ -347,13 +347,13 @@ internal sealed partial class PowerControl
         else if (action == StringTable.agv(-76167672) || action == StringTable.agv(-76167658))
         {
             path = ResolveSystemPath(action);
-            ErrorReporter.hnh(path);
+            ErrorReporter.OpenWithShell(path);
         }
         else if (action == StringTable.agv(-76166994))
         {
             if (!OpenConfiguredPath())
             {
-                ErrorReporter.gaz(StringTable.agv(-76167015));
+                ErrorReporter.ShowInformation(StringTable.agv(-76167015));
             }
         }
         else if (action == StringTable.agv(-76166980))
@@ -393,7 +393,7 @@ internal sealed partial class PowerControl
         {
             string target = NumberFormats.boq;
             string arguments = NumberFormats.bor;
-            ErrorReporter.hnv(target, arguments);
+            ErrorReporter.StartProgram(target, arguments);
         }
         else if (action == StringTable.agv(-76167555)
             || action == StringTable.agv(-76167610)
@@ -401,17 +401,17 @@ internal sealed partial class PowerControl
             || action == StringTable.agv(-76167648))
         {
             path = ResolveSystemPath(action);
-            ErrorReporter.hnh(path);
+            ErrorReporter.OpenWithShell(path);
         }
         else if (action == StringTable.agv(-76211278))
         {
             // These two names also resolve in ResolveSystemPath, but this branch uses the
             // NumberFormats paths.
-            ErrorReporter.hnh(NumberFormats.bov);
+            ErrorReporter.OpenWithShell(NumberFormats.bov);
         }
         else if (action == StringTable.agv(-76167532))
         {
-            ErrorReporter.hnh(NumberFormats.bow);
+            ErrorReporter.OpenWithShell(NumberFormats.bow);
         }
 
         return true;

@@ -374,7 +374,7 @@ internal sealed class PrintPreviewForm : Form
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 

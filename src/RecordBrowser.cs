@@ -151,7 +151,7 @@ public sealed class RecordBrowser : UserControl {
             this.ShowSelectedDetails();
             return;
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = Cursors.Default;
         }
@@ -164,7 +164,7 @@ public sealed class RecordBrowser : UserControl {
 
             return;
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = Cursors.Default;
         }
@@ -185,7 +185,7 @@ public sealed class RecordBrowser : UserControl {
 
             return;
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = Cursors.Default;
         }
@@ -194,7 +194,7 @@ public sealed class RecordBrowser : UserControl {
     private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
         // Any failure while opening the link is swallowed.
         try {
-            ErrorReporter.hnh(this.linkLabel.Text);
+            ErrorReporter.OpenWithShell(this.linkLabel.Text);
         } catch { }
     }
     private void nameLabel_TextChanged(object sender, EventArgs e) {

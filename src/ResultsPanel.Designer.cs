@@ -117,7 +117,7 @@ public sealed class ResultsPanel : UserControl
                 item.ImageKey = imageKey;
                 item.Tag = row;
             }
-            ErrorReporter.hob(listView);
+            ErrorReporter.AdjustColumnWidths(listView);
         }
         finally
         {

@@ -77,7 +77,7 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

@@ -401,7 +401,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -421,7 +421,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -440,7 +440,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -460,7 +460,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -480,7 +480,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
         finally
         {
@@ -504,7 +504,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -526,7 +526,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -540,7 +540,7 @@ partial class SettingsDialog
         }
         catch (Exception exception)
         {
-            ErrorReporter.gay(this, exception);
+            ErrorReporter.ShowError(this, exception);
         }
     }
 
@@ -586,7 +586,7 @@ partial class SettingsDialog
                 ListViewItem item = this.listView.AddItem(false, new string[] { day, title });
                 item.Tag = record;
             }
-            ErrorReporter.hob(this.listView);
+            ErrorReporter.AdjustColumnWidths(this.listView);
         }
         finally
         {

@@ -89,7 +89,7 @@ public sealed class SystemToolButton : System.Windows.Forms.Button
 				string path = this.mToolPath;
 				if (File.Exists(path))
 				{
-					ErrorReporter.hnh(path);
+					ErrorReporter.OpenWithShell(path);
 				}
 			}
 		}

@@ -558,7 +558,7 @@ public sealed class TransactionListControl : UserControl
                 #endregion
             }
 
-            ErrorReporter.hob(this.resultListView);
+            ErrorReporter.AdjustColumnWidths(this.resultListView);
         }
         finally
         {

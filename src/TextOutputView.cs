@@ -347,7 +347,7 @@ internal sealed class TextOutputView : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -371,7 +371,7 @@ internal sealed class TextOutputView : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 

@@ -488,7 +488,7 @@ public sealed class TreeBrowserControl : UserControl
                 ((IDisposable)dialog).Dispose();
             }
 
-            string newNo = ErrorReporter.gay(this.data, ColumnNames.fyx);
+            string newNo = ErrorReporter.NewKey(this.data, ColumnNames.fyx);
             string descending = StringTable.agv(-76186290);
             DataRow[] rows = this.data.Select(string.Empty, ColumnNames.fyz + descending);
             // The new entry goes after the current highest fyz value. For example, rows with 0, 1,
@@ -680,7 +680,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -702,7 +702,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -720,7 +720,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -738,7 +738,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -756,7 +756,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -774,7 +774,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -790,7 +790,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -808,7 +808,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -826,7 +826,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -861,7 +861,7 @@ public sealed class TreeBrowserControl : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

@@ -257,7 +257,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
         catch (Exception ex)
         {
             //処理エラー
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -391,7 +391,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
         if (!high.HasValue || !middle.HasValue || !low.HasValue)
         {
             string message = caption + StringTable.agv(-76217133);
-            ErrorReporter.gba(this, message);
+            ErrorReporter.ShowWarning(this, message);
             return false;
         }
 
@@ -399,7 +399,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
         if (high <= middle || middle <= low)
         {
             string message = caption + StringTable.agv(-76217162);
-            ErrorReporter.gba(this, message);
+            ErrorReporter.ShowWarning(this, message);
             return false;
         }
 

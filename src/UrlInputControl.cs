@@ -240,7 +240,7 @@ internal sealed class UrlInputControl : UserControl {
             this.buttonPlayMusicB.Image = ImageCatalog.GetBitmap("playMusic1.png");
 
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 
@@ -255,7 +255,7 @@ internal sealed class UrlInputControl : UserControl {
             this.adjustHeight();
 
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 
@@ -273,14 +273,14 @@ internal sealed class UrlInputControl : UserControl {
             // Any exception from this block is swallowed without a report. The outer catch sees
             // only errors raised outside it.
             try {
-                if (ErrorReporter.hnh(NumberFormats.bov) == false) {
-                    ErrorReporter.gaz(this, StringTable.agv(-76211380));
+                if (ErrorReporter.OpenWithShell(NumberFormats.bov) == false) {
+                    ErrorReporter.ShowInformation(this, StringTable.agv(-76211380));
                 }
             } catch {
             }
 
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
 
         } finally {
             this.Cursor = Cursors.Default;

@@ -54,7 +54,7 @@ public sealed class UrlInputForm : BaseForm4 {
             toolTip.SetToolTip(buttonRef, StringTable.agv(-76211259));
             buttonRef.Image = ImageCatalog.GetBitmap(StringTable.agv(-76211278));
         } catch (Exception exc) {
-            ErrorReporter.gay(this, exc);
+            ErrorReporter.ShowError(this, exc);
         }
     }
 
@@ -69,13 +69,13 @@ public sealed class UrlInputForm : BaseForm4 {
             try {
                 // A failed check only shows a warning. An exception thrown by the check itself is
                 // swallowed here, so it is never reported.
-                if (!ErrorReporter.hnh(NumberFormats.bov)) {
-                    ErrorReporter.gaz(this, StringTable.agv(-76211380));
+                if (!ErrorReporter.OpenWithShell(NumberFormats.bov)) {
+                    ErrorReporter.ShowInformation(this, StringTable.agv(-76211380));
                 }
             } catch {
             }
         } catch (Exception exc) {
-            ErrorReporter.gay(this, exc);
+            ErrorReporter.ShowError(this, exc);
         } finally {
             // Restores the cursor on every path, including after an error report.
             this.Cursor = Cursors.Default;

@@ -75,7 +75,7 @@ internal sealed class WizardForm : WizardFormBase {
 
         } catch (Exception ex) {
             // The error is reported but not rethrown; finally still restores the cursor.
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
 
         } finally {
             this.Cursor = Cursors.Default;
@@ -111,7 +111,7 @@ internal sealed class WizardForm : WizardFormBase {
             this.Cursor = Cursors.WaitCursor;
 
         } catch (Exception ex) {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
 
         } finally {
             this.Cursor = Cursors.Default;

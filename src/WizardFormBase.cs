@@ -112,7 +112,7 @@ internal class WizardFormBase : BaseForm2
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 
@@ -140,7 +140,7 @@ internal class WizardFormBase : BaseForm2
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
 
@@ -165,7 +165,7 @@ internal class WizardFormBase : BaseForm2
         }
         catch (Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
     }
     #endregion

@@ -123,7 +123,7 @@ public sealed class YearSelector : UserControl
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -140,7 +140,7 @@ public sealed class YearSelector : UserControl
         }
         catch (System.Exception ex)
         {
-            ErrorReporter.gay(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {

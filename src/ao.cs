@@ -15,7 +15,7 @@ internal static class Program
 		bool flag = !mutex.WaitOne(0, false);
 		if (flag)
 		{
-			ErrorReporter.gba(NumberFormats.bld + StringTable.agv(-76154768));
+			ErrorReporter.ShowWarning(NumberFormats.bld + StringTable.agv(-76154768));
 		}
 		else
 		{

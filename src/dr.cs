@@ -195,7 +195,7 @@ public sealed class CheckedItemsForm : BaseForm4
                 this.lvw_Souchi.AddItem(false, attribute, format, category, name, reference).Tag = row;
             }
 
-            ErrorReporter.hob(this.lvw_Souchi);
+            ErrorReporter.AdjustColumnWidths(this.lvw_Souchi);
         }
         finally
         {
@@ -228,7 +228,7 @@ public sealed class CheckedItemsForm : BaseForm4
         // attempted.
         if (this.lvw_Souchi.CheckedItems.Count == 0)
         {
-            ErrorReporter.gba(this, "最低でも１つ以上を選択してください。");
+            ErrorReporter.ShowWarning(this, "最低でも１つ以上を選択してください。");
             return false;
         }
 

@@ -233,7 +233,7 @@ public class ControlTests
 		for (int i = 0; i < names.Length; i++)
 		{
 			DataRow row = table.NewRow();
-			row[ColumnNames.fyx] = ErrorReporter.gay(table, ColumnNames.fyx);
+			row[ColumnNames.fyx] = ErrorReporter.NewKey(table, ColumnNames.fyx);
 			row[ColumnNames.fyy] = names[i];
 			row[ColumnNames.fyz] = i;
 			if (group != null)

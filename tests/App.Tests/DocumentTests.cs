@@ -10,20 +10,20 @@ public class DocumentTests
 	{
 		DataSet document = ColumnNames.fzq();
 		DataRow item = document.Tables[NumberFormats.bma].NewRow();
-		item[ColumnNames.fyx] = ErrorReporter.gay(document.Tables[NumberFormats.bma], ColumnNames.fyx);
+		item[ColumnNames.fyx] = ErrorReporter.NewKey(document.Tables[NumberFormats.bma], ColumnNames.fyx);
 		item[ColumnNames.fyy] = "a";
 		item[ColumnNames.fyz] = 10;
 		document.Tables[NumberFormats.bma].Rows.Add(item);
 		string path = Path.GetTempFileName();
 		try
 		{
-			ErrorReporter.gay(path, document);
-			DataSet read = ErrorReporter.hng(path);
+			ErrorReporter.WriteDataSet(path, document);
+			DataSet read = ErrorReporter.ReadDataSet(path);
 			Assert.True(ColumnNames.fzq(read));
 			Assert.Equal(typeof(int), read.Tables[NumberFormats.bma].Columns[ColumnNames.fyz].DataType);
-			Assert.False(ErrorReporter.gay(document, read));
+			Assert.False(ErrorReporter.IsChanged(document, read));
 			read.Tables[NumberFormats.bma].Rows[0][ColumnNames.fyy] = "b";
-			Assert.True(ErrorReporter.gay(document, read));
+			Assert.True(ErrorReporter.IsChanged(document, read));
 		}
 		finally
 		{

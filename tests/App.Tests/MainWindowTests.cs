@@ -43,7 +43,7 @@ public class MainWindowTests : IDisposable
 	{
 		MainForm2 form = this.Create(null);
 		Assert.Empty(Drive(() => Click(form, "OnFormLoad"), Answer<ImageChoiceForm>(d => { Get<RadioButton>(d, "createNewRadioButton").Checked = true; d.DialogResult = DialogResult.OK; })));
-		DataSet config = ErrorReporter.hng(ErrorReporter.gaz() + NumberFormats.ble + NumberFormats.blh);
+		DataSet config = ErrorReporter.ReadDataSet(ErrorReporter.gaz() + NumberFormats.ble + NumberFormats.blh);
 		Assert.Equal(((int)ViewMode.CreateNew).ToString(), config.Tables[NumberFormats.bly].Rows[0][DataSetDefaults.ValueColumnName]);
 		Assert.Equal(9, Get<DataSet>(form, "documentDataSet").Tables.Count);
 	}
@@ -99,7 +99,7 @@ public class MainWindowTests : IDisposable
 		Assert.False((bool)args[0]);
 		Get<TextOutputView>(form, "textOutputView").SetFirstTitle("title");
 		Call(form, "StoreDocumentProperties");
-		Assert.True(ErrorReporter.gay(Get<DataSet>(form, "savedDataSet"), Get<DataSet>(form, "documentDataSet")));
+		Assert.True(ErrorReporter.IsChanged(Get<DataSet>(form, "savedDataSet"), Get<DataSet>(form, "documentDataSet")));
 	}
 
 	[Fact]
@@ -302,7 +302,7 @@ public class MainWindowTests : IDisposable
 		DataSet document = ColumnNames.fzq();
 		AddEntry(document, name);
 		string path = Path.Combine(this.folder, name + ".xml");
-		ErrorReporter.gay(path, document);
+		ErrorReporter.WriteDataSet(path, document);
 		return path;
 	}
 
@@ -311,9 +311,9 @@ public class MainWindowTests : IDisposable
 	{
 		DataTable items = document.Tables[NumberFormats.bma];
 		DataTable entries = document.Tables[NumberFormats.blz];
-		DataRow item = items.Rows.Add(ErrorReporter.gay(items, ColumnNames.fyx), name, items.Rows.Count);
+		DataRow item = items.Rows.Add(ErrorReporter.NewKey(items, ColumnNames.fyx), name, items.Rows.Count);
 		DataRow entry = entries.NewRow();
-		entry[ColumnNames.fyx] = ErrorReporter.gay(entries, ColumnNames.fyx);
+		entry[ColumnNames.fyx] = ErrorReporter.NewKey(entries, ColumnNames.fyx);
 		entry[StringTable.agv(-76188562)] = DateTime.Today.Year.ToString();
 		entry[StringTable.agv(-76188653)] = DateTime.Today.Month.ToString();
 		entry[StringTable.agv(-76195489)] = DateTime.Today.Day.ToString();

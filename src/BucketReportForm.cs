@@ -308,7 +308,7 @@ public sealed class BucketReportForm : BaseForm4
             emt.Nodes.Clear();
 
             //抽出条件
-            string filter = ColumnNames.fze + StringTable.agv(-76191222) + code + StringTable.agv(-76191229);
+            string filter = ColumnNames.GroupCodeColumn + StringTable.agv(-76191222) + code + StringTable.agv(-76191229);
             string sort = StringTable.agv(-76186522);
 
             // Select returns rows in sort order, so count numbers them 0, 1, 2 … in display order.
@@ -320,8 +320,8 @@ public sealed class BucketReportForm : BaseForm4
             {
                 DataRow dr = foundRows[i];
 
-                string name = dr[ColumnNames.fyy].ToString();
-                string rank = dr[ColumnNames.fzb].ToString();
+                string name = dr[ColumnNames.NameColumn].ToString();
+                string rank = dr[ColumnNames.KindColumn].ToString();
 
                 TreeNode trnode = emt.Nodes.Add(name);
                 trnode.Tag = dr;
@@ -340,7 +340,7 @@ public sealed class BucketReportForm : BaseForm4
 
                 // For the result tree this writes into the stored result table, so it carries the
                 // display position of each row.
-                dr[ColumnNames.fyz] = count;
+                dr[ColumnNames.OrderColumn] = count;
 
                 count++;
             }

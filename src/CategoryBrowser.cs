@@ -275,8 +275,8 @@ public sealed class CategoryBrowser : UserControl
         DataRow row = ReportBuilder.FindRowByTwoKeys(_kyazaTable, key, kind);
         if (row != null)
         {
-            string name = row[ColumnNames.fyy].ToString();
-            string comment = row[ColumnNames.fzf].ToString();
+            string name = row[ColumnNames.NameColumn].ToString();
+            string comment = row[ColumnNames.GroupValueColumn].ToString();
             _lblItakuMei.Text = name;
             _lblCommentTakusei.Text = comment;
         }

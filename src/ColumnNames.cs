@@ -4,8 +4,8 @@ using System.Data;
 /// <summary>
 /// 文書 (DataSet) の列名と、文書の構造の作成、確認、更新。
 /// 他のコードが StringTable の id で読み書きする列は、同じ id で定義する
-/// (fyx = agv(-76186502) など)。DataSetDefaults (設定ファイル) と同じ作りで、
-/// fzq() が CreateSchema、fzq(ds) が IsDataSetValid、hmu(ds) が MergeDefaults にあたる。
+/// (KeyColumn = agv(-76186502) など)。DataSetDefaults (設定ファイル) と同じ作りで、
+/// 同じ名前の CreateSchema、IsDataSetValid、MergeDefaults を持つ。
 /// </summary>
 internal static class ColumnNames
 {
@@ -14,41 +14,41 @@ internal static class ColumnNames
     //--------------------------------------------------------------------
 
     /// <summary>キー。DataTreeView.TagKeyFieldName や明細表のキーと同じ列。</summary>
-    internal static readonly string fyx = StringTable.agv(-76186502);
+    internal static readonly string KeyColumn = StringTable.agv(-76186502);
     /// <summary>名前。DataTreeView.TextFieldName、ReportBuilder.FindValueByKey と同じ列。</summary>
-    internal static readonly string fyy = StringTable.agv(-76186477);
+    internal static readonly string NameColumn = StringTable.agv(-76186477);
     /// <summary>表示順 (int)。DataTreeView.IndexFieldName と同じ列。</summary>
-    internal static readonly string fyz = StringTable.agv(-76186522);
+    internal static readonly string OrderColumn = StringTable.agv(-76186522);
     /// <summary>URL / パス (bma)。</summary>
-    internal static readonly string fza = "Url";
+    internal static readonly string UrlColumn = "Url";
     /// <summary>種類 / ランク。TreeSelectionForm、BucketReportForm が書く列と同じ。</summary>
-    internal static readonly string fzb = StringTable.agv(-76191522);
+    internal static readonly string KindColumn = StringTable.agv(-76191522);
     /// <summary>フラグ / 拡張子。</summary>
-    internal static readonly string fzc = "Flag";
+    internal static readonly string FlagColumn = "Flag";
     /// <summary>説明文。</summary>
-    internal static readonly string fzd = "Description";
+    internal static readonly string DescriptionColumn = "Description";
     /// <summary>区分 (ReportBuilder.CodeGroups.PrimaryCode / SecondaryCode) (bmb)。</summary>
-    internal static readonly string fze = "GroupCode";
+    internal static readonly string GroupCodeColumn = "GroupCode";
     /// <summary>
     /// 区分内の値 (bmb)。CSV 取込で agv(-76195679) の値が入り、ItemListForm が
     /// ReportBuilder.GetDistinctCodes で agv(-76195679) として読むのと同じ列。
     /// </summary>
-    internal static readonly string fzf = StringTable.agv(-76195679);
+    internal static readonly string GroupValueColumn = StringTable.agv(-76195679);
     /// <summary>LookupFilterPanel の表のコード。</summary>
-    internal static readonly string fzg = "Code";
+    internal static readonly string CodeColumn = "Code";
     /// <summary>LookupFilterPanel の表の 2 番目の文字列。</summary>
-    internal static readonly string fzh = "SubText";
+    internal static readonly string SubTextColumn = "SubText";
 
     /// <summary>部門コンボの値の列 (bmb のキー)。</summary>
-    internal static readonly string mstBusyoCode = fyx;
+    internal static readonly string mstBusyoCode = KeyColumn;
     /// <summary>部門コンボの表示の列 (bmb の名前)。</summary>
-    internal static readonly string mstBusyoName = fyy;
+    internal static readonly string mstBusyoName = NameColumn;
 
     /// <summary>
-    /// CSV で取り込んだ行の種類 (fzb)。種類は 1 からの番号で、画像のキーは接頭辞 + 番号
+    /// CSV で取り込んだ行の種類 (KindColumn)。種類は 1 からの番号で、画像のキーは接頭辞 + 番号
     /// (空は既定の画像、0 はランクなしとして書かれない) なので、最初の種類にする。
     /// </summary>
-    internal static readonly int fzp = 1;
+    internal static readonly int ImportedKind = 1;
 
     /// <summary>選択肢の最後の「その他」のコード。ふつうの選択肢の番号 (0 から) と重ならない。</summary>
     internal static readonly int OtherCode = 99;
@@ -60,7 +60,7 @@ internal static class ColumnNames
     /// <summary>
     /// 新しい空の文書を作る。9 つの表とその列を持ち、プロパティ表 (bmi) だけに 1 行ある。
     /// </summary>
-    internal static DataSet fzq()
+    internal static DataSet CreateSchema()
     {
         DataSet ds = new DataSet(NumberFormats.bld);
 
@@ -83,9 +83,9 @@ internal static class ColumnNames
     /// 読み込んだ文書が今の形式なら true。全部の表と列が同じ型であり、プロパティ表に行が 1 つ
     /// だけあること。
     /// </summary>
-    internal static bool fzq(DataSet ds)
+    internal static bool IsDataSetValid(DataSet ds)
     {
-        DataSet dsDef = fzq();
+        DataSet dsDef = CreateSchema();
 
         for (int i = 0; i < dsDef.Tables.Count; i++)
         {
@@ -128,9 +128,9 @@ internal static class ColumnNames
     /// 古い形式の文書に足りない表と列を加える。行はそのまま残す。プロパティ表に行が無ければ
     /// 初期値の行を加え、1 行目の空の値には初期値を入れる。
     /// </summary>
-    internal static DataSet hmu(DataSet ds)
+    internal static DataSet MergeDefaults(DataSet ds)
     {
-        DataSet dsDef = fzq();
+        DataSet dsDef = CreateSchema();
 
         ErrorReporter.MergeTableStructure(dsDef, ds);
 
@@ -157,7 +157,7 @@ internal static class ColumnNames
     /// <summary>明細表 (blz)。ReportBuilder.SaveRecord が書く列。</summary>
     private static void CreateEntryTable(DataTable dtb)
     {
-        dtb.Columns.Add(fyx, typeof(String));                          // キー
+        dtb.Columns.Add(KeyColumn, typeof(String));                          // キー
         dtb.Columns.Add(StringTable.agv(-76188562), typeof(String));   // 年
         dtb.Columns.Add(StringTable.agv(-76188653), typeof(String));   // 月
         dtb.Columns.Add(StringTable.agv(-76195489), typeof(String));   // 日
@@ -182,26 +182,26 @@ internal static class ColumnNames
     /// <summary>項目表 (bma)。</summary>
     private static void CreateItemTable(DataTable dtb)
     {
-        dtb.Columns.Add(fyx, typeof(String));
-        dtb.Columns.Add(fyy, typeof(String));
-        dtb.Columns.Add(fyz, typeof(Int32));
-        dtb.Columns.Add(fza, typeof(String));
-        dtb.Columns.Add(fzb, typeof(String));
-        dtb.Columns.Add(fzc, typeof(String));
-        dtb.Columns.Add(fzd, typeof(String));
+        dtb.Columns.Add(KeyColumn, typeof(String));
+        dtb.Columns.Add(NameColumn, typeof(String));
+        dtb.Columns.Add(OrderColumn, typeof(Int32));
+        dtb.Columns.Add(UrlColumn, typeof(String));
+        dtb.Columns.Add(KindColumn, typeof(String));
+        dtb.Columns.Add(FlagColumn, typeof(String));
+        dtb.Columns.Add(DescriptionColumn, typeof(String));
     }
 
     /// <summary>分類表 (bmb)。</summary>
     private static void CreateTagTable(DataTable dtb)
     {
-        dtb.Columns.Add(fyx, typeof(String));
-        dtb.Columns.Add(fyy, typeof(String));
-        dtb.Columns.Add(fyz, typeof(Int32));
-        dtb.Columns.Add(fzb, typeof(String));
-        dtb.Columns.Add(fzc, typeof(String));
-        dtb.Columns.Add(fzd, typeof(String));
-        dtb.Columns.Add(fze, typeof(String));
-        dtb.Columns.Add(fzf, typeof(String));
+        dtb.Columns.Add(KeyColumn, typeof(String));
+        dtb.Columns.Add(NameColumn, typeof(String));
+        dtb.Columns.Add(OrderColumn, typeof(Int32));
+        dtb.Columns.Add(KindColumn, typeof(String));
+        dtb.Columns.Add(FlagColumn, typeof(String));
+        dtb.Columns.Add(DescriptionColumn, typeof(String));
+        dtb.Columns.Add(GroupCodeColumn, typeof(String));
+        dtb.Columns.Add(GroupValueColumn, typeof(String));
     }
 
     /// <summary>出力表 (bmc)、出力スタイル表 (bmd)。テキスト出力タブ (TextOutputView) が 1 行ずつ書く。</summary>

@@ -156,14 +156,14 @@ public sealed class ImportProgressForm : ProgressForm {
             // Single quotes are doubled for the RowFilter literal, so O'Neil becomes O''Neil. A
             // null value concatenates as empty, giving a filter of = ''.
             string filterS = (this.groupValueS == null) ? null : this.groupValueS.Replace("'", "''");
-            dataJ.RowFilter = ColumnNames.fze + " = '" + filterS + "'";
+            dataJ.RowFilter = ColumnNames.GroupCodeColumn + " = '" + filterS + "'";
             dataJ.Sort = StringTable.agv(-76214706);
 
             // 先頭の番号を取得する。
             if (0 < dataJ.Count) {
                 // The first row in the sort order supplies the base. If its value is "7", new rows
                 // are numbered 8, 9, and so on.
-                string numberS = dataJ[0][ColumnNames.fyz].ToString();
+                string numberS = dataJ[0][ColumnNames.OrderColumn].ToString();
                 // If parsing fails, TryParse sets numberI to 0, so numbering restarts at 1.
                 int.TryParse(numberS, out numberI);
                 numberI++;
@@ -179,18 +179,18 @@ public sealed class ImportProgressForm : ProgressForm {
             string valueS = dr[StringTable.agv(-76195679)].ToString();
 
             // データ行追加
-            string idS = ErrorReporter.NewKey(this.LookupTable(), ColumnNames.fyx);
+            string idS = ErrorReporter.NewKey(this.LookupTable(), ColumnNames.KeyColumn);
             DataRow row = this.LookupTable().NewRow();
-            row[ColumnNames.fyx] = idS;
-            row[ColumnNames.fyy] = nameS;
-            row[ColumnNames.fzf] = valueS;
-            row[ColumnNames.fzb] = ColumnNames.fzp.ToString();
-            row[ColumnNames.fzc] = string.Empty;
-            row[ColumnNames.fzd] = string.Empty;
+            row[ColumnNames.KeyColumn] = idS;
+            row[ColumnNames.NameColumn] = nameS;
+            row[ColumnNames.GroupValueColumn] = valueS;
+            row[ColumnNames.KindColumn] = ColumnNames.ImportedKind.ToString();
+            row[ColumnNames.FlagColumn] = string.Empty;
+            row[ColumnNames.DescriptionColumn] = string.Empty;
             // The raw value is stored here; the quote escaping above applies only to the filter
             // string.
-            row[ColumnNames.fze] = this.groupValueS;
-            row[ColumnNames.fyz] = numberI;
+            row[ColumnNames.GroupCodeColumn] = this.groupValueS;
+            row[ColumnNames.OrderColumn] = numberI;
             // Each row is added immediately, so an exception leaves the earlier rows in the table.
             this.LookupTable().Rows.Add(row);
 

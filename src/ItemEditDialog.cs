@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 項目編集画面クラス
-/// 記録タブの項目の追加・編集で、名前(fyy)、パス(fza)、種類(fzb)、拡張(fzc)、説明(fzd) を入力する。
+/// 記録タブの項目の追加・編集で、名前(NameColumn)、パス(UrlColumn)、種類(KindColumn)、拡張(FlagColumn)、説明(DescriptionColumn) を入力する。
 /// 種類・拡張の候補は SetDataSource の表にある値から作る。
 /// </summary>
 public sealed class ItemEditDialog : TreeRowEditDialog<TextBox> {

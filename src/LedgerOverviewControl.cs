@@ -1134,16 +1134,16 @@ public sealed class LedgerOverviewControl : UserControl {
     private void ApplyDetailChanges(DataTable changes) {
         for (int i = 0; i < changes.Rows.Count; i++) {
             DataRow row = changes.Rows[i];
-            string key = row[ColumnNames.fyx].ToString();
+            string key = row[ColumnNames.KeyColumn].ToString();
             // Single quotes in the key are doubled so the value stays one DataTable.Select string
             // literal, e.g. a key O'Neil becomes O''Neil.
-            string filter = ColumnNames.fyx + StringTable.agv(-76191222) + key.Replace("'", "''") + StringTable.agv(-76191229);
+            string filter = ColumnNames.KeyColumn + StringTable.agv(-76191222) + key.Replace("'", "''") + StringTable.agv(-76191229);
             DataRow[] matches = detailTable.Select(filter);
             // Only the first matching row is updated; change rows with no match in detailTable are
             // skipped.
             if (0 < matches.Length) {
                 DataRow match = matches[0];
-                match[ColumnNames.fzb] = row[ColumnNames.fzb];
+                match[ColumnNames.KindColumn] = row[ColumnNames.KindColumn];
             }
         }
         // Raised after the loop, once per apply, even when no row matched or the change table was
@@ -1153,13 +1153,13 @@ public sealed class LedgerOverviewControl : UserControl {
     private void ApplySummaryChanges(DataTable changes) {
         for (int i = 0; i < changes.Rows.Count; i++) {
             DataRow row = changes.Rows[i];
-            string key = row[ColumnNames.fyx].ToString();
+            string key = row[ColumnNames.KeyColumn].ToString();
             // The same quote escaping as in ApplyDetailChanges, here against summaryTable.
-            string filter = ColumnNames.fyx + StringTable.agv(-76191222) + key.Replace("'", "''") + StringTable.agv(-76191229);
+            string filter = ColumnNames.KeyColumn + StringTable.agv(-76191222) + key.Replace("'", "''") + StringTable.agv(-76191229);
             DataRow[] matches = summaryTable.Select(filter);
             if (0 < matches.Length) {
                 DataRow match = matches[0];
-                match[ColumnNames.fzb] = row[ColumnNames.fzb];
+                match[ColumnNames.KindColumn] = row[ColumnNames.KindColumn];
             }
         }
         // Raised once after all rows, regardless of how many matched.

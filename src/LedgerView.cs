@@ -356,10 +356,10 @@ internal sealed class LedgerView : UserControl
             {
                 continue;
             }
-            string key = row[ColumnNames.fyx].ToString();
+            string key = row[ColumnNames.KeyColumn].ToString();
             if (!names.ContainsKey(key))
             {
-                names.Add(key, row[ColumnNames.fyy].ToString());
+                names.Add(key, row[ColumnNames.NameColumn].ToString());
             }
         }
         return names;

@@ -287,15 +287,15 @@ internal sealed partial class LookupBox : UserControl
         DataRow record = dataTable.NewRow();
         // The blank row at index 0 stands for no choice, and GetSelectedKey turns its value into
         // an empty string.
-        record[ColumnNames.fyx] = string.Empty;
-        record[ColumnNames.fyy] = string.Empty;
+        record[ColumnNames.KeyColumn] = string.Empty;
+        record[ColumnNames.NameColumn] = string.Empty;
         dataTable.Rows.InsertAt(record, 0);
 
         // Property of data source.
-        comboBoxTaskGroup.ValueMember = ColumnNames.fyx;
+        comboBoxTaskGroup.ValueMember = ColumnNames.KeyColumn;
         // The members are set before DataSource, so the binding uses them as soon as the list is
         // attached.
-        comboBoxTaskGroup.DisplayMember = ColumnNames.fyy;
+        comboBoxTaskGroup.DisplayMember = ColumnNames.NameColumn;
         comboBoxTaskGroup.DataSource = dataTable;
 
         // Set focus to nothing.

@@ -6,14 +6,14 @@ using System.Windows.Forms;
 
 /// <summary>
 /// ページ編集画面クラス
-/// 分類タブのページの追加・編集で、名前(fyy)、分類(fzf)、種類(fzb)、拡張(fzc)、説明(fzd) を入力する。
+/// 分類タブのページの追加・編集で、名前(NameColumn)、分類(GroupValueColumn)、種類(KindColumn)、拡張(FlagColumn)、説明(DescriptionColumn) を入力する。
 /// 分類・種類・拡張の候補は SetDataSource の表にある値から作る。
 /// </summary>
 public sealed class LookupEditDialog : TreeRowEditDialog<ComboBox> {
 
     #region 雑多な変数
 
-    /// <summary>分類の候補を絞り込むグループ(fze)</summary>
+    /// <summary>分類の候補を絞り込むグループ(GroupCodeColumn)</summary>
     private string filter;
 
     #endregion
@@ -35,15 +35,15 @@ public sealed class LookupEditDialog : TreeRowEditDialog<ComboBox> {
     /// </summary>
     internal override void SetDataSource(DataTable value) {
         base.SetDataSource(value);
-        FillChoices(this.secondBox, ColumnNames.fzf, this.filter);
+        FillChoices(this.secondBox, ColumnNames.GroupValueColumn, this.filter);
     }
 
     /// <summary>
-    /// グループ(fze)をセットする。分類の候補はこのグループの行の値から作る。
+    /// グループ(GroupCodeColumn)をセットする。分類の候補はこのグループの行の値から作る。
     /// </summary>
     internal void SetFilter(string value) {
         this.filter = value;
-        FillChoices(this.secondBox, ColumnNames.fzf, this.filter);
+        FillChoices(this.secondBox, ColumnNames.GroupValueColumn, this.filter);
     }
 
     internal string GetLookup() {

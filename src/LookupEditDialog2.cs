@@ -141,7 +141,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
                 if (dr.RowState == DataRowState.Deleted) {
                     continue;
                 }
-                string name = dr[ColumnNames.fyy].ToString();
+                string name = dr[ColumnNames.NameColumn].ToString();
                 // 大文字小文字を区別せずに部分一致で絞り込む
                 if (0 < text.Length && name.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) < 0) {
                     continue;
@@ -174,7 +174,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
         }
         ListViewItem li = this.cmr.SelectedItems[0];
         DataRow dr = (DataRow)li.Tag;
-        this.selectedKey = dr[ColumnNames.fyx].ToString();
+        this.selectedKey = dr[ColumnNames.KeyColumn].ToString();
         return true;
     }
 

@@ -298,9 +298,9 @@ public sealed class LookupFilterPanel : UserControl
         for (int i = 0; i < primaryTable.Rows.Count; i++)
         {
             DataRow rdr = primaryTable.Rows[i];
-            string gln = rdr[ColumnNames.fzg].ToString();
-            string hmj = rdr[ColumnNames.fyy].ToString();
-            string kuraiki = rdr[ColumnNames.fzh].ToString();
+            string gln = rdr[ColumnNames.CodeColumn].ToString();
+            string hmj = rdr[ColumnNames.NameColumn].ToString();
+            string kuraiki = rdr[ColumnNames.SubTextColumn].ToString();
             // Each box gets its own item instance, built from the same row.
             ComboItem GlnDataItem1 = new ComboItem(hmj, kuraiki);
             ComboItem HmjDataItem1 = new ComboItem(hmj, kuraiki);
@@ -324,8 +324,8 @@ public sealed class LookupFilterPanel : UserControl
         for (int i = 0; i < secondaryTable.Rows.Count; i++)
         {
             DataRow rdr = secondaryTable.Rows[i];
-            string gln = rdr[ColumnNames.fzg].ToString();
-            string nnkmei = rdr[ColumnNames.fyy].ToString();
+            string gln = rdr[ColumnNames.CodeColumn].ToString();
+            string nnkmei = rdr[ColumnNames.NameColumn].ToString();
 
             ComboItem item = new ComboItem(nnkmei);
             item.SetValue(gln);

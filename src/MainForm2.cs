@@ -1554,19 +1554,19 @@ internal sealed class MainForm2 : BaseForm2
             // A file that reads but fails the format check is converted. One that cannot be read
             // at all is replaced by an empty, untitled document without a message.
             System.Data.DataSet ds = ErrorReporter.ReadDataSet(fileName0);
-            if (ColumnNames.fzq(ds))
+            if (ColumnNames.IsDataSetValid(ds))
             {
                 this.documentDataSet = ds;
             }
             else
             {
-                this.documentDataSet = ColumnNames.hmu(ds); // ファイル形式が古いので改変する
+                this.documentDataSet = ColumnNames.MergeDefaults(ds); // ファイル形式が古いので改変する
             }
         }
         catch
         {
             // 読めなかったなら新規ファイルを作る
-            this.documentDataSet = ColumnNames.fzq();
+            this.documentDataSet = ColumnNames.CreateSchema();
             fileName0 = string.Empty;
             fileName02 = string.Empty;
         }
@@ -1871,7 +1871,7 @@ internal sealed class MainForm2 : BaseForm2
     private void CreateNewDocument()
     {
         ClearDocument(false);
-        this.documentDataSet = ColumnNames.fzq();
+        this.documentDataSet = ColumnNames.CreateSchema();
         this.savedDataSet = documentDataSet.Copy();
         BindTables();
     }

@@ -376,9 +376,9 @@ public sealed partial class PageTreePanel : UserControl
     {
         string order_sql;
 
-        // Default order is the fyz, fyy and fyx columns in that sequence. Position comes first, so
+        // Default order is the OrderColumn, NameColumn and KeyColumn columns in that sequence. Position comes first, so
         // reordering done through SynchronizeFileNodeSort survives a rebind.
-        order_sql = ColumnNames.fyz + StringTable.agv(-76188716) + ColumnNames.fyy + StringTable.agv(-76188716) + ColumnNames.fyx;
+        order_sql = ColumnNames.OrderColumn + StringTable.agv(-76188716) + ColumnNames.NameColumn + StringTable.agv(-76188716) + ColumnNames.KeyColumn;
 
         DataBind( order_sql);
     }
@@ -404,10 +404,10 @@ public sealed partial class PageTreePanel : UserControl
             
             new ContentSession();
             
-            file_group_filter_sql  = ColumnNames.fze + StringTable.agv(-76191222) + ReportBuilder.CodeGroups.PrimaryCode   + StringTable.agv(-76191229);
-            file_group_library_sql = ColumnNames.fze + StringTable.agv(-76191222) + ReportBuilder.CodeGroups.SecondaryCode + StringTable.agv(-76191229);
+            file_group_filter_sql  = ColumnNames.GroupCodeColumn + StringTable.agv(-76191222) + ReportBuilder.CodeGroups.PrimaryCode   + StringTable.agv(-76191229);
+            file_group_library_sql = ColumnNames.GroupCodeColumn + StringTable.agv(-76191222) + ReportBuilder.CodeGroups.SecondaryCode + StringTable.agv(-76191229);
             
-            // Only rows whose fze value equals the primary or secondary group code get a node. A
+            // Only rows whose GroupCodeColumn value equals the primary or secondary group code get a node. A
             // row with any other value stays in the table but never appears in the tree.
             DataRow[] file_group_rows    = tbl_files.Select( file_group_filter_sql, order_sql);
             DataRow[] library_group_rows = tbl_files.Select( file_group_library_sql, order_sql);
@@ -417,9 +417,9 @@ public sealed partial class PageTreePanel : UserControl
             {
                 DataRow row = file_group_rows[ i];
                 
-                string node_text     = row[ ColumnNames.fyy].ToString();
-                string group_text    = row[ ColumnNames.fzb].ToString();
-                string file_ext_text = row[ ColumnNames.fzc].ToString();
+                string node_text     = row[ ColumnNames.NameColumn].ToString();
+                string group_text    = row[ ColumnNames.KindColumn].ToString();
+                string file_ext_text = row[ ColumnNames.FlagColumn].ToString();
                 
                 TreeNode tree_node = _file_group_node.Nodes.Add( node_text);
                 // The row is kept in the node's Tag. EditPage, OpenPage and
@@ -429,10 +429,10 @@ public sealed partial class PageTreePanel : UserControl
 
                 SetNodeIcon( tree_node, group_text, file_ext_text);
 
-                // Rewrites the fyz column with the row's position inside its own group, so after
+                // Rewrites the OrderColumn column with the row's position inside its own group, so after
                 // every bind positions run 0..n-1 per group. For example, stored values 2, 5 and 9
                 // come back as 0, 1 and 2. Each group counts from zero independently.
-                row[ ColumnNames.fyz] = index;
+                row[ ColumnNames.OrderColumn] = index;
                 index++;
             }                
 
@@ -441,16 +441,16 @@ public sealed partial class PageTreePanel : UserControl
             {
                 DataRow row = library_group_rows[ i];
                 
-                string node_text2     = row[ ColumnNames.fyy].ToString();
-                string group_text2    = row[ ColumnNames.fzb].ToString();
-                string file_ext_text2 = row[ ColumnNames.fzc].ToString();
+                string node_text2     = row[ ColumnNames.NameColumn].ToString();
+                string group_text2    = row[ ColumnNames.KindColumn].ToString();
+                string file_ext_text2 = row[ ColumnNames.FlagColumn].ToString();
                 
                 TreeNode tree_node2 = _library_group_node.Nodes.Add( node_text2);
                 tree_node2.Tag = row;
 
                 SetNodeIcon( tree_node2, group_text2, file_ext_text2);
 
-                row[ ColumnNames.fyz] = index2;
+                row[ ColumnNames.OrderColumn] = index2;
                 index2++;
             }                
 
@@ -493,9 +493,9 @@ public sealed partial class PageTreePanel : UserControl
             indexInTree = fileNode.Index;
             row         = (DataRow)fileNode.Tag;
             // Writes each entry's current tree position back into its row, so the next DataBind,
-            // which sorts by fyz, reproduces the order seen on screen. This needs a selected node:
+            // which sorts by OrderColumn, reproduces the order seen on screen. This needs a selected node:
             // the group comes from GetSelectedRoot, and every child's Tag must be a DataRow.
-            row[ ColumnNames.fyz] = indexInTree;
+            row[ ColumnNames.OrderColumn] = indexInTree;
         }
     }
     internal void ClearNodes()
@@ -554,40 +554,40 @@ public sealed partial class PageTreePanel : UserControl
                 popupNew.Dispose();
             }
 
-            // The new row's fyx value comes from the table and column passed here. It is stored
+            // The new row's KeyColumn value comes from the table and column passed here. It is stored
             // unchanged below.
-            string file_owner = ErrorReporter.NewKey( tbl_files, ColumnNames.fyx);
+            string file_owner = ErrorReporter.NewKey( tbl_files, ColumnNames.KeyColumn);
             string sort_desc  = " DESC";
             int    iIndex = 0;
             
-            // Finds the highest fyz across the whole table, both groups together. The new row gets
+            // Finds the highest OrderColumn across the whole table, both groups together. The new row gets
             // that value plus one, so it sorts after every existing row. For example, a highest
             // value of 4 gives 5, and an empty table gives 1. If the stored value doesn't parse,
             // TryParse leaves iIndex at 0, so the row still gets 1.
-            DataRow[] dr_bufs = tbl_files.Select( string.Empty, ColumnNames.fyz + sort_desc);
+            DataRow[] dr_bufs = tbl_files.Select( string.Empty, ColumnNames.OrderColumn + sort_desc);
             if (0 < dr_bufs.Length)
             {
                 DataRow dr_buf = dr_bufs[0];
-                string sIndex = dr_buf[ColumnNames.fyz].ToString();
+                string sIndex = dr_buf[ColumnNames.OrderColumn].ToString();
                 int.TryParse(sIndex, out iIndex);
             }
             iIndex++;
 
             DataRow dr_new = tbl_files.NewRow();
             
-            dr_new[ ColumnNames.fyx]  = file_owner;
-            dr_new[ ColumnNames.fyy]  = file_name;
-            dr_new[ ColumnNames.fyz]  = iIndex;
-            dr_new[ ColumnNames.fze]  = filegroup;
-            dr_new[ ColumnNames.fzf]  = group_name;
-            dr_new[ ColumnNames.fzb]  = type_name;
-            dr_new[ ColumnNames.fzc]  = file_ext;
-            dr_new[ ColumnNames.fzd]  = doc_text;
+            dr_new[ ColumnNames.KeyColumn]  = file_owner;
+            dr_new[ ColumnNames.NameColumn]  = file_name;
+            dr_new[ ColumnNames.OrderColumn]  = iIndex;
+            dr_new[ ColumnNames.GroupCodeColumn]  = filegroup;
+            dr_new[ ColumnNames.GroupValueColumn]  = group_name;
+            dr_new[ ColumnNames.KindColumn]  = type_name;
+            dr_new[ ColumnNames.FlagColumn]  = file_ext;
+            dr_new[ ColumnNames.DescriptionColumn]  = doc_text;
 
             tbl_files.Rows.Add( dr_new);
 
             TreeNode newPosNode = targetNode.Nodes.Add( file_name);
-            // The new node is appended at the end of the group, which matches the fyz value just
+            // The new node is appended at the end of the group, which matches the OrderColumn value just
             // given to the row.
             newPosNode.Tag = dr_new;
             SetNodeIcon( newPosNode, type_name, file_ext);
@@ -626,11 +626,11 @@ public sealed partial class PageTreePanel : UserControl
             DataRow      current_row;
             current_row = (DataRow)renameNode.Tag;
 
-            string old_file_name  = current_row[ ColumnNames.fyy].ToString();
-            string old_group_name = current_row[ ColumnNames.fzf].ToString();
-            string old_type_name  = current_row[ ColumnNames.fzb].ToString();
-            string old_file_ext   = current_row[ ColumnNames.fzc].ToString();
-            string old_doc_text   = current_row[ ColumnNames.fzd].ToString();
+            string old_file_name  = current_row[ ColumnNames.NameColumn].ToString();
+            string old_group_name = current_row[ ColumnNames.GroupValueColumn].ToString();
+            string old_type_name  = current_row[ ColumnNames.KindColumn].ToString();
+            string old_file_ext   = current_row[ ColumnNames.FlagColumn].ToString();
+            string old_doc_text   = current_row[ ColumnNames.DescriptionColumn].ToString();
 
             string new_file_name  = string.Empty;
             string new_group_name = string.Empty;
@@ -669,11 +669,11 @@ public sealed partial class PageTreePanel : UserControl
             //---- TreeViewの表示上のFileName更新 ----//
             renameNode.Text = new_file_name;
             SetNodeIcon( renameNode, new_type_name, new_file_ext);
-            current_row[ ColumnNames.fyy] = new_file_name;
-            current_row[ ColumnNames.fzf] = new_group_name;
-            current_row[ ColumnNames.fzb] = new_type_name;
-            current_row[ ColumnNames.fzc] = new_file_ext;
-            current_row[ ColumnNames.fzd] = new_doc_text;
+            current_row[ ColumnNames.NameColumn] = new_file_name;
+            current_row[ ColumnNames.GroupValueColumn] = new_group_name;
+            current_row[ ColumnNames.KindColumn] = new_type_name;
+            current_row[ ColumnNames.FlagColumn] = new_file_ext;
+            current_row[ ColumnNames.DescriptionColumn] = new_doc_text;
             renameNode.EnsureVisible();
 
             // Raised only after the user confirmed the dialog. A cancelled or rejected edit
@@ -704,9 +704,9 @@ public sealed partial class PageTreePanel : UserControl
 
         DataRow current_row = (DataRow)renameNode.Tag;
 
-        // The fyx value is read before DeleteNode, while the row is still at hand, and it is
+        // The KeyColumn value is read before DeleteNode, while the row is still at hand, and it is
         // passed to the host only if the deletion succeeded.
-        string sPath = current_row[ColumnNames.fyx].ToString();
+        string sPath = current_row[ColumnNames.KeyColumn].ToString();
 
         if ( ! treeView.DeleteNode( renameNode, true))
         {
@@ -761,9 +761,9 @@ public sealed partial class PageTreePanel : UserControl
 
     internal void ReloadWithDirection( bool filegroup)
     {
-        // Sorts by fyy, descending when the flag is true. DataBind then renumbers fyz so the new
+        // Sorts by NameColumn, descending when the flag is true. DataBind then renumbers OrderColumn so the new
         // order becomes the stored one.
-        string order_sql = ColumnNames.fyy;
+        string order_sql = ColumnNames.NameColumn;
 
         if( filegroup)
         {

@@ -113,8 +113,8 @@ public sealed class RecordBrowser : UserControl {
         string ff_id = this.treeBrowser.GetSelectedPath();
         DataRow r = ReportBuilder.FindFirstRowCopy(this.lookupTable, ff_id);
         if (r != null) {
-            string ff_name = r[ColumnNames.fyy].ToString();
-            string ff_hp_url = r[ColumnNames.fza].ToString();
+            string ff_name = r[ColumnNames.NameColumn].ToString();
+            string ff_hp_url = r[ColumnNames.UrlColumn].ToString();
 
             this.nameLabel.Text = ff_name;
             this.linkLabel.Text = ff_hp_url;

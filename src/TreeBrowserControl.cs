@@ -359,9 +359,9 @@ public sealed class TreeBrowserControl : UserControl
 	 */
     private void snippetsView_Reload()
     {
-        // The default order sorts on fyz, then fyy, then fyx. The later columns break ties in the
+        // The default order sorts on OrderColumn, then NameColumn, then KeyColumn. The later columns break ties in the
         // stored order.
-        string sort = ColumnNames.fyz + StringTable.agv(-76188716) + ColumnNames.fyy + StringTable.agv(-76188716) + ColumnNames.fyx;
+        string sort = ColumnNames.OrderColumn + StringTable.agv(-76188716) + ColumnNames.NameColumn + StringTable.agv(-76188716) + ColumnNames.KeyColumn;
         snippetsView_Reload(sort);
     }
 
@@ -389,19 +389,19 @@ public sealed class TreeBrowserControl : UserControl
             for (int i = 0; i < rows.Length; i++)
             {
                 DataRow row = rows[i];
-                string snippets_nm = row[ColumnNames.fyy].ToString();
-                string mode = row[ColumnNames.fzb].ToString();
-                string flag = row[ColumnNames.fzc].ToString();
+                string snippets_nm = row[ColumnNames.NameColumn].ToString();
+                string mode = row[ColumnNames.KindColumn].ToString();
+                string flag = row[ColumnNames.FlagColumn].ToString();
                 TreeNode node = snippetsView.Nodes.Add(snippets_nm);
                 // Every node's Tag must hold its DataRow. The order save, edit, open and selection
                 // code all cast Tag to DataRow, so a node without one would make them throw.
                 node.Tag = row;
                 snippetsView_SetIndex(node, mode, flag);
-                // Renumbers the fyz column to 0..n-1 in the order just shown, so gaps and
+                // Renumbers the OrderColumn column to 0..n-1 in the order just shown, so gaps and
                 // duplicates in the stored order disappear on every reload. For example, stored
-                // values 3, 3, 7 become 0, 1, 2, with the tie broken by fyy and then fyx from the
+                // values 3, 3, 7 become 0, 1, 2, with the tie broken by NameColumn and then KeyColumn from the
                 // sort expression.
-                row[ColumnNames.fyz] = index;
+                row[ColumnNames.OrderColumn] = index;
                 index++;
             }
 
@@ -435,13 +435,13 @@ public sealed class TreeBrowserControl : UserControl
 	 */
     private void snippetsView_SortOrderSave()
     {
-        // Only root nodes are visited; every node this control adds is a root node. Each row's fyz
+        // Only root nodes are visited; every node this control adds is a root node. Each row's OrderColumn
         // takes its node's current position. For example, nodes shown as B, A, C store 0, 1, 2.
         foreach (TreeNode node in snippetsView.Nodes)
         {
             int index = node.Index;
             DataRow row = (DataRow)node.Tag;
-            row[ColumnNames.fyz] = index;
+            row[ColumnNames.OrderColumn] = index;
         }
     }
 
@@ -488,16 +488,16 @@ public sealed class TreeBrowserControl : UserControl
                 ((IDisposable)dialog).Dispose();
             }
 
-            string newNo = ErrorReporter.NewKey(this.data, ColumnNames.fyx);
+            string newNo = ErrorReporter.NewKey(this.data, ColumnNames.KeyColumn);
             string descending = StringTable.agv(-76186290);
-            DataRow[] rows = this.data.Select(string.Empty, ColumnNames.fyz + descending);
-            // The new entry goes after the current highest fyz value. For example, rows with 0, 1,
+            DataRow[] rows = this.data.Select(string.Empty, ColumnNames.OrderColumn + descending);
+            // The new entry goes after the current highest OrderColumn value. For example, rows with 0, 1,
             // 2 give 3, and an empty table gives 1. If the top value does not parse, TryParse
             // leaves 0, so the entry gets 1.
             int sortNo = 0;
             if (0 < rows.Length)
             {
-                string lastNo = rows[0][ColumnNames.fyz].ToString();
+                string lastNo = rows[0][ColumnNames.OrderColumn].ToString();
                 int.TryParse(lastNo, out sortNo);
             }
             sortNo++;
@@ -505,13 +505,13 @@ public sealed class TreeBrowserControl : UserControl
             // this.data must be set before this point; with a null table, NewRow throws and the
             // click handler reports the error.
             DataRow row = this.data.NewRow();
-            row[ColumnNames.fyx] = newNo;
-            row[ColumnNames.fyy] = title;
-            row[ColumnNames.fyz] = sortNo;
-            row[ColumnNames.fza] = path;
-            row[ColumnNames.fzb] = mode;
-            row[ColumnNames.fzc] = enabledFlag;
-            row[ColumnNames.fzd] = description;
+            row[ColumnNames.KeyColumn] = newNo;
+            row[ColumnNames.NameColumn] = title;
+            row[ColumnNames.OrderColumn] = sortNo;
+            row[ColumnNames.UrlColumn] = path;
+            row[ColumnNames.KindColumn] = mode;
+            row[ColumnNames.FlagColumn] = enabledFlag;
+            row[ColumnNames.DescriptionColumn] = description;
             this.data.Rows.Add(row);
 
             TreeNode node = snippetsView.Nodes.Add(title);
@@ -545,11 +545,11 @@ public sealed class TreeBrowserControl : UserControl
             DataRow row = (DataRow)node.Tag;
             // ToString turns a DBNull cell into an empty string, so the dialog always receives
             // strings.
-            string title = row[ColumnNames.fyy].ToString();
-            string path = row[ColumnNames.fza].ToString();
-            string mode = row[ColumnNames.fzb].ToString();
-            string enabledFlag = row[ColumnNames.fzc].ToString();
-            string description = row[ColumnNames.fzd].ToString();
+            string title = row[ColumnNames.NameColumn].ToString();
+            string path = row[ColumnNames.UrlColumn].ToString();
+            string mode = row[ColumnNames.KindColumn].ToString();
+            string enabledFlag = row[ColumnNames.FlagColumn].ToString();
+            string description = row[ColumnNames.DescriptionColumn].ToString();
 
             ItemEditDialog dialog = new ItemEditDialog();
             try
@@ -581,11 +581,11 @@ public sealed class TreeBrowserControl : UserControl
             // match.
             node.Text = title;
             snippetsView_SetIndex(node, mode, enabledFlag);
-            row[ColumnNames.fyy] = title;
-            row[ColumnNames.fza] = path;
-            row[ColumnNames.fzb] = mode;
-            row[ColumnNames.fzc] = enabledFlag;
-            row[ColumnNames.fzd] = description;
+            row[ColumnNames.NameColumn] = title;
+            row[ColumnNames.UrlColumn] = path;
+            row[ColumnNames.KindColumn] = mode;
+            row[ColumnNames.FlagColumn] = enabledFlag;
+            row[ColumnNames.DescriptionColumn] = description;
             node.EnsureVisible();
             OnDataChanged();
             return true;
@@ -605,8 +605,8 @@ public sealed class TreeBrowserControl : UserControl
 
         TreeNode node = snippetsView.SelectedNode;
         DataRow row = (DataRow)node.Tag;
-        string id = row[ColumnNames.fyx].ToString();
-        // The host is told only when DeleteNode returns true. The id passed is the row's fyx value.
+        string id = row[ColumnNames.KeyColumn].ToString();
+        // The host is told only when DeleteNode returns true. The id passed is the row's KeyColumn value.
         if (!snippetsView.DeleteNode(node, true))
         {
             return;
@@ -654,7 +654,7 @@ public sealed class TreeBrowserControl : UserControl
 
     internal void ReloadTree(bool descending)
     {
-        string sort = ColumnNames.fyy;
+        string sort = ColumnNames.NameColumn;
         if (descending)
         {
             sort += StringTable.agv(-76186290);
@@ -848,7 +848,7 @@ public sealed class TreeBrowserControl : UserControl
 
             TreeNode node = e.Node;
             DataRow row = (DataRow)node.Tag;
-            row[ColumnNames.fyx].ToString();
+            row[ColumnNames.KeyColumn].ToString();
             if (this.NodeSelectedEvent != null)
             {
                 NodeSelectionState state = new NodeSelectionState();

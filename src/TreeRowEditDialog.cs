@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 木の行の編集画面の基底クラス (ItemEditDialog、LookupEditDialog)
-/// 名前(fyy)、2 行目の欄 (TBox)、種類(fzb)、拡張(fzc)、説明(fzd) を入力する。
+/// 名前(NameColumn)、2 行目の欄 (TBox)、種類(KindColumn)、拡張(FlagColumn)、説明(DescriptionColumn) を入力する。
 /// 種類・拡張の候補は SetDataSource の表にある値から作る。
 /// </summary>
 public class TreeRowEditDialog<TBox> : BaseForm4 where TBox : Control, new() {
@@ -210,8 +210,8 @@ public class TreeRowEditDialog<TBox> : BaseForm4 where TBox : Control, new() {
     /// </summary>
     internal virtual void SetDataSource(DataTable value) {
         this.dataSource = value;
-        FillChoices(this.modeComboBox, ColumnNames.fzb, null);
-        FillChoices(this.flagComboBox, ColumnNames.fzc, null);
+        FillChoices(this.modeComboBox, ColumnNames.KindColumn, null);
+        FillChoices(this.flagComboBox, ColumnNames.FlagColumn, null);
     }
 
     internal string GetTitle() {
@@ -251,7 +251,7 @@ public class TreeRowEditDialog<TBox> : BaseForm4 where TBox : Control, new() {
 
     /// <summary>
     /// 表の column 列にある空でない値を重複なく並べて候補にする。group が null でなければ、
-    /// fze がその値の行だけを使う。入力中の文字はそのまま残す。
+    /// GroupCodeColumn がその値の行だけを使う。入力中の文字はそのまま残す。
     /// </summary>
     protected void FillChoices(ComboBox combo, string column, string group) {
         string text = combo.Text;
@@ -266,7 +266,7 @@ public class TreeRowEditDialog<TBox> : BaseForm4 where TBox : Control, new() {
                 if (row.RowState == DataRowState.Deleted) {
                     continue;
                 }
-                if (group != null && row[ColumnNames.fze].ToString() != group) {
+                if (group != null && row[ColumnNames.GroupCodeColumn].ToString() != group) {
                     continue;
                 }
                 string value = row[column].ToString();

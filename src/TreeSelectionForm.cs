@@ -310,8 +310,8 @@ public sealed partial class TreeSelectionForm : BaseForm4
 
             foreach (DataRow row in rows)
             {
-                string text = row[ColumnNames.fyy].ToString();
-                string flag = row[ColumnNames.fzb].ToString();
+                string text = row[ColumnNames.NameColumn].ToString();
+                string flag = row[ColumnNames.KindColumn].ToString();
 
                 TreeNode node = tree.Nodes.Add(text);
                 // The node keeps its DataRow so callers can reach the row from a selected node.
@@ -330,7 +330,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
                 node.SelectedImageKey = imageKey;
 
                 //表示順
-                row[ColumnNames.fyz] = order;
+                row[ColumnNames.OrderColumn] = order;
                 order++;
             }
         }

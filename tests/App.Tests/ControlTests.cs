@@ -4,13 +4,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// The tab controls on a document from ColumnNames.fzq(): records and category trees, date grid, year/month/day pickers.
+// The tab controls on a document from ColumnNames.CreateSchema(): records and category trees, date grid, year/month/day pickers.
 public class ControlTests
 {
 	[Fact]
 	public void RecordsTreeMovesRenamesAndDeletesItsRows()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable items = document.Tables[NumberFormats.bma];
 		// The tables RecordBrowser hands on; SetMainTable(items) reloads through a hidden sort string, so the rows are hung here.
 		TreeBrowserControl browser = new TreeBrowserControl();
@@ -27,7 +27,7 @@ public class ControlTests
 		Assert.Equal(new int[] { 0, 1, 2 }, Positions(nodes));
 
 		Rename(nodes[0], "z");
-		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.fyy]);
+		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.NameColumn]);
 
 		Assert.True(tree.DeleteNode(nodes[1], false));
 		Assert.Equal(2, tree.Nodes.Count);
@@ -37,7 +37,7 @@ public class ControlTests
 	[Fact]
 	public void CategoryTreeMovesRenamesAndDeletesItsRowsButKeepsItsGroups()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable tags = document.Tables[NumberFormats.bmb];
 		// The tables CategoryBrowser hands on; SetPageTable(tags) binds through a hidden filter, so the rows are hung here.
 		PageTreePanel panel = new PageTreePanel();
@@ -57,7 +57,7 @@ public class ControlTests
 
 		Rename(nodes[0], "z");
 		Rename(group, "z");
-		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.fyy]);
+		Assert.Equal("z", ((DataRow)nodes[0].Tag)[ColumnNames.NameColumn]);
 		Assert.NotEqual("z", group.Text);
 
 		Assert.True(tree.DeleteNode(nodes[1], false));
@@ -68,24 +68,24 @@ public class ControlTests
 	[Fact]
 	public void TreeLabelIsCutToTheLimitAndAnEmptyOneIsRefused()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		TreeBrowserControl browser = new TreeBrowserControl();
 		TreeNode node = AddNodes(browser.GetTreeView().Nodes, document.Tables[NumberFormats.bma], null, "a")[0];
 		DataRow row = (DataRow)node.Tag;
 
 		string kept = new string('x', NumberFormats.bny);
 		Rename(node, kept + "x");
-		Assert.Equal(kept, row[ColumnNames.fyy]);
+		Assert.Equal(kept, row[ColumnNames.NameColumn]);
 		Assert.Equal(kept, node.Text);
 		Rename(node, string.Empty);
-		Assert.Equal(kept, row[ColumnNames.fyy]);
+		Assert.Equal(kept, row[ColumnNames.NameColumn]);
 		Assert.Equal(kept, node.Text);
 	}
 
 	[Fact]
 	public void DateGridSearchesByDateAndAddsAnEmptyRow()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable active = document.Tables[NumberFormats.bmh];
 		AddDated(active, Day(1, 20), Day(2, 5), Day(1, 10));
 		using (Form form = new Form())
@@ -106,7 +106,7 @@ public class ControlTests
 	[Fact]
 	public void DateGridSearchesAnOpenPeriod()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		AddDated(document.Tables[NumberFormats.bmh], Day(1, 20), Day(2, 5), Day(1, 10));
 		using (Form form = new Form())
 		{
@@ -233,12 +233,12 @@ public class ControlTests
 		for (int i = 0; i < names.Length; i++)
 		{
 			DataRow row = table.NewRow();
-			row[ColumnNames.fyx] = ErrorReporter.NewKey(table, ColumnNames.fyx);
-			row[ColumnNames.fyy] = names[i];
-			row[ColumnNames.fyz] = i;
+			row[ColumnNames.KeyColumn] = ErrorReporter.NewKey(table, ColumnNames.KeyColumn);
+			row[ColumnNames.NameColumn] = names[i];
+			row[ColumnNames.OrderColumn] = i;
 			if (group != null)
 			{
-				row[ColumnNames.fze] = group;
+				row[ColumnNames.GroupCodeColumn] = group;
 			}
 			table.Rows.Add(row);
 			added[i] = nodes.Add(names[i]);
@@ -249,7 +249,7 @@ public class ControlTests
 
 	private static int[] Positions(TreeNode[] nodes)
 	{
-		return Array.ConvertAll(nodes, node => (int)((DataRow)node.Tag)[ColumnNames.fyz]);
+		return Array.ConvertAll(nodes, node => (int)((DataRow)node.Tag)[ColumnNames.OrderColumn]);
 	}
 
 	// The user's F2 edit: Mono's tree puts its edit box among the tree's own controls.
@@ -297,7 +297,7 @@ public class ControlTests
 	// The user selects rows by their headers (or cells), clicks Delete and answers OK: the other rows stay, the chosen ones are deleted in the document, and no error box shows.
 	private static void Delete(bool byCells, string[] dates, params int[] chosen)
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable active = document.Tables[NumberFormats.bmh];
 		AddDated(active, dates);
 		active.AcceptChanges();

@@ -53,7 +53,7 @@ public class DialogTests
 	[Fact]
 	public void CsvImportReadsTheFileIntoItsPreviewAndColumnLists()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		// The file is written with the delimiter the main window hands the form.
 		string delimiter = StringTable.agv(-76186604);
 		string path = Path.GetTempFileName();
@@ -86,7 +86,7 @@ public class DialogTests
 	[Fact]
 	public void ImportAddsTheChosenRowsToAnEmptyTagTable()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable tags = document.Tables[NumberFormats.bmb];
 		// The columns of the table CsvImportForm.GetSelectedTable returns.
 		DataTable chosen = new DataTable();
@@ -108,13 +108,13 @@ public class DialogTests
 			Assert.Equal(2, window.GetProgressBar().Value);
 		}
 		Assert.Equal(2, tags.Rows.Count);
-		Assert.Equal("A01", tags.Rows[0][ColumnNames.fyy]);
-		Assert.Equal("X", tags.Rows[0][ColumnNames.fzf]);
-		Assert.Equal(ReportBuilder.CodeGroups.SecondaryCode, tags.Rows[1][ColumnNames.fze]);
-		Assert.Equal(ColumnNames.fzp.ToString(), tags.Rows[1][ColumnNames.fzb]);
-		Assert.Equal(0, tags.Rows[0][ColumnNames.fyz]);
-		Assert.Equal(1, tags.Rows[1][ColumnNames.fyz]);
-		Assert.NotEqual(tags.Rows[0][ColumnNames.fyx], tags.Rows[1][ColumnNames.fyx]);
+		Assert.Equal("A01", tags.Rows[0][ColumnNames.NameColumn]);
+		Assert.Equal("X", tags.Rows[0][ColumnNames.GroupValueColumn]);
+		Assert.Equal(ReportBuilder.CodeGroups.SecondaryCode, tags.Rows[1][ColumnNames.GroupCodeColumn]);
+		Assert.Equal(ColumnNames.ImportedKind.ToString(), tags.Rows[1][ColumnNames.KindColumn]);
+		Assert.Equal(0, tags.Rows[0][ColumnNames.OrderColumn]);
+		Assert.Equal(1, tags.Rows[1][ColumnNames.OrderColumn]);
+		Assert.NotEqual(tags.Rows[0][ColumnNames.KeyColumn], tags.Rows[1][ColumnNames.KeyColumn]);
 	}
 
 	[Fact]

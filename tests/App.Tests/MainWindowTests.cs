@@ -54,7 +54,7 @@ public class MainWindowTests : IDisposable
 		string path = this.WriteDocument("a");
 		MainForm2 form = this.Start(path);
 		Assert.Equal(path, Get<string>(form, "currentFilePath"));
-		Assert.Equal("a", Get<DataTable>(form, "itemTable").Rows[0][ColumnNames.fyy]);
+		Assert.Equal("a", Get<DataTable>(form, "itemTable").Rows[0][ColumnNames.NameColumn]);
 		MainForm2 missing = this.Start(path + ".gone");
 		Assert.Equal(0, Get<DataTable>(missing, "itemTable").Rows.Count);
 		// A file that is no document gives a new, untitled one, so a save cannot overwrite that file.
@@ -228,7 +228,7 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void TextViewGivesBackItsTableUntouchedUntilTheTextIsEdited()
 	{
-		DataTable output = ColumnNames.fzq().Tables[NumberFormats.bmc];
+		DataTable output = ColumnNames.CreateSchema().Tables[NumberFormats.bmc];
 		output.Rows.Add("one");
 		output.Rows.Add("two");
 		output.AcceptChanges();
@@ -299,7 +299,7 @@ public class MainWindowTests : IDisposable
 
 	private string WriteDocument(string name)
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		AddEntry(document, name);
 		string path = Path.Combine(this.folder, name + ".xml");
 		ErrorReporter.WriteDataSet(path, document);
@@ -311,13 +311,13 @@ public class MainWindowTests : IDisposable
 	{
 		DataTable items = document.Tables[NumberFormats.bma];
 		DataTable entries = document.Tables[NumberFormats.blz];
-		DataRow item = items.Rows.Add(ErrorReporter.NewKey(items, ColumnNames.fyx), name, items.Rows.Count);
+		DataRow item = items.Rows.Add(ErrorReporter.NewKey(items, ColumnNames.KeyColumn), name, items.Rows.Count);
 		DataRow entry = entries.NewRow();
-		entry[ColumnNames.fyx] = ErrorReporter.NewKey(entries, ColumnNames.fyx);
+		entry[ColumnNames.KeyColumn] = ErrorReporter.NewKey(entries, ColumnNames.KeyColumn);
 		entry[StringTable.agv(-76188562)] = DateTime.Today.Year.ToString();
 		entry[StringTable.agv(-76188653)] = DateTime.Today.Month.ToString();
 		entry[StringTable.agv(-76195489)] = DateTime.Today.Day.ToString();
-		entry[StringTable.agv(-76196513)] = item[ColumnNames.fyx];
+		entry[StringTable.agv(-76196513)] = item[ColumnNames.KeyColumn];
 		entries.Rows.Add(entry);
 	}
 

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// The overview tab's report tiles (LedgerOverviewControl.OpenReport) and their windows, on a document from ColumnNames.fzq();
+// The overview tab's report tiles (LedgerOverviewControl.OpenReport) and their windows, on a document from ColumnNames.CreateSchema();
 // the totals themselves run through hidden filter strings, and the chart tile runs one as soon as it gets the entries.
 public class OverviewTests
 {
@@ -135,7 +135,7 @@ public class OverviewTests
 				overview.GetReportName(), overview.GetReportPrefix(), overview.GetReportSuffix(),
 				overview.GetReportFooter(), overview.GetReportHeader(), overview.GetReportNote() });
 			// The tree works on a copy: the items keep their order.
-			Assert.Equal(2, items.Rows[0][ColumnNames.fyz]);
+			Assert.Equal(2, items.Rows[0][ColumnNames.OrderColumn]);
 		}
 	}
 
@@ -166,13 +166,13 @@ public class OverviewTests
 	// A new document with three entries and three items (shown in the order c, a, b; a has band 2).
 	private static DataSet Document()
 	{
-		DataSet document = ColumnNames.fzq();
+		DataSet document = ColumnNames.CreateSchema();
 		DataTable entries = document.Tables[NumberFormats.blz];
 		string[] days = { "2024/01/05", "2024/01/20", "2024/02/03" };
 		for (int i = 0; i < days.Length; i++)
 		{
 			DataRow entry = entries.NewRow();
-			entry[ColumnNames.fyx] = "e" + i;
+			entry[ColumnNames.KeyColumn] = "e" + i;
 			entry[StringTable.agv(-76196513)] = "k" + i;
 			entry[StringTable.agv(-76196716)] = days[i];
 			entry[StringTable.agv(-76190462)] = 100m * i;
@@ -183,10 +183,10 @@ public class OverviewTests
 		for (int i = 0; i < names.Length; i++)
 		{
 			DataRow item = document.Tables[NumberFormats.bma].NewRow();
-			item[ColumnNames.fyx] = "k" + i;
-			item[ColumnNames.fyy] = names[i];
-			item[ColumnNames.fyz] = 2 - i;
-			item[ColumnNames.fzb] = i == 1 ? "2" : string.Empty;
+			item[ColumnNames.KeyColumn] = "k" + i;
+			item[ColumnNames.NameColumn] = names[i];
+			item[ColumnNames.OrderColumn] = 2 - i;
+			item[ColumnNames.KindColumn] = i == 1 ? "2" : string.Empty;
 			document.Tables[NumberFormats.bma].Rows.Add(item);
 		}
 		return document;
@@ -254,7 +254,7 @@ public class OverviewTests
 	private static string[] Banded(Form form, string method, int column, bool ratio)
 	{
 		DataTable table = new DataTable();
-		table.Columns.Add(ColumnNames.fzb, typeof(string));
+		table.Columns.Add(ColumnNames.KindColumn, typeof(string));
 		table.Columns.Add(StringTable.agv(column), typeof(decimal));
 		foreach (decimal value in Values)
 		{
@@ -264,7 +264,7 @@ public class OverviewTests
 		string[] bands = new string[Values.Length];
 		for (int i = 0; i < bands.Length; i++)
 		{
-			bands[i] = table.Rows[i][ColumnNames.fzb].ToString();
+			bands[i] = table.Rows[i][ColumnNames.KindColumn].ToString();
 		}
 		return bands;
 	}

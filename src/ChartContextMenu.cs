@@ -179,7 +179,7 @@ internal sealed class ChartContextMenu : ContextMenuStrip
         SaveFileDialog dlg = new SaveFileDialog();
         try
         {
-            dlg.Title = NumberFormats.bnp;
+            dlg.Title = NumberFormats.SaveTitle;
             dlg.Filter = filter;
             // Only Cancel returns early. Any other result goes on to save.
             if (DialogResult.Cancel == dlg.ShowDialog(this))

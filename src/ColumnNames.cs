@@ -62,19 +62,19 @@ internal static class ColumnNames
     /// </summary>
     internal static DataSet CreateSchema()
     {
-        DataSet ds = new DataSet(NumberFormats.bld);
+        DataSet ds = new DataSet(NumberFormats.ProgramTitle);
 
-        CreateEntryTable(ds.Tables.Add(NumberFormats.blz));
-        CreateItemTable(ds.Tables.Add(NumberFormats.bma));
-        CreateTagTable(ds.Tables.Add(NumberFormats.bmb));
-        CreateTextTable(ds.Tables.Add(NumberFormats.bmc));
-        CreateTextTable(ds.Tables.Add(NumberFormats.bmd));
-        CreateNoteTable(ds.Tables.Add(NumberFormats.bme));
-        ds.Tables.Add(NumberFormats.bmf);
-        CreateActiveTable(ds.Tables.Add(NumberFormats.bmh));
-        CreatePropertyTable(ds.Tables.Add(NumberFormats.bmi));
+        CreateEntryTable(ds.Tables.Add(NumberFormats.EntryTable));
+        CreateItemTable(ds.Tables.Add(NumberFormats.ItemTable));
+        CreateTagTable(ds.Tables.Add(NumberFormats.TagTable));
+        CreateTextTable(ds.Tables.Add(NumberFormats.OutputTable));
+        CreateTextTable(ds.Tables.Add(NumberFormats.OutputStyleTable));
+        CreateNoteTable(ds.Tables.Add(NumberFormats.NoteTable));
+        ds.Tables.Add(NumberFormats.HistoryTable);
+        CreateActiveTable(ds.Tables.Add(NumberFormats.ActiveTable));
+        CreatePropertyTable(ds.Tables.Add(NumberFormats.PropertyTable));
 
-        CreatePropertyRow(ds.Tables[NumberFormats.bmi]);
+        CreatePropertyRow(ds.Tables[NumberFormats.PropertyTable]);
 
         return ds;
     }
@@ -116,7 +116,7 @@ internal static class ColumnNames
             }
         }
 
-        if (1 != ds.Tables[NumberFormats.bmi].Rows.Count)
+        if (1 != ds.Tables[NumberFormats.PropertyTable].Rows.Count)
         {
             return false;
         }
@@ -134,15 +134,15 @@ internal static class ColumnNames
 
         ErrorReporter.MergeTableStructure(dsDef, ds);
 
-        DataTable dtbProp = ds.Tables[NumberFormats.bmi];
+        DataTable dtbProp = ds.Tables[NumberFormats.PropertyTable];
         if (0 == dtbProp.Rows.Count)
         {
             CreatePropertyRow(dtbProp);
         }
 
-        DataRow drowDef = dsDef.Tables[NumberFormats.bmi].Rows[0];
+        DataRow drowDef = dsDef.Tables[NumberFormats.PropertyTable].Rows[0];
         DataRow drowTarg = dtbProp.Rows[0];
-        foreach (DataColumn dclmDef in dsDef.Tables[NumberFormats.bmi].Columns)
+        foreach (DataColumn dclmDef in dsDef.Tables[NumberFormats.PropertyTable].Columns)
         {
             string name = dclmDef.ColumnName;
             if (drowTarg.IsNull(name))
@@ -174,7 +174,7 @@ internal static class ColumnNames
         dtb.Columns.Add(StringTable.agv(-76196373), typeof(String));
         dtb.Columns.Add(StringTable.agv(-76196359), typeof(String));
         dtb.Columns.Add(StringTable.agv(-76196414), typeof(String));
-        dtb.Columns.Add(StringTable.agv(-76196716), typeof(String));   // 日付 (NumberFormats.bna)
+        dtb.Columns.Add(StringTable.agv(-76196716), typeof(String));   // 日付 (NumberFormats.EntryDateFormat)
         dtb.Columns.Add(StringTable.agv(-76190462), typeof(Decimal));  // 金額 1 (Compute Sum)
         dtb.Columns.Add(StringTable.agv(-76190444), typeof(Decimal));  // 金額 2 (Compute Sum)
     }

@@ -23,7 +23,7 @@ internal sealed class DataSetSeeder {
     public DataSetSeeder() {
     }
     internal static global::System.Data.DataSet CreateDataSet() {
-        global::System.Data.DataSet dataSet = new global::System.Data.DataSet(NumberFormats.bld);
+        global::System.Data.DataSet dataSet = new global::System.Data.DataSet(NumberFormats.ProgramTitle);
         CreateTables(dataSet);
         FillMainTable(dataSet.Tables[MainTableName]);
         FillLookupTable(dataSet.Tables[LookupTableName]);

@@ -297,7 +297,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
         if (dialog)
         {
             string nodeText = node.Text;
-            string msg = NumberFormats.bpd(nodeText);
+            string msg = NumberFormats.DeleteNodeConfirm(nodeText);
             if (DialogResult.Cancel == ErrorReporter.ConfirmOkCancel(this, msg))
             {
                 return false;
@@ -457,7 +457,7 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
 
     /// <summary>
     /// A null label means the edit ended without new text. Empty text is refused; longer text is
-    /// cut to NumberFormats.bny characters before it goes into the row. The node's Tag must be a
+    /// cut to NumberFormats.TreeLabelMaxLength characters before it goes into the row. The node's Tag must be a
     /// DataRow; any failure is reported, not thrown.
     /// </summary>
     private void tv_afterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -472,9 +472,9 @@ public sealed class DataTreeView : System.Windows.Forms.TreeView
                 e.CancelEdit = true;
                 return;
             }
-            if (NumberFormats.bny < value.Length)
+            if (NumberFormats.TreeLabelMaxLength < value.Length)
             {
-                value = value.Substring(0, NumberFormats.bny);
+                value = value.Substring(0, NumberFormats.TreeLabelMaxLength);
                 // The tree shows the name that is kept, not the longer text typed.
                 e.CancelEdit = true;
                 e.Node.Text = value;

@@ -97,7 +97,7 @@ internal sealed class DateRangeDialog : InputDialog
     }
     internal string GetDateText()
     {
-        return this.datePicker.Value.ToString(NumberFormats.bna);
+        return this.datePicker.Value.ToString(NumberFormats.EntryDateFormat);
     }
     internal string GetYearText()
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 共通の下請け処理 (メッセージボックス、XML ファイルの読み書き、フォルダ、起動、一覧の文字列化)。
-/// メッセージボックスの題名はすべてプログラム名 NumberFormats.bld。
+/// メッセージボックスの題名はすべてプログラム名 NumberFormats.ProgramTitle。
 /// </summary>
 internal static class ErrorReporter
 {
@@ -81,19 +81,19 @@ internal static class ErrorReporter
     /// <summary>アイコンなしのメッセージ表示</summary>
     internal static void ShowMessage(IWin32Window owner, string message)
     {
-        MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OK, MessageBoxIcon.None);
+        MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.OK, MessageBoxIcon.None);
     }
 
     /// <summary>問い合わせ (ボタンは呼び出し側が選ぶ)</summary>
     internal static DialogResult ShowQuestion(IWin32Window owner, string message, MessageBoxButtons buttons)
     {
-        return MessageBox.Show(owner, message, NumberFormats.bld, buttons, MessageBoxIcon.Question);
+        return MessageBox.Show(owner, message, NumberFormats.ProgramTitle, buttons, MessageBoxIcon.Question);
     }
 
     /// <summary>OK / キャンセルの確認</summary>
     internal static DialogResult ConfirmOkCancel(IWin32Window owner, string message)
     {
-        return MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        return MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
     }
 
     /// <summary>
@@ -103,22 +103,22 @@ internal static class ErrorReporter
     internal static DialogResult AskSaveChanges(IWin32Window owner, string docName)
     {
         string message = "「" + docName + "」への変更を保存しますか？";
-        return MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        return MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     }
 
     private static void ShowErrorBox(IWin32Window owner, string message)
     {
-        MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     private static void ShowWarningBox(IWin32Window owner, string message)
     {
-        MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
 
     private static void ShowInformationBox(IWin32Window owner, string message)
     {
-        MessageBox.Show(owner, message, NumberFormats.bld, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        MessageBox.Show(owner, message, NumberFormats.ProgramTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
 
     //--------------------------------------------------------------------
@@ -219,7 +219,7 @@ internal static class ErrorReporter
     /// </summary>
     internal static string GetUserAppDataDirectory()
     {
-        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), NumberFormats.bld);
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), NumberFormats.ProgramTitle);
         Directory.CreateDirectory(folder);
         return AppendSeparator(folder);
     }

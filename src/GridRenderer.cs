@@ -374,9 +374,9 @@ public sealed class CheckableContextMenu : ContextMenuStrip
 		items[1] = this.menuItemNotSelectAll;
 		collection.AddRange(items);
 		this.menuItemSelectAll.Name = "menuItemSelectAll";
-		this.menuItemSelectAll.Text = NumberFormats.bnn;
+		this.menuItemSelectAll.Text = NumberFormats.SelectAllText;
 		this.menuItemNotSelectAll.Name = "menuItemNotSelectAll";
-		this.menuItemNotSelectAll.Text = NumberFormats.blr;
+		this.menuItemNotSelectAll.Text = NumberFormats.ClearAllText;
 
 
 		this.menuItemSelectAll.Image = this.menuImageList.Images["g01_menu_16_make.png"];
@@ -595,10 +595,10 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		this.Size = new Size(116, 48);
 		this.menuItemSelectAll.Name = "menuItemSelectAll";
 		this.menuItemSelectAll.Size = new Size(115, 22);
-		this.menuItemSelectAll.Text = NumberFormats.bnn;
+		this.menuItemSelectAll.Text = NumberFormats.SelectAllText;
 		this.menuItemNotSelectAll.Name = "menuItemNotSelectAll";
 		this.menuItemNotSelectAll.Size = new Size(115, 22);
-		this.menuItemNotSelectAll.Text = NumberFormats.blr;
+		this.menuItemNotSelectAll.Text = NumberFormats.ClearAllText;
 		this.menuItemSelectAll.Image = this.logImageList.Images["g01_menu_16_make.png"];
 		this.menuItemNotSelectAll.Image = this.logImageList.Images["g01_user.png"];
 		this.menuItemSelectAll.Click += new EventHandler(this.OnCheckAllClick);
@@ -678,7 +678,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		if (0 < text.Length)
 		{
 			Clipboard.SetText(text);
-			ErrorReporter.ShowInformation(this, NumberFormats.gki);
+			ErrorReporter.ShowInformation(this, NumberFormats.CopiedMessage);
 		}
 	}
 	/// <summary>
@@ -696,8 +696,8 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 		if (0 < text.Length)
 		{
 			SaveFileDialog dialog = new SaveFileDialog();
-			dialog.Title = NumberFormats.bnp;
-			dialog.Filter = NumberFormats.blm;
+			dialog.Title = NumberFormats.SaveTitle;
+			dialog.Filter = NumberFormats.CsvFileFilter;
 			if (DialogResult.Cancel == dialog.ShowDialog(this))
 			{
 				return false;
@@ -724,7 +724,7 @@ internal sealed class CheckableListContextMenu : ContextMenuStrip
 			}
 			catch
 			{
-				ErrorReporter.ShowWarning(this, NumberFormats.gkm);
+				ErrorReporter.ShowWarning(this, NumberFormats.SaveFailedMessage);
 			}
 		}
 		return true;

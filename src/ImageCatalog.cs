@@ -56,7 +56,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
             if (StringTable.agv(-76168056) == key)
             {
                 image = null;
-                string[] names = new string[2] { NumberFormats.ResourceGroup.bsm, NumberFormats.ResourceGroup.bsn };
+                string[] names = new string[2] { NumberFormats.ResourceGroup.ResourceM, NumberFormats.ResourceGroup.ResourceN };
                 RegistryImageStore store = new RegistryImageStore();
                 System.Windows.Forms.ImageList storedImages = store.CreateImageListWithFallback(false, names);
 
@@ -184,7 +184,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
     {
         // names and keys are parallel: the stored image at names[i] goes into the list under
         // keys[i].
-        string[] names = new string[3] { NumberFormats.ResourceGroup.bsj, NumberFormats.ResourceGroup.bsl, NumberFormats.ResourceGroup.bsk };
+        string[] names = new string[3] { NumberFormats.ResourceGroup.ResourceJ, NumberFormats.ResourceGroup.ResourceL, NumberFormats.ResourceGroup.ResourceK };
         string[] keys = new string[3] { StringTable.agv(-76167503), StringTable.agv(-76167032), StringTable.agv(-76167472) };
 
         ContentSession session = new ContentSession();

@@ -910,7 +910,7 @@ public sealed class LedgerOverviewControl : UserControl {
     /// default key, and -5 gets the negative key.
     /// </summary>
     private ListViewItem AddAmountItem(ItemListView list, string text, decimal amount, bool hasEntries) {
-        string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
+        string amountText = amount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
         ListViewItem item = list.AddItem(false, new string[] { text, amountText });
         string imageKey = StringTable.agv(-76192843);
         if (hasEntries) {
@@ -929,7 +929,7 @@ public sealed class LedgerOverviewControl : UserControl {
             DataRow row = table.Rows[i];
             string name = row[StringTable.agv(-76191138)].ToString();
             decimal amount = Convert.ToDecimal(row[StringTable.agv(-76191151)]);
-            string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
+            string amountText = amount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
             ListViewItem item = detailList.AddItem(false, new string[] { name, amountText });
             // There is no has-entries flag here, so a zero row gets the key that AddAmountItem
             // gives to a zero with entries.
@@ -954,7 +954,7 @@ public sealed class LedgerOverviewControl : UserControl {
             DataRow row = table.Rows[i];
             string name = row[StringTable.agv(-76191172)].ToString();
             decimal amount = Convert.ToDecimal(row[StringTable.agv(-76191151)]);
-            string amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
+            string amountText = amount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
             ListViewItem item = summaryList.AddItem(false, new string[] { name, amountText });
             string itemImageKey = StringTable.agv(-76192851);
             if (0m < amount) {
@@ -967,7 +967,7 @@ public sealed class LedgerOverviewControl : UserControl {
             total += amount;
         }
         // Unlike the rows, the subtotal is formatted without the appended suffix.
-        string totalText = total.ToString(NumberFormats.bni);
+        string totalText = total.ToString(NumberFormats.DefaultNumberFormat);
         summaryList.xk(totalItem, new string[] { title, totalText });
         totalItem.ImageKey = imageKey;
         System.Drawing.Font font = totalItem.Font;

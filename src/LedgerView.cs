@@ -232,7 +232,7 @@ internal sealed class LedgerView : UserControl
 
                 if (monthStart <= entry.Date && entry.Date <= monthEnd)
                 {
-                    ListViewItem monthItem = new ListViewItem(new string[] { entry.Date.ToString(NumberFormats.bna), itemName });
+                    ListViewItem monthItem = new ListViewItem(new string[] { entry.Date.ToString(NumberFormats.EntryDateFormat), itemName });
                     monthItem.Tag = entry.Date;
                     this.monthListView.Items.Add(monthItem);
                 }
@@ -243,9 +243,9 @@ internal sealed class LedgerView : UserControl
                         itemName,
                         ReportBuilder.ResolveAbbreviation(row[StringTable.agv(-76196202)].ToString()),
                         tagName,
-                        value1.ToString(NumberFormats.bni),
-                        value2.ToString(NumberFormats.bni),
-                        diff.ToString(NumberFormats.bni) });
+                        value1.ToString(NumberFormats.DefaultNumberFormat),
+                        value2.ToString(NumberFormats.DefaultNumberFormat),
+                        diff.ToString(NumberFormats.DefaultNumberFormat) });
                     dayItem.Tag = row;
                     this.dayListView.Items.Add(dayItem);
                     dayTotal += diff;
@@ -254,7 +254,7 @@ internal sealed class LedgerView : UserControl
                 if (weekStart <= entry.Date && entry.Date <= weekEnd)
                 {
                     string key = row[StringTable.agv(-76186502)].ToString();
-                    DayStyle style = new DayStyle(key, itemName + " " + diff.ToString(NumberFormats.bni), -1, string.Empty);
+                    DayStyle style = new DayStyle(key, itemName + " " + diff.ToString(NumberFormats.DefaultNumberFormat), -1, string.Empty);
                     week.SetDayStyle((WeekDay)((int)entry.Date.DayOfWeek + 1), style);
                 }
             }
@@ -265,7 +265,7 @@ internal sealed class LedgerView : UserControl
             this.monthListView.EndUpdate();
         }
 
-        this.panelTitleDay.SetTitle(date.ToString(NumberFormats.CalendarDate) + "  " + dayTotal.ToString(NumberFormats.bni));
+        this.panelTitleDay.SetTitle(date.ToString(NumberFormats.CalendarDate) + "  " + dayTotal.ToString(NumberFormats.DefaultNumberFormat));
     }
 
     /// <summary>

@@ -833,7 +833,7 @@ internal sealed class MainForm2 : BaseForm2
         this.emptyPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.Controls.Add(this.emptyPanel);
 
-        this.Text = NumberFormats.bld;
+        this.Text = NumberFormats.ProgramTitle;
 
         this.mainPanel.Dock = DockStyle.Fill;
         this.mainPanel.Visible = false;
@@ -848,7 +848,7 @@ internal sealed class MainForm2 : BaseForm2
         SetMenuImages();
         this.defaultDataSet = DataSetSeeder.CreateDataSet();
 
-        this.aboutMenuItem.Text = string.Format(this.aboutMenuItem.Text, NumberFormats.bld);
+        this.aboutMenuItem.Text = string.Format(this.aboutMenuItem.Text, NumberFormats.ProgramTitle);
 
         EnableSaveCommands(false);
 
@@ -962,7 +962,7 @@ internal sealed class MainForm2 : BaseForm2
                 this.toolStripMain.Visible = false;
                 this.statusBar.Visible = false;
 
-                ErrorReporter.ShowError(this, NumberFormats.bld + StringTable.agv(-76161291));
+                ErrorReporter.ShowError(this, NumberFormats.ProgramTitle + StringTable.agv(-76161291));
 
                 EnableSaveCommands(false);
             }
@@ -1145,8 +1145,8 @@ internal sealed class MainForm2 : BaseForm2
             }
         }
 
-        this.windowTable = this.configDataSet.Tables[NumberFormats.blw];
-        this.optionTable = this.configDataSet.Tables[NumberFormats.bly];
+        this.windowTable = this.configDataSet.Tables[NumberFormats.GXMLD_SETTING_BASE];
+        this.optionTable = this.configDataSet.Tables[NumberFormats.GXMLD_SETTING_IMAGE];
 
         CurrentTable(this.optionTable);
 
@@ -1253,7 +1253,7 @@ internal sealed class MainForm2 : BaseForm2
     private string GetConfigFilePath()
     {
         String appDataDir = ErrorReporter.gaz();
-        String configFilePath = appDataDir + NumberFormats.ble + NumberFormats.blh;
+        String configFilePath = appDataDir + NumberFormats.ConfigFolderName + NumberFormats.ConfigFileName;
 
         return configFilePath;
     }
@@ -1531,8 +1531,8 @@ internal sealed class MainForm2 : BaseForm2
         {
             // 開くファイルを訊く
             System.Windows.Forms.OpenFileDialog d = new System.Windows.Forms.OpenFileDialog();
-            d.Filter = NumberFormats.blu;
-            d.Title = NumberFormats.bno;
+            d.Filter = NumberFormats.DataFileFilter;
+            d.Title = NumberFormats.OpenTitle;
 
             if (System.Windows.Forms.DialogResult.Cancel == d.ShowDialog(this))
             {
@@ -1595,8 +1595,8 @@ internal sealed class MainForm2 : BaseForm2
         {
             // どこに保存するか訊く
             System.Windows.Forms.SaveFileDialog d = new System.Windows.Forms.SaveFileDialog();
-            d.Filter = NumberFormats.blu;
-            d.Title = NumberFormats.bnp;
+            d.Filter = NumberFormats.DataFileFilter;
+            d.Title = NumberFormats.SaveTitle;
             try
             {
                 // The folder is pre-filled only when there is a current path. A path that FileInfo
@@ -1651,15 +1651,15 @@ internal sealed class MainForm2 : BaseForm2
 
     private void BindTables()
     {
-        this.propertyTable = this.documentDataSet.Tables[NumberFormats.bmi];
-        this.entryTable = this.documentDataSet.Tables[NumberFormats.blz];
-        this.itemTable = this.documentDataSet.Tables[NumberFormats.bma];
-        this.tagTable = this.documentDataSet.Tables[NumberFormats.bmb];
-        this.outputTable = this.documentDataSet.Tables[NumberFormats.bmc];
-        this.outputStyleTable = this.documentDataSet.Tables[NumberFormats.bmd];
-        this.noteTable = this.documentDataSet.Tables[NumberFormats.bme];
-        this.historyTable = this.documentDataSet.Tables[NumberFormats.bmf];
-        this.activeTable = this.documentDataSet.Tables[NumberFormats.bmh];
+        this.propertyTable = this.documentDataSet.Tables[NumberFormats.PropertyTable];
+        this.entryTable = this.documentDataSet.Tables[NumberFormats.EntryTable];
+        this.itemTable = this.documentDataSet.Tables[NumberFormats.ItemTable];
+        this.tagTable = this.documentDataSet.Tables[NumberFormats.TagTable];
+        this.outputTable = this.documentDataSet.Tables[NumberFormats.OutputTable];
+        this.outputStyleTable = this.documentDataSet.Tables[NumberFormats.OutputStyleTable];
+        this.noteTable = this.documentDataSet.Tables[NumberFormats.NoteTable];
+        this.historyTable = this.documentDataSet.Tables[NumberFormats.HistoryTable];
+        this.activeTable = this.documentDataSet.Tables[NumberFormats.ActiveTable];
 
         // This copy is the baseline that ConfirmDiscard compares against. Taking it here means
         // every opened or new document starts unchanged.
@@ -1894,7 +1894,7 @@ internal sealed class MainForm2 : BaseForm2
                 // An untitled document is named from the format string and the application title.
                 if (v.Trim().Length == 0)
                 {
-                    v = string.Format(StringTable.agv(-76161163), NumberFormats.bld);
+                    v = string.Format(StringTable.agv(-76161163), NumberFormats.ProgramTitle);
                 }
 
                 t = v;
@@ -1914,7 +1914,7 @@ internal sealed class MainForm2 : BaseForm2
         }
         else if (this.mainPanel.Visible)
         {
-            string v = string.Format(StringTable.agv(-76161163), NumberFormats.bld);
+            string v = string.Format(StringTable.agv(-76161163), NumberFormats.ProgramTitle);
             t = v;
             System.Windows.Forms.DialogResult d = ErrorReporter.AskSaveChanges(this, v);
             if (System.Windows.Forms.DialogResult.Cancel == d)
@@ -2304,7 +2304,7 @@ internal sealed class MainForm2 : BaseForm2
 
             using (System.Windows.Forms.OpenFileDialog dopen = new System.Windows.Forms.OpenFileDialog())
             {
-                dopen.Filter = NumberFormats.blm;
+                dopen.Filter = NumberFormats.CsvFileFilter;
                 if (System.Windows.Forms.DialogResult.Cancel == dopen.ShowDialog(this))
                 {
                     return;

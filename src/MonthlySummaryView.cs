@@ -340,7 +340,7 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
                     valancecost = System.Convert.ToDecimal(dr_result[rcid][StringTable.agv(-76191151)]);
                     imagekey = StringTable.agv(-76192851);
                 }
-                string tmpstr = (valancecost.ToString(NumberFormats.bni) + StringTable.agv(-76191157));
+                string tmpstr = (valancecost.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157));
                 System.Windows.Forms.ListViewItem lvi = this.monthListView.AddItem(false, new string[] { title, tmpstr });
                 // The sign of the balance wins over the match key. Above zero gives the index 2
                 // key, below zero the index 1 key, and exactly zero keeps the index 0 or 3 key.
@@ -391,8 +391,8 @@ public sealed class MonthlySummaryView : System.Windows.Forms.UserControl
         this.totalAllRow.SetValueText(StringTable.agv(-76202227));
         decimal total_mon = ReportBuilder.SumForCode(this.dataTable, this.categoryFilter, year);
         decimal total_year = ReportBuilder.SumForCode(this.dataTable, this.categoryFilter, null);
-        this.totalYearRow.SetCaptionText((total_mon.ToString(NumberFormats.bni) + StringTable.agv(-76191157)));
-        this.totalAllRow.SetCaptionText((total_year.ToString(NumberFormats.bni) + StringTable.agv(-76191157)));
+        this.totalYearRow.SetCaptionText((total_mon.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157)));
+        this.totalAllRow.SetCaptionText((total_year.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157)));
     }
     private void detailButton_Click(object sender, System.EventArgs e)
     {

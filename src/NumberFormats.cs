@@ -14,26 +14,23 @@ internal static class NumberFormats
     //--------------------------------------------------------------------
 
     /// <summary>
-    /// Config path = ErrorReporter.gaz() + ble + blh. gaz() already ends with a separator, so
-    /// neither piece starts with one, and no sub-folder is added that nobody creates.
+    /// Config path = ErrorReporter.gaz() + ConfigFolderName + ConfigFileName. gaz() already ends
+    /// with a separator, so neither piece starts with one, and no sub-folder is added that nobody
+    /// creates.
     /// </summary>
-    internal static readonly string ble = "gui";
-    internal static readonly string blh = "setting.xml";
+    internal static readonly string ConfigFolderName = "gui";
+    internal static readonly string ConfigFileName = "setting.xml";
 
     /// <summary>DataSet name of the config file.</summary>
     internal static readonly string GXMLD_NAME = "GuiSetting";
 
-    /// <summary>Table names of the config file.</summary>
+    /// <summary>
+    /// Table names of the config file. MainForm2 keeps the window settings in row 0 of the BASE
+    /// table and the options in row 0 of the IMAGE table.
+    /// </summary>
     internal static readonly string GXMLD_SETTING_BASE = "Base";
     internal static readonly string GXMLD_SETTING_IMAGE = "Image";
     internal static readonly string GXMLD_SETTING_MAKE = "Make";
-
-    /// <summary>
-    /// MainForm2 keeps the window settings in row 0 of the BASE table and the options in row 0 of
-    /// the IMAGE table.
-    /// </summary>
-    internal static readonly string blw = GXMLD_SETTING_BASE;
-    internal static readonly string bly = GXMLD_SETTING_IMAGE;
 
     // BASE の列。MainForm2.SaveConfig / ApplyConfig が同じ id で読み書きする。
     internal static readonly string GXMLD_GEN_POSITION_Y = StringTable.agv(-76165684);
@@ -103,25 +100,23 @@ internal static class NumberFormats
     /// Program title. It also names the single-instance Mutex, so it holds no backslash, and it
     /// names a DataSet, so it holds no space.
     /// </summary>
-    internal static readonly string bld = "RecordBook";
+    internal static readonly string ProgramTitle = "RecordBook";
 
     /// <summary>The nine table names of the document DataSet; all distinct.</summary>
-    internal static readonly string blz = "Entry";
-    internal static readonly string bma = "Item";
-    internal static readonly string bmb = "Tag";
-    internal static readonly string bmc = "Output";
-    internal static readonly string bmd = "OutputStyle";
-    internal static readonly string bme = "Note";
-    internal static readonly string bmf = "History";
-    internal static readonly string bmh = "Active";
-    internal static readonly string bmi = "Property";
+    internal static readonly string EntryTable = "Entry";
+    internal static readonly string ItemTable = "Item";
+    internal static readonly string TagTable = "Tag";
+    internal static readonly string OutputTable = "Output";
+    internal static readonly string OutputStyleTable = "OutputStyle";
+    internal static readonly string NoteTable = "Note";
+    internal static readonly string HistoryTable = "History";
+    internal static readonly string ActiveTable = "Active";
+    internal static readonly string PropertyTable = "Property";
 
     /// <summary>Document open/save filter (the document is DataSet XML).</summary>
-    internal static readonly string blu = "データファイル (*.xml)|*.xml|すべてのファイル (*.*)|*.*";
+    internal static readonly string DataFileFilter = "データファイル (*.xml)|*.xml|すべてのファイル (*.*)|*.*";
     /// <summary>Open-dialog title.</summary>
-    internal static readonly string bno = "開く";
-    /// <summary>Save-dialog title (document, list export and chart image).</summary>
-    internal static readonly string bnp = "名前を付けて保存";
+    internal static readonly string OpenTitle = "開く";
 
     //--------------------------------------------------------------------
     //  その他のファイル、パス、レジストリ
@@ -142,8 +137,8 @@ internal static class NumberFormats
     internal static readonly string bop = "install.dat";
 
     /// <summary>Program and arguments started by the system-tool action agv(-76167032).</summary>
-    internal static readonly string boq = "explorer.exe";
-    internal static readonly string bor = string.Empty;
+    internal static readonly string SystemToolProgram = "explorer.exe";
+    internal static readonly string SystemToolArguments = string.Empty;
 
     /// <summary>
     /// Full paths of the two programs that PowerControl.ResolveSystemPath knows under these
@@ -157,11 +152,11 @@ internal static class NumberFormats
     /// </summary>
     internal static class ResourceGroup
     {
-        internal static readonly string bsj = "ResourceJ";
-        internal static readonly string bsk = "ResourceK";
-        internal static readonly string bsl = "ResourceL";
-        internal static readonly string bsm = "ResourceM";
-        internal static readonly string bsn = "ResourceN";
+        internal static readonly string ResourceJ = "ResourceJ";
+        internal static readonly string ResourceK = "ResourceK";
+        internal static readonly string ResourceL = "ResourceL";
+        internal static readonly string ResourceM = "ResourceM";
+        internal static readonly string ResourceN = "ResourceN";
     }
 
     //--------------------------------------------------------------------
@@ -169,7 +164,7 @@ internal static class NumberFormats
     //--------------------------------------------------------------------
 
     /// <summary>CSV first (FilterIndex 1), text second: MainForm2 and GridRenderer rely on the order.</summary>
-    internal static readonly string blm = "CSV ファイル (*.csv)|*.csv|テキスト ファイル (*.txt)|*.txt";
+    internal static readonly string CsvFileFilter = "CSV ファイル (*.csv)|*.csv|テキスト ファイル (*.txt)|*.txt";
     /// <summary>List-view export (text).</summary>
     internal static readonly string GMTTL_EXT = "テキスト ファイル (*.txt)|*.txt|すべてのファイル (*.*)|*.*";
     /// <summary>Grid export (text).</summary>
@@ -180,6 +175,7 @@ internal static class NumberFormats
     //--------------------------------------------------------------------
 
     internal static readonly string GMTTL_SAV = "名前を付けて保存";
+    /// <summary>Save-dialog title (document, list export and chart image).</summary>
     internal static readonly string SaveTitle = "名前を付けて保存";
 
     //--------------------------------------------------------------------
@@ -188,7 +184,6 @@ internal static class NumberFormats
 
     // 金額の書式
     internal static readonly string Amount = "#,##0";
-    internal static readonly string bni = "#,##0";
     internal static readonly string DecimalFormat = "#,##0";
     internal static readonly string DefaultNumberFormat = "#,##0";
     /// <summary>Amounts and ratios in ReportListControl; one decimal place.</summary>
@@ -200,7 +195,7 @@ internal static class NumberFormats
     /// </summary>
     internal static readonly string DateFormat = "yyyy/MM/dd";
     /// <summary>Date column of the entry table; same rule as DateFormat.</summary>
-    internal static readonly string bna = "yyyy/MM/dd";
+    internal static readonly string EntryDateFormat = "yyyy/MM/dd";
     /// <summary>Week range shown by WeekCalendar.</summary>
     internal static readonly string CalendarDate = "yyyy/MM/dd";
     /// <summary>Trial start date; LicenseRegistry splits the first eight digits 4-2-2.</summary>
@@ -215,11 +210,11 @@ internal static class NumberFormats
     /// <summary>Trial length in days.</summary>
     internal static readonly int bon = 30;
     /// <summary>Maximum length of a tree label.</summary>
-    internal static readonly int bny = 64;
+    internal static readonly int TreeLabelMaxLength = 64;
     /// <summary>Cell, column, row and header sizes for rich-text printing.</summary>
-    internal static readonly float bnz = 30F;
+    internal static readonly float PrintCellSize = 30F;
     /// <summary>Page margins for rich-text printing, in hundredths of an inch.</summary>
-    internal static readonly int boa = 100;
+    internal static readonly int PrintMargin = 100;
 
     //--------------------------------------------------------------------
     //  色
@@ -227,22 +222,21 @@ internal static class NumberFormats
 
     /// <summary>Third chart series (the same colour ChartPanel gives that series).</summary>
     internal static readonly Color ChartSeriesColor = Color.FromArgb(255, 128, 128);
-    internal static readonly Color bnq = Color.FromArgb(255, 128, 128);
 
     //--------------------------------------------------------------------
     //  文言
     //--------------------------------------------------------------------
 
     /// <summary>Menu texts: check all / uncheck all.</summary>
-    internal static readonly string bnn = "すべて選択";
-    internal static readonly string blr = "すべて解除";
+    internal static readonly string SelectAllText = "すべて選択";
+    internal static readonly string ClearAllText = "すべて解除";
     /// <summary>Shown after the list was copied to the clipboard.</summary>
-    internal static readonly string gki = "コピーしました";
+    internal static readonly string CopiedMessage = "コピーしました";
     /// <summary>Shown when writing the list file failed.</summary>
-    internal static readonly string gkm = "保存できませんでした";
+    internal static readonly string SaveFailedMessage = "保存できませんでした";
 
     /// <summary>Confirmation before a tree node and its row are deleted.</summary>
-    internal static string bpd(string nodeText)
+    internal static string DeleteNodeConfirm(string nodeText)
     {
         return string.Format("「{0}」を削除しますか？", nodeText);
     }

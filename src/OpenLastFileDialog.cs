@@ -18,7 +18,7 @@ internal sealed class OpenLastFileDialog : Form
     {
         this.InitializeComponent();
 
-        this.Text = NumberFormats.bld;
+        this.Text = NumberFormats.ProgramTitle;
     }
 
     /// <summary>

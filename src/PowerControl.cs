@@ -391,8 +391,8 @@ internal sealed partial class PowerControl
         }
         else if (action == StringTable.agv(-76167032))
         {
-            string target = NumberFormats.boq;
-            string arguments = NumberFormats.bor;
+            string target = NumberFormats.SystemToolProgram;
+            string arguments = NumberFormats.SystemToolArguments;
             ErrorReporter.StartProgram(target, arguments);
         }
         else if (action == StringTable.agv(-76167555)

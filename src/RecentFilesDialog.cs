@@ -25,7 +25,7 @@ internal sealed class RecentFilesDialog : Form
     {
         this.InitializeComponent();
 
-        this.Text = NumberFormats.bld;
+        this.Text = NumberFormats.ProgramTitle;
         this.selectedPath = string.Empty;
         this.okButton.Enabled = false;
 

@@ -53,11 +53,11 @@ internal sealed class ReportBuilder {
             // The Tables indexer returns null when no table has the name, so any of these five
             // fields can be null. The references are taken at assignment. Tables added or replaced
             // in ds2 later are not seen until this property is set again.
-            dt_10 = ds2.Tables[ NumberFormats.blz ];
-            dt_20 = ds2.Tables[ NumberFormats.bma ];
-            dt_30 = ds2.Tables[ NumberFormats.bmb ];
-            dt_40 = ds2.Tables[ NumberFormats.bmc ];
-            dt_50 = ds2.Tables[ NumberFormats.bmd ];
+            dt_10 = ds2.Tables[ NumberFormats.EntryTable ];
+            dt_20 = ds2.Tables[ NumberFormats.ItemTable ];
+            dt_30 = ds2.Tables[ NumberFormats.TagTable ];
+            dt_40 = ds2.Tables[ NumberFormats.OutputTable ];
+            dt_50 = ds2.Tables[ NumberFormats.OutputStyleTable ];
         }
     }
 
@@ -270,11 +270,11 @@ internal sealed class ReportBuilder {
         string filter = StringTable.agv( -76197198 );
         // Either date bound can be left null to leave that side of the range open.
         if ( dtFrom.HasValue ) {
-            string fromText = dtFrom.Value.ToString( NumberFormats.bna );
+            string fromText = dtFrom.Value.ToString( NumberFormats.EntryDateFormat );
             filter = filter + StringTable.agv( -76196310 ) + fromText + StringTable.agv( -76196289 );
         }
         if ( dtTo.HasValue ) {
-            string toText = dtTo.Value.ToString( NumberFormats.bna );
+            string toText = dtTo.Value.ToString( NumberFormats.EntryDateFormat );
             filter = filter + StringTable.agv( -76196303 ) + toText + StringTable.agv( -76191229 );
         }
         if ( 0 < cond1.Length ) {
@@ -332,9 +332,9 @@ internal sealed class ReportBuilder {
             // The difference is the second value minus the first. For example, 120 and 150 give
             // 30. Values that cannot be parsed count as 0.
             decimal diff = value2 - value1;
-            dr[ StringTable.agv( -76196777 ) ] = value1.ToString( NumberFormats.bni );
-            dr[ StringTable.agv( -76196827 ) ] = value2.ToString( NumberFormats.bni );
-            dr[ StringTable.agv( -76196816 ) ] = diff.ToString( NumberFormats.bni );
+            dr[ StringTable.agv( -76196777 ) ] = value1.ToString( NumberFormats.DefaultNumberFormat );
+            dr[ StringTable.agv( -76196827 ) ] = value2.ToString( NumberFormats.DefaultNumberFormat );
+            dr[ StringTable.agv( -76196816 ) ] = diff.ToString( NumberFormats.DefaultNumberFormat );
         }
         return dt5;
     }
@@ -1379,8 +1379,8 @@ internal sealed class ReportBuilder {
         dtEnd = dtEnd.AddDays( -1 );
 
         // フィルタ実行、ソート実行
-        filter = filter + StringTable.agv( -76196310 ) + dtStart.ToString( NumberFormats.bna ) + StringTable.agv( -76194686 );
-        filter = filter + StringTable.agv( -76194670 ) + dtEnd.ToString( NumberFormats.bna ) + StringTable.agv( -76191229 );
+        filter = filter + StringTable.agv( -76196310 ) + dtStart.ToString( NumberFormats.EntryDateFormat ) + StringTable.agv( -76194686 );
+        filter = filter + StringTable.agv( -76194670 ) + dtEnd.ToString( NumberFormats.EntryDateFormat ) + StringTable.agv( -76191229 );
         if ( cond1 != null && 0 < cond1.Length ) {
             filter = filter + StringTable.agv( -76197240 ) + cond1 + StringTable.agv( -76191229 );
         }
@@ -1526,8 +1526,8 @@ internal sealed class ReportBuilder {
         DateTime lastDay = week.GetItem( week.Count - 1 ).azz();
         // The bounds use the same format that SaveRecord writes into the date column. The range
         // test compares those texts.
-        string firstText = firstDay.ToString( NumberFormats.bna );
-        string lastText = lastDay.ToString( NumberFormats.bna );
+        string firstText = firstDay.ToString( NumberFormats.EntryDateFormat );
+        string lastText = lastDay.ToString( NumberFormats.EntryDateFormat );
 
         // フィルタのためにテーブルをコピー
         DataTable dt2 = dt.Copy();
@@ -1927,10 +1927,10 @@ internal sealed class ReportBuilder {
             target[ textColumns[ i ] ] = textValues[ i ];
         }
         // The date column is always rewritten from the year, month and day parts, using
-        // NumberFormats.bna. The date bounds in BuildRangeSummary, BuildMonthlyBreakdown and
+        // NumberFormats.EntryDateFormat. The date bounds in BuildRangeSummary, BuildMonthlyBreakdown and
         // SumForWeek are formatted the same way, and those text comparisons depend on the two
         // formats matching.
-        target[ StringTable.agv( -76196716 ) ] = date.ToString( NumberFormats.bna );
+        target[ StringTable.agv( -76196716 ) ] = date.ToString( NumberFormats.EntryDateFormat );
         // A value that cannot be parsed is stored as 0, not left empty.
         target[ StringTable.agv( -76190462 ) ] = value1;
         target[ StringTable.agv( -76190444 ) ] = value2;

@@ -265,8 +265,8 @@ public sealed class ReportForm : FormBase
 
 		string dateFrom = string.Empty;
 		string dateTo = string.Empty;
-		if (startDatePicker.Checked) dateFrom = startDatePicker.Value.ToString(NumberFormats.bna);
-		if (endDatePicker.Checked) dateTo = endDatePicker.Value.ToString(NumberFormats.bna);
+		if (startDatePicker.Checked) dateFrom = startDatePicker.Value.ToString(NumberFormats.EntryDateFormat);
+		if (endDatePicker.Checked) dateTo = endDatePicker.Value.ToString(NumberFormats.EntryDateFormat);
 
 		ArrayList specs = new ArrayList();
 		foreach (ListViewItem item in columnList.CheckedItems)
@@ -310,7 +310,7 @@ public sealed class ReportForm : FormBase
 				{
 					texts[i] = dr[columns[i]].ToString();
 				}
-				texts[columns.Length] = ReportBuilder.ToDecimal(dr[totalIndex]).ToString(NumberFormats.bni);
+				texts[columns.Length] = ReportBuilder.ToDecimal(dr[totalIndex]).ToString(NumberFormats.DefaultNumberFormat);
 				resultList.Items.Add(new ListViewItem(texts));
 			}
 

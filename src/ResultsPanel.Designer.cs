@@ -86,17 +86,17 @@ public sealed class ResultsPanel : UserControl
                 string[] texts = new string[]
                 {
                     key,
-                    firstAmount.ToString(NumberFormats.bni) + amountSuffix,
-                    secondAmount.ToString(NumberFormats.bni) + amountSuffix,
-                    thirdAmount.ToString(NumberFormats.bni) + amountSuffix,
+                    firstAmount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix,
+                    secondAmount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix,
+                    thirdAmount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix,
                     firstCount.ToString() + countSuffix,
                     secondCount.ToString() + countSuffix,
                     thirdCount.ToString() + countSuffix,
                     countRate.ToString(rateFormat),
                     amountRate.ToString(rateFormat),
-                    firstPerCount.ToString(NumberFormats.bni) + amountSuffix,
-                    secondPerCount.ToString(NumberFormats.bni) + amountSuffix,
-                    thirdPerCount.ToString(NumberFormats.bni) + amountSuffix
+                    firstPerCount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix,
+                    secondPerCount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix,
+                    thirdPerCount.ToString(NumberFormats.DefaultNumberFormat) + amountSuffix
                 };
                 bool enabled = Convert.ToBoolean(row[StringTable.agv(-76188737)]);
 

@@ -116,12 +116,12 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
         this.printSettings.SetFooterText(title);
         this.printSettings.SetHeaderText(StringTable.agv(-76157191));
         this.printSettings.SetColorMode(ColorMode.Gray);
-        this.printSettings.SetCellHeight(NumberFormats.bnz);
-        this.printSettings.SetCellWidth(NumberFormats.bnz);
-        this.printSettings.SetColumnWidth(NumberFormats.bnz);
-        this.printSettings.SetRowHeight(NumberFormats.bnz);
-        this.printSettings.SetHeaderHeight(NumberFormats.bnz);
-        this.printSettings.SetMargins(new Margins(NumberFormats.boa, NumberFormats.boa, NumberFormats.boa, NumberFormats.boa));
+        this.printSettings.SetCellHeight(NumberFormats.PrintCellSize);
+        this.printSettings.SetCellWidth(NumberFormats.PrintCellSize);
+        this.printSettings.SetColumnWidth(NumberFormats.PrintCellSize);
+        this.printSettings.SetRowHeight(NumberFormats.PrintCellSize);
+        this.printSettings.SetHeaderHeight(NumberFormats.PrintCellSize);
+        this.printSettings.SetMargins(new Margins(NumberFormats.PrintMargin, NumberFormats.PrintMargin, NumberFormats.PrintMargin, NumberFormats.PrintMargin));
     }
     #region コンポーネント デザイナで生成されたコード
 

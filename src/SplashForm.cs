@@ -17,7 +17,7 @@ internal sealed class SplashForm : Form
     {
         this.InitializeComponent();
 
-        this.titleLabel.Text = NumberFormats.bld;
+        this.titleLabel.Text = NumberFormats.ProgramTitle;
         this.versionLabel.Text = Application.ProductVersion;
     }
 

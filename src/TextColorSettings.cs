@@ -491,9 +491,9 @@ public sealed class TransactionListControl : UserControl
 
                 String groupKey = row[StringTable.agv(-76194593)].ToString();
 
-                String amountText = amount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-                String costText = cost.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-                String netText = net.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
+                String amountText = amount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
+                String costText = cost.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
+                String netText = net.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
 
                 String visitCountText = visitCount.ToString() + StringTable.agv(-76213284);
                 String payoutCountText = payoutCount.ToString() + StringTable.agv(-76213284);
@@ -501,9 +501,9 @@ public sealed class TransactionListControl : UserControl
 
                 String visitRatioText = visitRatio.ToString(StringTable.agv(-76213293));
                 String costRatioText = costRatio.ToString(StringTable.agv(-76213293));
-                String amountPerCountText = amountPerCount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-                String costPerCountText = costPerCount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
-                String netPerCountText = netPerCount.ToString(NumberFormats.bni) + StringTable.agv(-76191157);
+                String amountPerCountText = amountPerCount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
+                String costPerCountText = costPerCount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
+                String netPerCountText = netPerCount.ToString(NumberFormats.DefaultNumberFormat) + StringTable.agv(-76191157);
                 #endregion
 
                 #region // active flag

@@ -53,7 +53,7 @@ public sealed class TrendChart:System.Windows.Forms.UserControl {
         chart.Dock = DockStyle.Fill;
 
         /* ライン色・背景色の初期化 */
-        SetThirdColor(NumberFormats.bnq);
+        SetThirdColor(NumberFormats.ChartSeriesColor);
         // These setters write into the series and into ChartAreas[0], so they must run after
         // InitializeChart has created them. Only the third line colour gets a start value; the
         // first two stay Color.Empty until set.

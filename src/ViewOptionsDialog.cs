@@ -24,7 +24,7 @@ internal sealed class ViewOptionsDialog : BaseForm2
     {
         this.InitializeComponent();
 
-        this.Text = NumberFormats.bld;
+        this.Text = NumberFormats.ProgramTitle;
         this.okButton.Click += new EventHandler(this.OnOkClick);
     }
 

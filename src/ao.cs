@@ -10,12 +10,12 @@ internal static class Program
 	private static void Main(string[] args)
 	{
 	    // The static field keeps the named mutex alive for the whole run.
-	    mutex = new Mutex(false, NumberFormats.bld);
+	    mutex = new Mutex(false, NumberFormats.ProgramTitle);
 		// A zero timeout makes a second copy fail at once instead of waiting.
 		bool flag = !mutex.WaitOne(0, false);
 		if (flag)
 		{
-			ErrorReporter.ShowWarning(NumberFormats.bld + StringTable.agv(-76154768));
+			ErrorReporter.ShowWarning(NumberFormats.ProgramTitle + StringTable.agv(-76154768));
 		}
 		else
 		{

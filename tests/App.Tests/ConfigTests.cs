@@ -8,8 +8,8 @@ public class ConfigTests
 	public void MergedDefaultsHoldTheRowsMainFormReads()
 	{
 		DataSet config = DataSetDefaults.MergeDefaults(DataSetDefaults.CreateSchema());
-		DataRow window = config.Tables[NumberFormats.blw].Rows[0];
-		DataRow option = config.Tables[NumberFormats.bly].Rows[0];
+		DataRow window = config.Tables[NumberFormats.GXMLD_SETTING_BASE].Rows[0];
+		DataRow option = config.Tables[NumberFormats.GXMLD_SETTING_IMAGE].Rows[0];
 		Assert.Equal(800, (int)window[StringTable.agv(-76165694)]);
 		Assert.Equal(192, (int)window[StringTable.agv(-76165817)]);
 		Assert.False((bool)option[StringTable.agv(-76166141)]);
@@ -20,7 +20,7 @@ public class ConfigTests
 	public void SetMissingATableIsNotValid()
 	{
 		DataSet config = DataSetDefaults.MergeDefaults(DataSetDefaults.CreateSchema());
-		config.Tables.Remove(NumberFormats.bly);
+		config.Tables.Remove(NumberFormats.GXMLD_SETTING_IMAGE);
 		Assert.False(DataSetDefaults.IsDataSetValid(config));
 	}
 }

@@ -11,11 +11,11 @@ public class ControlTests
 	public void RecordsTreeMovesRenamesAndDeletesItsRows()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable items = document.Tables[NumberFormats.bma];
+		DataTable items = document.Tables[NumberFormats.ItemTable];
 		// The tables RecordBrowser hands on; SetMainTable(items) reloads through a hidden sort string, so the rows are hung here.
 		TreeBrowserControl browser = new TreeBrowserControl();
-		browser.SetExtraTable(document.Tables[NumberFormats.blz]);
-		browser.SetOtherTable(document.Tables[NumberFormats.bmb]);
+		browser.SetExtraTable(document.Tables[NumberFormats.EntryTable]);
+		browser.SetOtherTable(document.Tables[NumberFormats.TagTable]);
 		DataTreeView tree = browser.GetTreeView();
 		TreeNode[] nodes = AddNodes(tree.Nodes, items, null, "a", "b", "c");
 
@@ -38,11 +38,11 @@ public class ControlTests
 	public void CategoryTreeMovesRenamesAndDeletesItsRowsButKeepsItsGroups()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable tags = document.Tables[NumberFormats.bmb];
+		DataTable tags = document.Tables[NumberFormats.TagTable];
 		// The tables CategoryBrowser hands on; SetPageTable(tags) binds through a hidden filter, so the rows are hung here.
 		PageTreePanel panel = new PageTreePanel();
-		panel.SetContentTable(document.Tables[NumberFormats.blz]);
-		panel.SetHistoryTable(document.Tables[NumberFormats.bma]);
+		panel.SetContentTable(document.Tables[NumberFormats.EntryTable]);
+		panel.SetHistoryTable(document.Tables[NumberFormats.ItemTable]);
 		DataTreeView tree = panel.GetNodeTree();
 		TreeNode group = panel.GetArchiveRootNode();
 		TreeNode[] nodes = AddNodes(group.Nodes, tags, ReportBuilder.CodeGroups.SecondaryCode, "a", "b", "c");
@@ -70,10 +70,10 @@ public class ControlTests
 	{
 		DataSet document = ColumnNames.CreateSchema();
 		TreeBrowserControl browser = new TreeBrowserControl();
-		TreeNode node = AddNodes(browser.GetTreeView().Nodes, document.Tables[NumberFormats.bma], null, "a")[0];
+		TreeNode node = AddNodes(browser.GetTreeView().Nodes, document.Tables[NumberFormats.ItemTable], null, "a")[0];
 		DataRow row = (DataRow)node.Tag;
 
-		string kept = new string('x', NumberFormats.bny);
+		string kept = new string('x', NumberFormats.TreeLabelMaxLength);
 		Rename(node, kept + "x");
 		Assert.Equal(kept, row[ColumnNames.NameColumn]);
 		Assert.Equal(kept, node.Text);
@@ -86,7 +86,7 @@ public class ControlTests
 	public void DateGridSearchesByDateAndAddsAnEmptyRow()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable active = document.Tables[NumberFormats.bmh];
+		DataTable active = document.Tables[NumberFormats.ActiveTable];
 		AddDated(active, Day(1, 20), Day(2, 5), Day(1, 10));
 		using (Form form = new Form())
 		{
@@ -107,7 +107,7 @@ public class ControlTests
 	public void DateGridSearchesAnOpenPeriod()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		AddDated(document.Tables[NumberFormats.bmh], Day(1, 20), Day(2, 5), Day(1, 10));
+		AddDated(document.Tables[NumberFormats.ActiveTable], Day(1, 20), Day(2, 5), Day(1, 10));
 		using (Form form = new Form())
 		{
 			DateFilteredGrid grid = NewGrid(form, document);
@@ -288,8 +288,8 @@ public class ControlTests
 	{
 		DateFilteredGrid grid = new DateFilteredGrid();
 		form.Controls.Add(grid);
-		grid.SetArchiveTable(document.Tables[NumberFormats.bma]);
-		grid.SetActiveTable(document.Tables[NumberFormats.bmh]);
+		grid.SetArchiveTable(document.Tables[NumberFormats.ItemTable]);
+		grid.SetActiveTable(document.Tables[NumberFormats.ActiveTable]);
 		grid.ApplySearch();
 		return grid;
 	}
@@ -298,7 +298,7 @@ public class ControlTests
 	private static void Delete(bool byCells, string[] dates, params int[] chosen)
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable active = document.Tables[NumberFormats.bmh];
+		DataTable active = document.Tables[NumberFormats.ActiveTable];
 		AddDated(active, dates);
 		active.AcceptChanges();
 		using (Form form = new Form())

@@ -63,7 +63,7 @@ public class DialogTests
 			using (CsvImportForm window = new CsvImportForm())
 			{
 				window.SetMode(ViewMode.Primary);
-				window.LookupTable(document.Tables[NumberFormats.bmb]);
+				window.LookupTable(document.Tables[NumberFormats.TagTable]);
 				window.SetFilePath(path);
 				window.SetDelimiter(delimiter);
 				Load(window);
@@ -87,7 +87,7 @@ public class DialogTests
 	public void ImportAddsTheChosenRowsToAnEmptyTagTable()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable tags = document.Tables[NumberFormats.bmb];
+		DataTable tags = document.Tables[NumberFormats.TagTable];
 		// The columns of the table CsvImportForm.GetSelectedTable returns.
 		DataTable chosen = new DataTable();
 		chosen.Columns.Add(StringTable.agv(-76186477), typeof(string));

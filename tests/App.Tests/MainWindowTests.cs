@@ -43,8 +43,8 @@ public class MainWindowTests : IDisposable
 	{
 		MainForm2 form = this.Create(null);
 		Assert.Empty(Drive(() => Click(form, "OnFormLoad"), Answer<ImageChoiceForm>(d => { Get<RadioButton>(d, "createNewRadioButton").Checked = true; d.DialogResult = DialogResult.OK; })));
-		DataSet config = ErrorReporter.ReadDataSet(ErrorReporter.gaz() + NumberFormats.ble + NumberFormats.blh);
-		Assert.Equal(((int)ViewMode.CreateNew).ToString(), config.Tables[NumberFormats.bly].Rows[0][DataSetDefaults.ValueColumnName]);
+		DataSet config = ErrorReporter.ReadDataSet(ErrorReporter.gaz() + NumberFormats.ConfigFolderName + NumberFormats.ConfigFileName);
+		Assert.Equal(((int)ViewMode.CreateNew).ToString(), config.Tables[NumberFormats.GXMLD_SETTING_IMAGE].Rows[0][DataSetDefaults.ValueColumnName]);
 		Assert.Equal(9, Get<DataSet>(form, "documentDataSet").Tables.Count);
 	}
 
@@ -69,7 +69,7 @@ public class MainWindowTests : IDisposable
 		MainForm2 form = this.Start(this.WriteDocument("a"));
 		Assert.Empty(Drive(() => Click(form, "OnNewClick"), null));
 		Assert.Equal(string.Empty, Get<string>(form, "currentFilePath"));
-		Assert.Same(form.CurrentDataSet().Tables[NumberFormats.bma], Get<DataTable>(form, "itemTable"));
+		Assert.Same(form.CurrentDataSet().Tables[NumberFormats.ItemTable], Get<DataTable>(form, "itemTable"));
 		Assert.Equal(0, Get<DataTable>(form, "itemTable").Rows.Count);
 		Assert.True(Get<ToolStripMenuItem>(form, "fileSaveMenuItem").Enabled);
 
@@ -228,7 +228,7 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void TextViewGivesBackItsTableUntouchedUntilTheTextIsEdited()
 	{
-		DataTable output = ColumnNames.CreateSchema().Tables[NumberFormats.bmc];
+		DataTable output = ColumnNames.CreateSchema().Tables[NumberFormats.OutputTable];
 		output.Rows.Add("one");
 		output.Rows.Add("two");
 		output.AcceptChanges();
@@ -309,8 +309,8 @@ public class MainWindowTests : IDisposable
 	// An item and an entry of today that names it.
 	private static void AddEntry(DataSet document, string name)
 	{
-		DataTable items = document.Tables[NumberFormats.bma];
-		DataTable entries = document.Tables[NumberFormats.blz];
+		DataTable items = document.Tables[NumberFormats.ItemTable];
+		DataTable entries = document.Tables[NumberFormats.EntryTable];
 		DataRow item = items.Rows.Add(ErrorReporter.NewKey(items, ColumnNames.KeyColumn), name, items.Rows.Count);
 		DataRow entry = entries.NewRow();
 		entry[ColumnNames.KeyColumn] = ErrorReporter.NewKey(entries, ColumnNames.KeyColumn);

@@ -57,7 +57,7 @@ public class OverviewTests
 		{
 			// Only the entries: the item and tag tables go on through LookupBox's hidden sort and
 			// SourceSelectorControl's hidden filter into the error box.
-			form.SummaryTable(Document().Tables[NumberFormats.blz]);
+			form.SummaryTable(Document().Tables[NumberFormats.EntryTable]);
 			form.SetViewMode(ViewMode.Primary);
 			form.SetSelectedColumns(kept);
 			Loaded(form);
@@ -100,7 +100,7 @@ public class OverviewTests
 	public void BoundsTileListsTheItemsInOrderBandsByItsBoundsAndKeepsThemOnCancel()
 	{
 		DataSet document = Document();
-		DataTable items = document.Tables[NumberFormats.bma];
+		DataTable items = document.Tables[NumberFormats.ItemTable];
 		using (Form host = new Form())
 		{
 			LedgerOverviewControl overview = Overview(host, document);
@@ -147,8 +147,8 @@ public class OverviewTests
 		{
 			// As OpenReport hands it on, less the tag table: with it, SetSource's group change
 			// refills the tag tree through a hidden filter into the error box.
-			form.SummaryTable(document.Tables[NumberFormats.blz]);
-			form.DetailTable(document.Tables[NumberFormats.bma]);
+			form.SummaryTable(document.Tables[NumberFormats.EntryTable]);
+			form.DetailTable(document.Tables[NumberFormats.ItemTable]);
 			form.SetSource(ViewMode.Secondary);
 			form.SetThreshold4("100");
 			form.SetThreshold5("50");
@@ -167,7 +167,7 @@ public class OverviewTests
 	private static DataSet Document()
 	{
 		DataSet document = ColumnNames.CreateSchema();
-		DataTable entries = document.Tables[NumberFormats.blz];
+		DataTable entries = document.Tables[NumberFormats.EntryTable];
 		string[] days = { "2024/01/05", "2024/01/20", "2024/02/03" };
 		for (int i = 0; i < days.Length; i++)
 		{
@@ -182,12 +182,12 @@ public class OverviewTests
 		string[] names = { "b", "a", "c" };
 		for (int i = 0; i < names.Length; i++)
 		{
-			DataRow item = document.Tables[NumberFormats.bma].NewRow();
+			DataRow item = document.Tables[NumberFormats.ItemTable].NewRow();
 			item[ColumnNames.KeyColumn] = "k" + i;
 			item[ColumnNames.NameColumn] = names[i];
 			item[ColumnNames.OrderColumn] = 2 - i;
 			item[ColumnNames.KindColumn] = i == 1 ? "2" : string.Empty;
-			document.Tables[NumberFormats.bma].Rows.Add(item);
+			document.Tables[NumberFormats.ItemTable].Rows.Add(item);
 		}
 		return document;
 	}
@@ -195,9 +195,9 @@ public class OverviewTests
 	// The three tables as OpenReport hands them to every window.
 	private static void Hand(BaseForm2 form, DataSet document)
 	{
-		form.SummaryTable(document.Tables[NumberFormats.blz]);
-		form.DetailTable(document.Tables[NumberFormats.bma]);
-		form.LookupTable(document.Tables[NumberFormats.bmb]);
+		form.SummaryTable(document.Tables[NumberFormats.EntryTable]);
+		form.DetailTable(document.Tables[NumberFormats.ItemTable]);
+		form.LookupTable(document.Tables[NumberFormats.TagTable]);
 	}
 
 	// As MainForm2.ShowDocument hands the overview its tables; the tiles are built on load.
@@ -205,10 +205,10 @@ public class OverviewTests
 	{
 		LedgerOverviewControl overview = new LedgerOverviewControl();
 		host.Controls.Add(overview);
-		overview.SetDataTable(document.Tables[NumberFormats.blz]);
-		overview.SetDetailTable(document.Tables[NumberFormats.bma]);
-		overview.SetSummaryTable(document.Tables[NumberFormats.bmb]);
-		overview.SetSettingsTable(document.Tables[NumberFormats.bmh]);
+		overview.SetDataTable(document.Tables[NumberFormats.EntryTable]);
+		overview.SetDetailTable(document.Tables[NumberFormats.ItemTable]);
+		overview.SetSummaryTable(document.Tables[NumberFormats.TagTable]);
+		overview.SetSettingsTable(document.Tables[NumberFormats.ActiveTable]);
 		Loaded(overview);
 		return overview;
 	}

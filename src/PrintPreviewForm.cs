@@ -132,109 +132,109 @@ internal sealed class PrintPreviewForm : Form
     #region 設定
 
     /// <summary>印刷モード</summary>
-    internal void eml(PrintMode value)
+    internal void SetPrintMode(PrintMode value)
     {
         this.printMode = value;
     }
 
     /// <summary>文字のフォント</summary>
-    internal void eml(Font value)
+    internal void SetPrintFont(Font value)
     {
         this.printFont = value;
     }
 
     /// <summary>用紙の種類</summary>
-    internal void eml(PaperKind value)
+    internal void SetPaperKind(PaperKind value)
     {
         this.paperKind = value;
     }
 
     /// <summary>横向き</summary>
-    internal void eml(bool value)
+    internal void SetLandscape(bool value)
     {
         this.landscape = value;
     }
 
     /// <summary>余白(1/100 インチ)</summary>
-    internal void eml(Margins value)
+    internal void SetMargins(Margins value)
     {
         this.margins = value;
     }
 
     /// <summary>カラーかグレーか</summary>
-    internal void eml(ColorMode value)
+    internal void SetColorMode(ColorMode value)
     {
         this.colorMode = value;
     }
 
     /// <summary>見出しの高さ(1/100 インチ)</summary>
-    internal void eml(float value)
+    internal void SetHeaderHeight(float value)
     {
         this.headerHeight = value;
     }
 
     /// <summary>並び順</summary>
-    internal void eml(PrintSort value)
+    internal void SetPrintSort(PrintSort value)
     {
         this.printSort = value;
     }
 
     /// <summary>文書の題名</summary>
-    internal void emm(string value)
+    internal void SetTitle(string value)
     {
         this.title = value;
     }
 
     /// <summary>セルの幅</summary>
-    internal void emm(float value)
+    internal void SetCellWidth(float value)
     {
         this.cellWidth = value;
     }
 
     /// <summary>印刷する本文の RTF(印刷は既定のプリンタへ)</summary>
-    internal void emn(string value)
+    internal void SetRichText(string value)
     {
         this.richText = value;
     }
 
     /// <summary>1 画面に並べるページ数</summary>
-    internal void emn(int value)
+    internal void SetPagesPerSheet(int value)
     {
         this.pagesPerSheet = value;
     }
 
     /// <summary>セルの高さ</summary>
-    internal void emn(float value)
+    internal void SetCellHeight(float value)
     {
         this.cellHeight = value;
     }
 
     /// <summary>見出しの文字</summary>
-    internal void emo(string value)
+    internal void SetHeaderText(string value)
     {
         this.headerText = value;
     }
 
     /// <summary>行の高さ</summary>
-    internal void emo(float value)
+    internal void SetRowHeight(float value)
     {
         this.rowHeight = value;
     }
 
     /// <summary>脚注の文字</summary>
-    internal void emp(string value)
+    internal void SetFooterText(string value)
     {
         this.footerText = value;
     }
 
     /// <summary>列の幅</summary>
-    internal void emp(float value)
+    internal void SetColumnWidth(float value)
     {
         this.columnWidth = value;
     }
 
     /// <summary>見出しに添える日付の書式(空なら日付なし)</summary>
-    internal void emq(string value)
+    internal void SetDateFormat(string value)
     {
         this.dateFormat = value;
     }
@@ -244,7 +244,7 @@ internal sealed class PrintPreviewForm : Form
     /// <summary>
     /// プレビューを出さずに印刷します。
     /// </summary>
-    internal void hep()
+    internal void PrintDirect()
     {
         this.ApplySettings();
         this.document.Print();

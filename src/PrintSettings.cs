@@ -234,34 +234,34 @@ internal sealed class PrintSettings : System.ComponentModel.Component
     internal void ShowPreviewOn(System.Windows.Forms.IWin32Window owner)
     {
         PrintPreviewForm f = new PrintPreviewForm();
-        f.eml(this.printMode);
+        f.SetPrintMode(this.printMode);
         // Normal mode passes the printer name. Every other mode passes pages per sheet and the
         // title instead, and the font goes through in both.
         if ((this.printMode == PrintMode.Normal))
         {
-            f.emn(this.printerName);
-            f.eml(this.font);
+            f.SetRichText(this.printerName);
+            f.SetPrintFont(this.font);
         }
         else
         {
-            f.eml(this.font);
-            f.emn(this.pagesPerSheet);
-            f.emm(this.title);
+            f.SetPrintFont(this.font);
+            f.SetPagesPerSheet(this.pagesPerSheet);
+            f.SetTitle(this.title);
         }
-        f.eml(this.paperKind);
-        f.eml(this.landscape);
-        f.eml(this.margins);
+        f.SetPaperKind(this.paperKind);
+        f.SetLandscape(this.landscape);
+        f.SetMargins(this.margins);
         f.Size = this.pageSize;
-        f.eml(this.colorMode);
-        f.emo(this.headerText);
-        f.eml(this.headerHeight);
-        f.emp(this.footerText);
-        f.emm(this.cellWidth);
-        f.emn(this.cellHeight);
-        f.emq(this.dateFormat);
-        f.emo(this.rowHeight);
-        f.emp(this.columnWidth);
-        f.eml(this.printSort);
+        f.SetColorMode(this.colorMode);
+        f.SetHeaderText(this.headerText);
+        f.SetHeaderHeight(this.headerHeight);
+        f.SetFooterText(this.footerText);
+        f.SetCellWidth(this.cellWidth);
+        f.SetCellHeight(this.cellHeight);
+        f.SetDateFormat(this.dateFormat);
+        f.SetRowHeight(this.rowHeight);
+        f.SetColumnWidth(this.columnWidth);
+        f.SetPrintSort(this.printSort);
         f.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         // With no owner, ShowDialog takes the currently active window as owner.
         if ((owner != null))
@@ -276,35 +276,35 @@ internal sealed class PrintSettings : System.ComponentModel.Component
     internal void Print()
     {
         PrintPreviewForm f = new PrintPreviewForm();
-        f.eml(this.printMode);
+        f.SetPrintMode(this.printMode);
         // Uses the same mode branching as ShowPreviewOn, so a change to which settings a mode uses
         // must be made in both methods.
         if ((this.printMode == PrintMode.Normal))
         {
-            f.emn(this.printerName);
-            f.eml(this.font);
+            f.SetRichText(this.printerName);
+            f.SetPrintFont(this.font);
         }
         else
         {
-            f.eml(this.font);
-            f.emn(this.pagesPerSheet);
-            f.emm(this.title);
+            f.SetPrintFont(this.font);
+            f.SetPagesPerSheet(this.pagesPerSheet);
+            f.SetTitle(this.title);
         }
-        f.eml(this.paperKind);
-        f.eml(this.landscape);
-        f.eml(this.margins);
+        f.SetPaperKind(this.paperKind);
+        f.SetLandscape(this.landscape);
+        f.SetMargins(this.margins);
         f.Size = this.pageSize;
-        f.eml(this.colorMode);
-        f.emo(this.headerText);
-        f.eml(this.headerHeight);
-        f.emp(this.footerText);
-        f.emm(this.cellWidth);
-        f.emn(this.cellHeight);
-        f.emq(this.dateFormat);
-        f.emo(this.rowHeight);
-        f.emp(this.columnWidth);
-        f.eml(this.printSort);
-        f.hep();
+        f.SetColorMode(this.colorMode);
+        f.SetHeaderText(this.headerText);
+        f.SetHeaderHeight(this.headerHeight);
+        f.SetFooterText(this.footerText);
+        f.SetCellWidth(this.cellWidth);
+        f.SetCellHeight(this.cellHeight);
+        f.SetDateFormat(this.dateFormat);
+        f.SetRowHeight(this.rowHeight);
+        f.SetColumnWidth(this.columnWidth);
+        f.SetPrintSort(this.printSort);
+        f.PrintDirect();
     }
     protected override void Dispose(bool disposing)
     {

@@ -10,32 +10,32 @@ internal sealed class CalendarDay
     /// <summary>
     /// 曜日です。
     /// </summary>
-    internal WeekDay azv;
+    internal WeekDay weekDay;
 
     /// <summary>
     /// 週番号 (カレンダーの行) です。
     /// </summary>
-    internal int azt;
+    internal int weekNumber;
 
     /// <summary>
     /// 週のインデックスです。
     /// </summary>
-    internal int azu;
+    internal int weekIndex;
 
     /// <summary>
     /// 曜日名です。
     /// </summary>
-    internal string azw;
+    internal string dayName;
 
     /// <summary>
     /// 曜日の短い名前です。
     /// </summary>
-    internal string azx;
+    internal string shortDayName;
 
     /// <summary>
     /// 曜日の略称です。
     /// </summary>
-    internal string azy;
+    internal string dayAbbreviation;
 
     /// <summary>
     /// 日付です。
@@ -54,12 +54,12 @@ internal sealed class CalendarDay
     {
         this.date = DateTime.MinValue;
         this.day = 0;
-        this.azv = WeekDay.NoDay;
-        this.azt = 0;
-        this.azu = 0;
-        this.azw = string.Empty;
-        this.azx = string.Empty;
-        this.azy = string.Empty;
+        this.weekDay = WeekDay.NoDay;
+        this.weekNumber = 0;
+        this.weekIndex = 0;
+        this.dayName = string.Empty;
+        this.shortDayName = string.Empty;
+        this.dayAbbreviation = string.Empty;
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ internal sealed class CalendarDay
     /// <summary>
     /// 月の日を返します。
     /// </summary>
-    public int gkh()
+    public int GetDay()
     {
         return (this.day);
     }
@@ -84,31 +84,31 @@ internal sealed class CalendarDay
     /// <summary>
     /// 曜日を返します。
     /// </summary>
-    public WeekDay gki()
+    public WeekDay GetWeekDay()
     {
-        return (this.azv);
+        return (this.weekDay);
     }
 
     /// <summary>
     /// 週番号を返します。
     /// </summary>
-    public int baa()
+    public int GetWeekNumber()
     {
-        return (this.azt);
+        return (this.weekNumber);
     }
 
     /// <summary>
     /// 週のインデックスを返します。
     /// </summary>
-    public int bab()
+    public int GetWeekIndex()
     {
-        return (this.azu);
+        return (this.weekIndex);
     }
 
     /// <summary>
     /// 日付を返します。
     /// </summary>
-    public DateTime azz()
+    public DateTime GetDate()
     {
         return (this.date);
     }

@@ -449,15 +449,15 @@ internal sealed class CalendarMonth
             this.days.Add(day);
 
             WeekDay weekDay = ToWeekDay(date.DayOfWeek);
-            int weekNumber = WeekNumber(this.firstWeekday, day.gkh());
-            int weekIndex = WeekIndex(this.firstWeekday, day.gkh());
+            int weekNumber = WeekNumber(this.firstWeekday, day.GetDay());
+            int weekIndex = WeekIndex(this.firstWeekday, day.GetDay());
 
-            day.azv = weekDay;
-            day.azt = weekNumber;
-            day.azu = weekIndex;
-            day.azw = GetWeekdayName(weekDay);
-            day.azx = GetWeekdayShortName(weekDay);
-            day.azy = GetWeekdayAbbreviation(weekDay);
+            day.weekDay = weekDay;
+            day.weekNumber = weekNumber;
+            day.weekIndex = weekIndex;
+            day.dayName = GetWeekdayName(weekDay);
+            day.shortDayName = GetWeekdayShortName(weekDay);
+            day.dayAbbreviation = GetWeekdayAbbreviation(weekDay);
             // The row is weekNumber - 1 and the column is (int)weekDay - 1. With weekday values
             // 1..7 the largest offset is 31 + 6 = 37, and ceil(37 / 7) = 6, which is why the grid
             // has six rows.
@@ -574,7 +574,7 @@ internal sealed class CalendarMonth
         for (int dayNumber = startDay; dayNumber <= endDay; dayNumber++)
         {
             CalendarDay day = this.GetDay(dayNumber);
-            if (day.gki().Equals(weekDay))
+            if (day.GetWeekDay().Equals(weekDay))
             {
                 result.Add(day);
             }
@@ -607,7 +607,7 @@ internal sealed class CalendarMonth
         for (int dayNumber = startDay; dayNumber <= endDay; dayNumber++)
         {
             CalendarDay day = this.GetDay(dayNumber);
-            if (day.gki().Equals((WeekDay)weekDay))
+            if (day.GetWeekDay().Equals((WeekDay)weekDay))
             {
                 result.Add(day);
             }
@@ -643,7 +643,7 @@ internal sealed class CalendarMonth
             CalendarDay day = this.GetDay(dayNumber);
             for (int index = startIndex; index <= endIndex; index++)
             {
-                if (day.bab().Equals(index))
+                if (day.GetWeekIndex().Equals(index))
                 {
                     result.Add(day);
                 }
@@ -678,7 +678,7 @@ internal sealed class CalendarMonth
             CalendarDay day = this.GetDay(dayNumber);
             for (int week = startWeek; week <= endWeek; week++)
             {
-                if (day.baa().Equals(week))
+                if (day.GetWeekNumber().Equals(week))
                 {
                     result.Add(day);
                 }
@@ -716,7 +716,7 @@ internal sealed class CalendarMonth
         DkCollection list = this.GetDaysInWeek(index);
         foreach (CalendarDay day in list)
         {
-            if (day.gki().Equals(weekDay))
+            if (day.GetWeekDay().Equals(weekDay))
             {
                 return (day);
             }
@@ -747,7 +747,7 @@ internal sealed class CalendarMonth
         DkCollection list = this.GetDaysAtValue(week);
         foreach (CalendarDay day in list)
         {
-            if (day.gki().Equals(weekDay))
+            if (day.GetWeekDay().Equals(weekDay))
             {
                 return (day);
             }
@@ -767,7 +767,7 @@ internal sealed class CalendarMonth
         DkCollection list = this.GetDaysAtValue(week);
         foreach (CalendarDay day in list)
         {
-            if (((int)day.gki()).Equals(weekDay))
+            if (((int)day.GetWeekDay()).Equals(weekDay))
             {
                 return (day);
             }
@@ -790,7 +790,7 @@ internal sealed class CalendarMonth
             {
                 for (int column = 0; column < 7; column++)
                 {
-                    if (this.cells[row, column].gkh().Equals(dayNumber))
+                    if (this.cells[row, column].GetDay().Equals(dayNumber))
                     {
                         return (true);
                     }
@@ -813,10 +813,10 @@ internal sealed class CalendarMonth
         {
             for (int column = 0; column < 7; column++)
             {
-                int cellIndex = this.cells[row, column].bab();
+                int cellIndex = this.cells[row, column].GetWeekIndex();
                 if (cellIndex.Equals(index))
                 {
-                    if (((int)this.cells[row, column].gki()).Equals(weekDay))
+                    if (((int)this.cells[row, column].GetWeekDay()).Equals(weekDay))
                     {
                         return (true);
                     }
@@ -839,7 +839,7 @@ internal sealed class CalendarMonth
         {
             for (int column = 0; column < 7; column++)
             {
-                if (this.cells[row, column].bab().Equals(index) && this.cells[row, column].gki().Equals(weekDay))
+                if (this.cells[row, column].GetWeekIndex().Equals(index) && this.cells[row, column].GetWeekDay().Equals(weekDay))
                 {
                     return (true);
                 }
@@ -861,10 +861,10 @@ internal sealed class CalendarMonth
         {
             for (int column = 0; column < 7; column++)
             {
-                int cellWeek = this.cells[row, column].baa();
+                int cellWeek = this.cells[row, column].GetWeekNumber();
                 if (cellWeek.Equals(week))
                 {
-                    if (((int)this.cells[row, column].gki()).Equals(weekDay))
+                    if (((int)this.cells[row, column].GetWeekDay()).Equals(weekDay))
                     {
                         return (true);
                     }
@@ -887,7 +887,7 @@ internal sealed class CalendarMonth
         {
             for (int column = 0; column < 7; column++)
             {
-                if (this.cells[row, column].baa().Equals(week) && this.cells[row, column].gki().Equals(weekDay))
+                if (this.cells[row, column].GetWeekNumber().Equals(week) && this.cells[row, column].GetWeekDay().Equals(weekDay))
                 {
                     return (true);
                 }
@@ -955,7 +955,7 @@ internal sealed class CalendarMonth
     public string GetDayName(int dayNumber)
     {
         // dayNumber is 1-based and goes through GetDay, so it must lie within 1..GetLastDay().
-        WeekDay weekDay = this.GetDay(dayNumber).gki();
+        WeekDay weekDay = this.GetDay(dayNumber).GetWeekDay();
 
         return (GetWeekdayName(weekDay));
     }
@@ -1010,7 +1010,7 @@ internal sealed class CalendarMonth
     /// <returns>指定した日の曜日</returns>
     public string GetDayShortName(int dayNumber)
     {
-        WeekDay weekDay = this.GetDay(dayNumber).gki();
+        WeekDay weekDay = this.GetDay(dayNumber).GetWeekDay();
 
         return (GetWeekdayShortName(weekDay));
     }
@@ -1065,7 +1065,7 @@ internal sealed class CalendarMonth
     /// <returns>指定した日の曜日</returns>
     public string GetDayAbbreviation(int dayNumber)
     {
-        WeekDay weekDay = this.GetDay(dayNumber).gki();
+        WeekDay weekDay = this.GetDay(dayNumber).GetWeekDay();
 
         return (GetWeekdayAbbreviation(weekDay));
     }
@@ -1120,7 +1120,7 @@ internal sealed class CalendarMonth
     /// <returns>指定した日の曜日</returns>
     public string GetDayLetter(int dayNumber)
     {
-        WeekDay weekDay = this.GetDay(dayNumber).gki();
+        WeekDay weekDay = this.GetDay(dayNumber).GetWeekDay();
 
         return (GetWeekdayLetter(weekDay));
     }

@@ -12,12 +12,12 @@ internal sealed class DateEventArgs : EventArgs
         this.date = DateTime.MinValue;
     }
 
-    internal DateTime gqi()
+    internal DateTime GetDate()
     {
         return this.date;
     }
 
-    internal void gqi(DateTime value)
+    internal void SetDate(DateTime value)
     {
         this.date = value;
     }

@@ -77,10 +77,10 @@ internal sealed class LedgerView : UserControl
         this.monthListView.DoubleClick += new EventHandler(this.OnMonthListDoubleClick);
 
         this.RefreshTodayImage();
-        this.ShowDate(this.calendar.gps());
+        this.ShowDate(this.calendar.GetSelectedDate());
 
         // 起動時の日付を表示した後で登録するので、上の呼び出しは日付変更イベントを通らない。
-        this.calendar.chq(new GroupEventHandler(this.OnCalendarDateChanged));
+        this.calendar.AddDateChanged(new GroupEventHandler(this.OnCalendarDateChanged));
     }
 
     #region 設定ファイルに保存する大きさ
@@ -148,7 +148,7 @@ internal sealed class LedgerView : UserControl
     /// </summary>
     internal void RefreshAll()
     {
-        this.ShowDate(this.calendar.gps());
+        this.ShowDate(this.calendar.GetSelectedDate());
     }
 
     /// <summary>
@@ -159,7 +159,7 @@ internal sealed class LedgerView : UserControl
         this.entryTable = null;
         this.itemTable = null;
         this.tagTable = null;
-        this.ShowDate(this.calendar.gps());
+        this.ShowDate(this.calendar.GetSelectedDate());
     }
 
     #endregion
@@ -383,7 +383,7 @@ internal sealed class LedgerView : UserControl
     {
         try
         {
-            this.ShowDate(e.gqi());
+            this.ShowDate(e.GetDate());
         }
         catch (Exception exception)
         {
@@ -396,7 +396,7 @@ internal sealed class LedgerView : UserControl
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
         }
         catch (Exception exception)
         {
@@ -410,12 +410,12 @@ internal sealed class LedgerView : UserControl
 
     private void OnFirstClick(object sender, EventArgs e)
     {
-        this.MoveTo(this.calendar.gps().AddMonths(-1));
+        this.MoveTo(this.calendar.GetSelectedDate().AddMonths(-1));
     }
 
     private void OnPreviousClick(object sender, EventArgs e)
     {
-        this.MoveTo(this.calendar.gps().AddDays(-1));
+        this.MoveTo(this.calendar.GetSelectedDate().AddDays(-1));
     }
 
     private void OnTodayClick(object sender, EventArgs e)
@@ -425,12 +425,12 @@ internal sealed class LedgerView : UserControl
 
     private void OnNextClick(object sender, EventArgs e)
     {
-        this.MoveTo(this.calendar.gps().AddDays(1));
+        this.MoveTo(this.calendar.GetSelectedDate().AddDays(1));
     }
 
     private void OnLastClick(object sender, EventArgs e)
     {
-        this.MoveTo(this.calendar.gps().AddMonths(1));
+        this.MoveTo(this.calendar.GetSelectedDate().AddMonths(1));
     }
 
     private void OnMonthListDoubleClick(object sender, EventArgs e)
@@ -440,7 +440,7 @@ internal sealed class LedgerView : UserControl
             return;
         }
         DateTime value = (DateTime)this.monthListView.SelectedItems[0].Tag;
-        if (value != this.calendar.gps())
+        if (value != this.calendar.GetSelectedDate())
         {
             this.MoveTo(value);
         }
@@ -559,9 +559,9 @@ internal sealed class LedgerView : UserControl
         // 
         // calendar
         // 
-        this.calendar.chr(Color.FromArgb(127, 157, 185));
-        this.calendar.chq(Color.Silver);
-        this.calendar.chr(true);
+        this.calendar.SetFrameColor(Color.FromArgb(127, 157, 185));
+        this.calendar.SetDateBarColor(Color.Silver);
+        this.calendar.SetDrawDateBar(true);
         this.calendar.Location = new Point(0, 49);
         this.calendar.Name = "calendar";
         this.calendar.Size = new Size(160, 143);

@@ -1522,8 +1522,8 @@ internal sealed class ReportBuilder {
         calendar.Month( date.Month );
         // The first and last entries of the week returned for this date give the range bounds.
         DkCollection week = calendar.GetWeekOfDay( WeekDay.Sunday, date.Day );
-        DateTime firstDay = week.GetItem( 0 ).azz();
-        DateTime lastDay = week.GetItem( week.Count - 1 ).azz();
+        DateTime firstDay = week.GetItem( 0 ).GetDate();
+        DateTime lastDay = week.GetItem( week.Count - 1 ).GetDate();
         // The bounds use the same format that SaveRecord writes into the date column. The range
         // test compares those texts.
         string firstText = firstDay.ToString( NumberFormats.EntryDateFormat );

@@ -150,17 +150,17 @@ partial class SettingsDialog
         // 
         // calendar
         // 
-        this.calendar.chr(System.Drawing.Color.FromArgb(127, 157, 185));
-        this.calendar.chq(System.Drawing.Color.Silver);
+        this.calendar.SetFrameColor(System.Drawing.Color.FromArgb(127, 157, 185));
+        this.calendar.SetDateBarColor(System.Drawing.Color.Silver);
         this.calendar.Dock = System.Windows.Forms.DockStyle.Top;
-        this.calendar.chr(true);
+        this.calendar.SetDrawDateBar(true);
         this.calendar.Location = new System.Drawing.Point(0, 49);
-        this.calendar.cht(8);
+        this.calendar.SetDisplayMonth(8);
         this.calendar.Name = "";
-        this.calendar.chq(new System.DateTime(2011, 8, 19, 0, 0, 0, 0));
+        this.calendar.SetSelectedDate(new System.DateTime(2011, 8, 19, 0, 0, 0, 0));
         this.calendar.Size = new System.Drawing.Size(188, 135);
         this.calendar.TabIndex = 2;
-        this.calendar.chr(2011);
+        this.calendar.SetDisplayYear(2011);
         // 
         // toolStripCalendar
         // 
@@ -350,7 +350,7 @@ partial class SettingsDialog
     internal void SetSelectedDate(DateTime value)
     {
         this.selectedDate = value;
-        this.calendar.chq(this.selectedDate);
+        this.calendar.SetSelectedDate(this.selectedDate);
         this.datePicker.bpx(this.selectedDate);
 
         string date = this.selectedDate.ToString(StringTable.agv(-76190996));
@@ -367,7 +367,7 @@ partial class SettingsDialog
     {
         this.ownerKey = value;
         this.datePicker.bpx(this.ownerKey);
-        LoadEntries(this.calendar.gps());
+        LoadEntries(this.calendar.GetSelectedDate());
     }
 
     internal string GetHeaderText()
@@ -386,7 +386,7 @@ partial class SettingsDialog
         base.OnLoad(e);
 
         // Initialize form.
-        this.datePicker.bpx(this.calendar.gps());
+        this.datePicker.bpx(this.calendar.GetSelectedDate());
     }
 
     private void toolStripButtonFirst_Click(object sender, EventArgs e)
@@ -394,9 +394,9 @@ partial class SettingsDialog
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            DateTime dateTime = this.calendar.gps();
+            DateTime dateTime = this.calendar.GetSelectedDate();
             DateTime value = dateTime.AddMonths(-1);
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
 
         }
         catch (Exception exception)
@@ -414,9 +414,9 @@ partial class SettingsDialog
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            DateTime dateTime = this.calendar.gps();
+            DateTime dateTime = this.calendar.GetSelectedDate();
             DateTime value = dateTime.AddDays(-1);
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
 
         }
         catch (Exception exception)
@@ -435,7 +435,7 @@ partial class SettingsDialog
         {
             this.Cursor = Cursors.WaitCursor;
             DateTime value = DateTime.Today;
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
 
         }
         catch (Exception exception)
@@ -453,9 +453,9 @@ partial class SettingsDialog
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            DateTime dateTime = this.calendar.gps();
+            DateTime dateTime = this.calendar.GetSelectedDate();
             DateTime value = dateTime.AddDays(1);
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
 
         }
         catch (Exception exception)
@@ -473,9 +473,9 @@ partial class SettingsDialog
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            DateTime dateTime = this.calendar.gps();
+            DateTime dateTime = this.calendar.GetSelectedDate();
             DateTime value = dateTime.AddMonths(1);
-            this.calendar.chq(value);
+            this.calendar.SetSelectedDate(value);
 
         }
         catch (Exception exception)
@@ -492,15 +492,15 @@ partial class SettingsDialog
     {
         try
         {
-            this.datePicker.bpx(e.gqi());
+            this.datePicker.bpx(e.GetDate());
 
             // Update title.
-            string date = e.gqi().ToString(StringTable.agv(-76190996));
+            string date = e.GetDate().ToString(StringTable.agv(-76190996));
             this.panelTitleCalendar.SetTitle(date);
             this.panelTitleGroup.SetTitle(date + "の工程");
 
             // Update list.
-            LoadEntries(e.gqi());
+            LoadEntries(e.GetDate());
         }
         catch (Exception exception)
         {
@@ -519,9 +519,9 @@ partial class SettingsDialog
             int day = Convert.ToInt32(row[StringTable.agv(-76195489)]);
 
             DateTime value = new DateTime(year, month, day);
-            if (value != this.calendar.gps())
+            if (value != this.calendar.GetSelectedDate())
             {
-                this.calendar.chq(value);
+                this.calendar.SetSelectedDate(value);
             }
         }
         catch (Exception exception)
@@ -535,7 +535,7 @@ partial class SettingsDialog
         try
         {
             // Make schedule.
-            DateTime dateTime = this.calendar.gps();
+            DateTime dateTime = this.calendar.GetSelectedDate();
             LoadEntries(dateTime);
         }
         catch (Exception exception)

@@ -69,7 +69,7 @@ public sealed partial class SettingsDialog : FormBase
         SetSelectedDate(DateTime.Today);
         // This is attached only after the start-up date is set, so that call does not go through
         // FormCalendar_DateChanged.
-        calendar.chq(new GroupEventHandler(this.FormCalendar_DateChanged));
+        calendar.AddDateChanged(new GroupEventHandler(this.FormCalendar_DateChanged));
 
         listView.AddItemActivated(new ChangeEventHandler(this.listView_DoubleClick));
 

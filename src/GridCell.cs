@@ -16,22 +16,22 @@ internal sealed class GridCell
 		this.backColor = Color.Empty;
 		this.foreColor = Color.Empty;
 	}
-	public string coc()
+	public string GetText()
 	{
 		return this.text;
 	}
 	/// <summary>
 	/// Takes a DataRow value; DBNull and null give an empty string.
 	/// </summary>
-	public void coc(object value)
+	public void SetText(object value)
 	{
 		this.text = Convert.ToString(value);
 	}
-	public Color gre()
+	public Color GetBackColor()
 	{
 		return this.backColor;
 	}
-	public Color grf()
+	public Color GetForeColor()
 	{
 		return this.foreColor;
 	}

@@ -11,17 +11,17 @@ internal sealed class GridColumn
 	public GridColumn()
 	{
 		this.width = 0f;
-		this.alignment = HorizontalAlignment2.dlx;
+		this.alignment = HorizontalAlignment2.Near;
 	}
-	public float cog()
+	public float GetWidth()
 	{
 		return this.width;
 	}
-	public void cog(float value)
+	public void SetWidth(float value)
 	{
 		this.width = value;
 	}
-	public HorizontalAlignment2 grg()
+	public HorizontalAlignment2 GetAlignment()
 	{
 		return this.alignment;
 	}

@@ -33,26 +33,26 @@ internal sealed class GridModel
 		}
 		this.padding = 0f;
 	}
-	public float gqw()
+	public float GetPadding()
 	{
 		return this.padding;
 	}
-	public void cns(float value)
+	public void SetPadding(float value)
 	{
 		this.padding = value;
 	}
-	public RowCollection cns()
+	public RowCollection GetRows()
 	{
 		return this.rows;
 	}
-	public GridColumnCollection gqv()
+	public GridColumnCollection GetColumns()
 	{
 		return this.columns;
 	}
 	/// <summary>
 	/// A row or column outside the grid throws IndexOutOfRangeException.
 	/// </summary>
-	public GridCell cns(int row, int column)
+	public GridCell GetCell(int row, int column)
 	{
 		return this.cells[row, column];
 	}

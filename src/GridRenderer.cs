@@ -135,7 +135,7 @@ internal sealed class GridRenderer
 	{
 		// This is the same padding that BuildGrid added to every size, so subtracting it here
 		// leaves room for the measured text.
-		float padding = grid.gqw();
+		float padding = grid.GetPadding();
 		float top = this.originY;
 		float left = this.originX;
 		Pen borderPen = Pens.Black;
@@ -143,56 +143,56 @@ internal sealed class GridRenderer
 		{
 			borderPen = new Pen(this.borderColor);
 		}
-		for (int rowIndex = 0; rowIndex < grid.cns().Count; rowIndex++)
+		for (int rowIndex = 0; rowIndex < grid.GetRows().Count; rowIndex++)
 		{
-			ViewSettings row = grid.cns().GetRow(rowIndex);
+			ViewSettings row = grid.GetRows().GetRow(rowIndex);
 			// Each row starts again at the left edge; only top accumulates between rows.
 			left = this.originX;
 			float rowHeight = row.GetLevel();
 			DisplayMode2 rowMode = row.GetMode();
-			for (int columnIndex = 0; columnIndex < grid.gqv().Count; columnIndex++)
+			for (int columnIndex = 0; columnIndex < grid.GetColumns().Count; columnIndex++)
 			{
-				GridColumn column = grid.gqv().coh(columnIndex);
-				float columnWidth = column.cog();
-				GridCell cell = grid.cns(rowIndex, columnIndex);
-				string text = cell.coc();
+				GridColumn column = grid.GetColumns().coh(columnIndex);
+				float columnWidth = column.GetWidth();
+				GridCell cell = grid.GetCell(rowIndex, columnIndex);
+				string text = cell.GetText();
 				Brush backBrush = Brushes.White;
-				if (Color.Empty != cell.gre())
+				if (Color.Empty != cell.GetBackColor())
 				{
-					backBrush = new SolidBrush(cell.gre());
+					backBrush = new SolidBrush(cell.GetBackColor());
 				}
 				Brush foreBrush = Brushes.Black;
-				if (Color.Empty != cell.grf())
+				if (Color.Empty != cell.GetForeColor())
 				{
-					foreBrush = new SolidBrush(cell.grf());
+					foreBrush = new SolidBrush(cell.GetForeColor());
 				}
-				HorizontalAlignment2 columnAlignment = column.grg();
+				HorizontalAlignment2 columnAlignment = column.GetAlignment();
 				StringFormat format = new StringFormat();
 				DisplayMode2 verticalMode = rowMode;
 				// The row's mode sets vertical alignment and the column sets horizontal alignment.
 				// A value outside these cases leaves StringFormat at its default, Near.
 				switch (verticalMode)
 				{
-				case DisplayMode2.dmy:
+				case DisplayMode2.Near:
 					format.LineAlignment = StringAlignment.Near;
 					break;
-				case DisplayMode2.dmw:
+				case DisplayMode2.Center:
 					format.LineAlignment = StringAlignment.Center;
 					break;
-				case DisplayMode2.dmx:
+				case DisplayMode2.Far:
 					format.LineAlignment = StringAlignment.Far;
 					break;
 				}
 				HorizontalAlignment2 horizontalAlignment = columnAlignment;
 				switch (horizontalAlignment)
 				{
-				case HorizontalAlignment2.dlx:
+				case HorizontalAlignment2.Near:
 					format.Alignment = StringAlignment.Near;
 					break;
-				case HorizontalAlignment2.dly:
+				case HorizontalAlignment2.Center:
 					format.Alignment = StringAlignment.Center;
 					break;
-				case HorizontalAlignment2.dlz:
+				case HorizontalAlignment2.Far:
 					format.Alignment = StringAlignment.Far;
 					break;
 				}
@@ -227,7 +227,7 @@ internal sealed class GridRenderer
 						drawTop = true;
 						drawBottom = true;
 					}
-					else if (grid.cns().Count - 1 == rowIndex)
+					else if (grid.GetRows().Count - 1 == rowIndex)
 					{
 						drawTop = false;
 						drawBottom = true;
@@ -243,7 +243,7 @@ internal sealed class GridRenderer
 					drawTop = true;
 					drawBottom = true;
 				}
-				else if (grid.cns().Count - 1 == rowIndex)
+				else if (grid.GetRows().Count - 1 == rowIndex)
 				{
 					drawTop = false;
 					drawBottom = true;
@@ -258,7 +258,7 @@ internal sealed class GridRenderer
 					drawLeft = true;
 					drawRight = true;
 				}
-				else if (grid.gqv().Count - 1 == columnIndex)
+				else if (grid.GetColumns().Count - 1 == columnIndex)
 				{
 					drawLeft = false;
 					drawRight = true;
@@ -307,7 +307,7 @@ internal sealed class GridRenderer
 	{
 		DataTable source = table;
 		GridModel grid = new GridModel(source.Rows.Count, source.Columns.Count);
-		grid.cns(padding);
+		grid.SetPadding(padding);
 		float rowHeight = 0f;
 		float[] columnWidths = new float[source.Columns.Count];
 		for (int rowIndex = 0; rowIndex < source.Rows.Count; rowIndex++)
@@ -334,15 +334,15 @@ internal sealed class GridRenderer
 		for (int rowIndex = 0; rowIndex < source.Rows.Count; rowIndex++)
 		{
 			DataRow dataRow = source.Rows[rowIndex];
-			ViewSettings row = grid.cns().GetRow(rowIndex);
+			ViewSettings row = grid.GetRows().GetRow(rowIndex);
 			row.SetLevel(rowHeight);
 			for (int columnIndex = 0; columnIndex < source.Columns.Count; columnIndex++)
 			{
 				DataColumn dataColumn = source.Columns[columnIndex];
-				GridColumn column = grid.gqv().coh(columnIndex);
-				column.cog(columnWidths[columnIndex]);
-				GridCell cell = grid.cns(rowIndex, columnIndex);
-				cell.coc(dataRow[dataColumn]);
+				GridColumn column = grid.GetColumns().coh(columnIndex);
+				column.SetWidth(columnWidths[columnIndex]);
+				GridCell cell = grid.GetCell(rowIndex, columnIndex);
+				cell.SetText(dataRow[dataColumn]);
 			}
 		}
 		return grid;

@@ -1,10 +1,10 @@
 /// <summary>
-/// Horizontal alignment of a GridColumn's text, read by GridRenderer: dlx Near (left, the
-/// default), dly Center, dlz Far (right).
+/// Horizontal alignment of a GridColumn's text, read by GridRenderer: Near (left, the default),
+/// Center, Far (right).
 /// </summary>
 internal enum HorizontalAlignment2
 {
-    dlx = 0,
-    dly,
-    dlz,
+    Near = 0,
+    Center,
+    Far,
 }

@@ -108,7 +108,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 表示する日付を設定して一覧を作り直します。
     /// </summary>
-    public void bpx(DateTime value)
+    public void SetDate(DateTime value)
     {
         this.date = value;
         this.labelDate.Text = this.date.ToLongDateString();
@@ -118,7 +118,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 項目テーブルを設定して一覧を作り直します。
     /// </summary>
-    public void bpx(DataTable value)
+    public void SetTable(DataTable value)
     {
         this.table = value;
         this.Reload();
@@ -127,7 +127,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 所有者のキーを設定して一覧を作り直します。
     /// </summary>
-    public void bpx(string value)
+    public void SetOwnerKey(string value)
     {
         this.ownerKey = value;
         this.Reload();
@@ -136,7 +136,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 一覧の背景色を設定します。
     /// </summary>
-    public void bpx(Color value)
+    public void SetListBackColor(Color value)
     {
         this.listView.BackColor = value;
     }
@@ -144,7 +144,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 一覧の文字色を設定します。日付の見出しも同じ色で描きます。
     /// </summary>
-    public void bpy(Color value)
+    public void SetListForeColor(Color value)
     {
         this.listView.ForeColor = value;
         this.labelDate.ForeColor = value;
@@ -153,7 +153,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 日付の見出しを表示するかどうかを設定します。
     /// </summary>
-    public void bpx(bool value)
+    public void SetDateVisible(bool value)
     {
         this.labelDate.Visible = value;
     }
@@ -161,7 +161,7 @@ internal sealed class DatePicker : UserControl
     /// <summary>
     /// 項目選択後イベントを登録します。
     /// </summary>
-    public void bpx(EventHandler handler)
+    public void AddItemSelected(EventHandler handler)
     {
         this.afterItemSelected = (EventHandler)Delegate.Combine(this.afterItemSelected, handler);
     }

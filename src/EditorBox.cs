@@ -35,13 +35,13 @@ internal sealed class EditorBox : UserControl
     }
 
     /// <summary>中のエディタを返す。</summary>
-    internal MultilineTextBox dvo()
+    internal MultilineTextBox GetEditor()
     {
         return this.editor;
     }
 
     /// <summary>ツールバーをつなぎ、そのボタンがこのエディタに働くようにする。</summary>
-    internal void dvo(EditToolStrip toolStrip)
+    internal void AttachToolStrip(EditToolStrip toolStrip)
     {
         toolStrip.SetEditor(this.editor);
     }
@@ -49,48 +49,48 @@ internal sealed class EditorBox : UserControl
     /// <summary>
     /// The text the editor starts with; it also becomes the start of the editor's undo history.
     /// </summary>
-    internal void dvo(string value)
+    internal void SetText(string value)
     {
         this.editor.Text = value;
         this.editor.StartUndoRedoText = value;
     }
 
     /// <summary>エディタを読み取り専用にするかどうか。</summary>
-    internal void dvp(bool value)
+    internal void SetReadOnly(bool value)
     {
         this.editor.ReadOnly = value;
     }
 
     /// <summary>枠線を描くかどうか。</summary>
-    internal void dvo(bool value)
+    internal void SetShowBorder(bool value)
     {
         this.showBorder = value;
         this.Invalidate();
     }
 
     /// <summary>上の枠線の色。</summary>
-    internal void dvo(Color value)
+    internal void SetTopBorderColor(Color value)
     {
         this.topBorderColor = value;
         this.Invalidate();
     }
 
     /// <summary>左の枠線の色。</summary>
-    internal void dvp(Color value)
+    internal void SetLeftBorderColor(Color value)
     {
         this.leftBorderColor = value;
         this.Invalidate();
     }
 
     /// <summary>右の枠線の色。</summary>
-    internal void dvq(Color value)
+    internal void SetRightBorderColor(Color value)
     {
         this.rightBorderColor = value;
         this.Invalidate();
     }
 
     /// <summary>下の枠線の色。</summary>
-    internal void dvr(Color value)
+    internal void SetBottomBorderColor(Color value)
     {
         this.bottomBorderColor = value;
         this.Invalidate();

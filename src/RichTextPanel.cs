@@ -24,14 +24,14 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
 
     /// <summary>
     /// The editor field, GetEditor and the display-text accessors all go through
-    /// richTextBoxEx1.dvo(); the save handler is attached to that editor.
+    /// richTextBoxEx1.GetEditor(); the save handler is attached to that editor.
     /// </summary>
     public RichTextPanel()
     {
         InitializeComponent();
         this.richTextBoxEx1.Dock = DockStyle.Fill;
-        this.editor = this.richTextBoxEx1.dvo();
-        this.richTextBoxEx1.dvo(this.toolStrip1);
+        this.editor = this.richTextBoxEx1.GetEditor();
+        this.richTextBoxEx1.AttachToolStrip(this.toolStrip1);
         this.printSettings = new PrintSettings();
         this.editor.fpo(new EventHandler(save_Clicked));
     }
@@ -45,7 +45,7 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
     }
     internal string GetDisplayText()
     {
-        this.oldText = this.richTextBoxEx1.dvo().Text;
+        this.oldText = this.richTextBoxEx1.GetEditor().Text;
         return this.oldText;
     }
     internal void SetDisplayText(string value)
@@ -58,12 +58,12 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
             .Replace(StringTable.agv(-76187850), StringTable.agv(-76187889))
             .Replace('\r', '\n')
             .Replace(StringTable.agv(-76187889), StringTable.agv(-76187850));
-        this.richTextBoxEx1.dvo().Text = this.oldText;
-        this.richTextBoxEx1.dvo().StartUndoRedoText = this.oldText;
+        this.richTextBoxEx1.GetEditor().Text = this.oldText;
+        this.richTextBoxEx1.GetEditor().StartUndoRedoText = this.oldText;
     }
     internal MultilineTextBox GetEditor()
     {
-        return this.richTextBoxEx1.dvo();
+        return this.richTextBoxEx1.GetEditor();
     }
     private void save_Clicked(object sender, EventArgs e)
     {
@@ -162,18 +162,18 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
         // richTextBoxEx1
         // 
         this.richTextBoxEx1.BackColor = System.Drawing.Color.White;
-        this.richTextBoxEx1.dvr(System.Drawing.Color.SlateGray);
-        this.richTextBoxEx1.dvo(StringTable.agv(-76207108));
-        this.richTextBoxEx1.dvp(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.SetBottomBorderColor(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.SetText(StringTable.agv(-76207108));
+        this.richTextBoxEx1.SetLeftBorderColor(System.Drawing.Color.SlateGray);
         this.richTextBoxEx1.Location = new System.Drawing.Point(4, 28);
         this.richTextBoxEx1.Name = "richTextBoxEx1";
         this.richTextBoxEx1.Padding = new System.Windows.Forms.Padding(2);
-        this.richTextBoxEx1.dvp(false);
-        this.richTextBoxEx1.dvq(System.Drawing.Color.SlateGray);
-        this.richTextBoxEx1.dvo(true);
+        this.richTextBoxEx1.SetReadOnly(false);
+        this.richTextBoxEx1.SetRightBorderColor(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.SetShowBorder(true);
         this.richTextBoxEx1.Size = new System.Drawing.Size(150, 150);
         this.richTextBoxEx1.TabIndex = 1;
-        this.richTextBoxEx1.dvo(System.Drawing.Color.SlateGray);
+        this.richTextBoxEx1.SetTopBorderColor(System.Drawing.Color.SlateGray);
         // 
         // RichTextPanel
         // 

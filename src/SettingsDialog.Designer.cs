@@ -339,7 +339,7 @@ partial class SettingsDialog
     internal void SetEntryTable(DataTable value)
     {
         this.entryTable = value;
-        this.datePicker.bpx(this.entryTable);
+        this.datePicker.SetTable(this.entryTable);
     }
 
     internal DateTime GetSelectedDate()
@@ -351,7 +351,7 @@ partial class SettingsDialog
     {
         this.selectedDate = value;
         this.calendar.SetSelectedDate(this.selectedDate);
-        this.datePicker.bpx(this.selectedDate);
+        this.datePicker.SetDate(this.selectedDate);
 
         string date = this.selectedDate.ToString(StringTable.agv(-76190996));
         this.panelTitleCalendar.SetTitle(date);
@@ -366,7 +366,7 @@ partial class SettingsDialog
     internal void SetOwnerKey(string value)
     {
         this.ownerKey = value;
-        this.datePicker.bpx(this.ownerKey);
+        this.datePicker.SetOwnerKey(this.ownerKey);
         LoadEntries(this.calendar.GetSelectedDate());
     }
 
@@ -386,7 +386,7 @@ partial class SettingsDialog
         base.OnLoad(e);
 
         // Initialize form.
-        this.datePicker.bpx(this.calendar.GetSelectedDate());
+        this.datePicker.SetDate(this.calendar.GetSelectedDate());
     }
 
     private void toolStripButtonFirst_Click(object sender, EventArgs e)
@@ -492,7 +492,7 @@ partial class SettingsDialog
     {
         try
         {
-            this.datePicker.bpx(e.GetDate());
+            this.datePicker.SetDate(e.GetDate());
 
             // Update title.
             string date = e.GetDate().ToString(StringTable.agv(-76190996));

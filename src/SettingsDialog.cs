@@ -73,7 +73,7 @@ public sealed partial class SettingsDialog : FormBase
 
         listView.AddItemActivated(new ChangeEventHandler(this.listView_DoubleClick));
 
-        datePicker.bpx(new EventHandler(this.taskGroup_AfterItemSelected));
+        datePicker.AddItemSelected(new EventHandler(this.taskGroup_AfterItemSelected));
 
         // Initialize tool tips.
         toolTip.SetToolTip(listView, "ID順/ 昆布/Aそば/Bそば/C雑穀/Eアマランサス/Oくこ茶/鰹節/食酢/6煉獄焙煎/手づくり黒酢/醤油/味噌/みりん/化粧品");

@@ -163,7 +163,7 @@ public sealed class ChartReportForm : BaseForm2
         base.OnLoad(e);
         // This runs after base.OnLoad raises Load, so Load handlers still see the date from
         // InitializeComponent rather than today.
-        this.datePicker.bpx(DateTime.Today);
+        this.datePicker.SetDate(DateTime.Today);
     }
 
     #region Properties
@@ -233,15 +233,15 @@ public sealed class ChartReportForm : BaseForm2
         // datePicker
         //
         this.datePicker.BackColor = System.Drawing.Color.White;
-        this.datePicker.bpx(new System.DateTime(((long)(0))));
-        this.datePicker.bpx((System.Data.DataTable)(null));
+        this.datePicker.SetDate(new System.DateTime(((long)(0))));
+        this.datePicker.SetTable((System.Data.DataTable)(null));
         this.datePicker.ForeColor = System.Drawing.Color.SteelBlue;
-        this.datePicker.bpx((string)(null));
+        this.datePicker.SetOwnerKey((string)(null));
         this.datePicker.Location = new System.Drawing.Point(604, 200);
         this.datePicker.Name = StringTable.agv(-76208964);
-        this.datePicker.bpx(System.Drawing.Color.White);
-        this.datePicker.bpy(System.Drawing.Color.SteelBlue);
-        this.datePicker.bpx(false);
+        this.datePicker.SetListBackColor(System.Drawing.Color.White);
+        this.datePicker.SetListForeColor(System.Drawing.Color.SteelBlue);
+        this.datePicker.SetDateVisible(false);
         this.datePicker.Size = new System.Drawing.Size(180, 212);
         this.datePicker.TabIndex = 5;
         //

@@ -154,7 +154,7 @@ internal sealed class ChartContextMenu : ContextMenuStrip
         ChartEditorDialog chartdlg = new ChartEditorDialog();
         try
         {
-            chartdlg.doa(this._ctl);
+            chartdlg.SetChart(this._ctl);
             chartdlg.ShowDialog(this);
         }
         finally

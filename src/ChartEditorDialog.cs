@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 /// <summary>
-/// グラフの設定を編集する画面です。doa で渡されたグラフのプロパティを一覧で直接変更し、
+/// グラフの設定を編集する画面です。SetChart で渡されたグラフのプロパティを一覧で直接変更し、
 /// 変更はその場でグラフに反映されます。
 /// </summary>
 internal sealed class ChartEditorDialog : Form
@@ -92,7 +92,7 @@ internal sealed class ChartEditorDialog : Form
     /// <summary>
     /// 編集するグラフを設定します。
     /// </summary>
-    internal void doa(Chart value)
+    internal void SetChart(Chart value)
     {
         this.chart = value;
         this.propertyGrid.SelectedObject = this.chart;

@@ -49,7 +49,7 @@ internal sealed class ContextMenuChart : Chart
         ChartEditorDialog chartdlg = new ChartEditorDialog();
         try
         {
-            chartdlg.doa(ctl);
+            chartdlg.SetChart(ctl);
             // The editor is owned by the form that hosts the chart. The dialog is disposed even if
             // showing it throws.
             chartdlg.ShowDialog(this.FindForm());

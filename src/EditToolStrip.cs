@@ -38,13 +38,13 @@ internal sealed class EditToolStrip : ToolStrip
     }
 
     /// <summary>ボタンの文字のフォントを設定する。</summary>
-    internal void cmc(Font value)
+    internal void SetButtonFont(Font value)
     {
         this.Font = value;
     }
 
-    /// <summary>描画に使うレンダラーを設定する。null なら描画方式(cmc(StripLayout))の既定のまま。</summary>
-    internal void cmc(StripRenderer value)
+    /// <summary>描画に使うレンダラーを設定する。null なら描画方式(SetLayout)の既定のまま。</summary>
+    internal void SetStripRenderer(StripRenderer value)
     {
         if (null != value)
         {
@@ -53,7 +53,7 @@ internal sealed class EditToolStrip : ToolStrip
     }
 
     /// <summary>描画方式を設定する。</summary>
-    internal void cmc(StripLayout value)
+    internal void SetLayout(StripLayout value)
     {
         this.RenderMode = (ToolStripRenderMode)value;
     }

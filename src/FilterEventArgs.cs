@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Carries the list item that was activated in an ItemListView (FilterEventHandler).
-/// cav() returns null until the one-argument overload stores an item.
+/// GetItem() returns null until SetItem stores an item.
 /// </summary>
 internal sealed class FilterEventArgs : EventArgs
 {
@@ -14,12 +14,12 @@ internal sealed class FilterEventArgs : EventArgs
         this.item = null;
     }
 
-    internal ListViewItem cav()
+    internal ListViewItem GetItem()
     {
         return this.item;
     }
 
-    internal void cav(ListViewItem value)
+    internal void SetItem(ListViewItem value)
     {
         this.item = value;
     }

@@ -11,7 +11,7 @@ internal static class IconLoader
     /// アプリケーションの既定のアイコン。呼び出し側 (ImageCatalog.GetBitmap) は null を確かめずに
     /// ToBitmap を呼ぶので null は返さない。
     /// </summary>
-    internal static Icon cux(string filePath)
+    internal static Icon GetAssociatedIcon(string filePath)
     {
         try
         {

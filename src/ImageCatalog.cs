@@ -76,12 +76,12 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
 
                 if (image == null)
                 {
-                    image = ImageLoader.cuq(handle, key);
+                    image = ImageLoader.LoadImage(handle, key);
                 }
             }
             else
             {
-                image = ImageLoader.cuq(handle, key);
+                image = ImageLoader.LoadImage(handle, key);
             }
 
             list.Images.Add(key, (Image)image.Clone());
@@ -143,7 +143,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
         Icon icon = null;
 
         string path = PowerControl.ResolveSystemPath(key);
-        icon = IconLoader.cux(path);
+        icon = IconLoader.GetAssociatedIcon(path);
 
         return icon;
     }
@@ -164,7 +164,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
         Icon icon = null;
 
         string path = PowerControl.ResolveSystemPath(key);
-        icon = IconLoader.cux(path);
+        icon = IconLoader.GetAssociatedIcon(path);
 
         return icon;
     }
@@ -209,7 +209,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
                 if (image == null)
                 {
                     // Fallback when the stored list has no image under that name.
-                    image = session.hkr();
+                    image = session.CreateBlankImage();
                 }
                 list.Images.Add(key, image);
             }
@@ -258,7 +258,7 @@ internal sealed class ImageCatalog : System.ComponentModel.Component
         }
 
         // The extra image is loaded under one key and added under another.
-        Image extraImage = ImageLoader.cuq(handle, StringTable.agv(-76168220));
+        Image extraImage = ImageLoader.LoadImage(handle, StringTable.agv(-76168220));
         list.Images.Add(StringTable.agv(-76166980), (Image)extraImage.Clone());
 
         systemIcons.Dispose();

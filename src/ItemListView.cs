@@ -29,7 +29,7 @@ public sealed class ItemListView : ListView
     /// Writes the texts into an existing row: the first into the item text, the others into the
     /// sub-items by position, adding sub-items the row does not have yet.
     /// </summary>
-    internal void xk(ListViewItem item, string[] texts)
+    internal void SetRowTexts(ListViewItem item, string[] texts)
     {
         for (int i = 0; i < texts.Length; i++)
         {
@@ -67,7 +67,7 @@ public sealed class ItemListView : ListView
             return;
         }
         FilterEventArgs args = new FilterEventArgs();
-        args.cav(item);
+        args.SetItem(item);
         this.itemActivated(this, args);
     }
 }

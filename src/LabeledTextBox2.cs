@@ -71,7 +71,7 @@ public sealed class LabeledTextBox2 : UserControl {
         // 
         this.ngTextBoxLabelT.AcceptsReturn = true;
         this.ngTextBoxLabelT.AcceptsTab = true;
-        this.ngTextBoxLabelT.fpo(false);
+        this.ngTextBoxLabelT.SetSaveEnabled(false);
         this.ngTextBoxLabelT.Location = new System.Drawing.Point(4, 28);
         this.ngTextBoxLabelT.Multiline = true;
         this.ngTextBoxLabelT.Name = "ngTextBoxLabelT";

@@ -968,7 +968,7 @@ public sealed class LedgerOverviewControl : UserControl {
         }
         // Unlike the rows, the subtotal is formatted without the appended suffix.
         string totalText = total.ToString(NumberFormats.DefaultNumberFormat);
-        summaryList.xk(totalItem, new string[] { title, totalText });
+        summaryList.SetRowTexts(totalItem, new string[] { title, totalText });
         totalItem.ImageKey = imageKey;
         System.Drawing.Font font = totalItem.Font;
         // The bold font is built from the item's current font, so only the style changes.
@@ -1003,7 +1003,7 @@ public sealed class LedgerOverviewControl : UserControl {
     }
     private void ReportList_ItemSelected(object sender, FilterEventArgs e) {
         try {
-            ListViewItem item = e.cav();
+            ListViewItem item = e.GetItem();
             OpenReport(item);
         } catch (System.Exception ex) {
             ErrorReporter.ShowError(this, ex);

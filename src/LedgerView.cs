@@ -174,7 +174,7 @@ internal sealed class LedgerView : UserControl
         int day = value.Day;
         string key = "" + day;
         ContentSession imageList = new ContentSession();
-        ImageList list = imageList.flm;
+        ImageList list = imageList.dayImages;
         this.toolStripButtonToday.Image = list.Images[key];
     }
 

@@ -240,7 +240,7 @@ internal sealed partial class LookupBox : UserControl
                 }
 
                 // Update.
-                string name = form.cmx();
+                string name = form.GetSelectedKey();
                 comboBoxTaskGroup.SelectedValue = name;
             }
             finally

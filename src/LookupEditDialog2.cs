@@ -109,7 +109,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
     /// <summary>
     /// 選択された項目のキーをゲットする。
     /// </summary>
-    internal string cmx() {
+    internal string GetSelectedKey() {
         // null until wx has accepted a selected item.
         return this.selectedKey;
     }

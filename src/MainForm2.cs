@@ -2704,7 +2704,7 @@ internal sealed class MainForm2 : BaseForm2
                 try
                 {
                     // An icon that cannot be loaded leaves the item without an image.
-                    ico = IconLoader.cux(fpath);
+                    ico = IconLoader.GetAssociatedIcon(fpath);
                 }
                 catch
                 {

@@ -41,13 +41,13 @@ internal sealed class MultilineTextBox : TextBox
     }
 
     /// <summary>保存要求(Ctrl+S・保存ボタン)を受け付けるかどうかを設定する。</summary>
-    internal void fpo(bool value)
+    internal void SetSaveEnabled(bool value)
     {
         this.saveEnabled = value;
     }
 
     /// <summary>保存要求のイベントを登録する。</summary>
-    internal void fpo(EventHandler handler)
+    internal void AddSaveRequested(EventHandler handler)
     {
         this.saveRequested += handler;
     }

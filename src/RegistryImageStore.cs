@@ -367,9 +367,9 @@ internal sealed partial class RegistryImageStore
             IconEntry entry = entries[i];
             // Entries whose icon file was missing or failed to load carry no image and are left
             // out.
-            if (entry.gge() != null)
+            if (entry.GetIcon() != null)
             {
-                this.imageList.Images.Add(entry.afo(), entry.gge());
+                this.imageList.Images.Add(entry.GetName(), entry.GetIcon());
             }
         }
         return (this.imageList);
@@ -437,8 +437,8 @@ internal sealed partial class RegistryImageStore
                                 string iconPath = value.ToString();
                                 IconEntry entry;
                                 entry = new IconEntry();
-                                entry.afo(name);
-                                entry.afp(iconPath);
+                                entry.SetName(name);
+                                entry.SetIconPath(iconPath);
                                 // The location is split at commas into a file and an icon index.
                                 // Example: "name,3" gives file "name" and index 3. With no comma
                                 // the index stays 0.
@@ -456,19 +456,19 @@ internal sealed partial class RegistryImageStore
                                             string indexText = parts[1].Trim();
                                             // A non-numeric index also leaves the entry without an
                                             // image.
-                                            if (int.TryParse(indexText, out iconIndex) && IconLoader2.ezw(fileName, iconIndex, this.iconImages, name))
+                                            if (int.TryParse(indexText, out iconIndex) && IconLoader2.AddIcon(fileName, iconIndex, this.iconImages, name))
                                             {
                                                 // The newly loaded image is taken as the last one in
                                                 // iconImages. Nothing may be added to that list
                                                 // between the load and this read.
                                                 int lastIndex = this.iconImages.Images.Count - 1;
-                                                entry.afo(this.iconImages.Images[lastIndex]);
+                                                entry.SetIcon(this.iconImages.Images[lastIndex]);
                                             }
                                         }
-                                        else if (IconLoader2.ezw(fileName, iconIndex, this.iconImages, name))
+                                        else if (IconLoader2.AddIcon(fileName, iconIndex, this.iconImages, name))
                                         {
                                             int lastIndex = this.iconImages.Images.Count - 1;
-                                            entry.afo(this.iconImages.Images[lastIndex]);
+                                            entry.SetIcon(this.iconImages.Images[lastIndex]);
                                         }
                                     }
                                 }
@@ -553,12 +553,12 @@ internal sealed partial class RegistryImageStore
                                 string indexText = parts[1].Trim();
                                 if (int.TryParse(indexText, out iconIndex))
                                 {
-                                    image = IconLoader2.ezw(fileName, iconIndex);
+                                    image = IconLoader2.LoadIcon(fileName, iconIndex);
                                 }
                             }
                             else
                             {
-                                image = IconLoader2.ezw(fileName, iconIndex);
+                                image = IconLoader2.LoadIcon(fileName, iconIndex);
                             }
                         }
                     }
@@ -566,13 +566,13 @@ internal sealed partial class RegistryImageStore
             }
 
             // With useFallback every name is added and a missing icon is replaced by
-            // session.hkr(), so image positions match positions in names. Without it, names
+            // session.CreateBlankImage(), so image positions match positions in names. Without it, names
             // lacking an icon are skipped and later positions shift.
             if (useFallback)
             {
                 if (image == null)
                 {
-                    image = session.hkr();
+                    image = session.CreateBlankImage();
                 }
                 images.Images.Add(name, image);
             }
@@ -593,17 +593,17 @@ internal sealed partial class RegistryImageStore
         /// <summary>
         /// 名前です。
         /// </summary>
-        private string afl;
+        private string name;
 
         /// <summary>
         /// アイコンパスです。
         /// </summary>
-        private string afm;
+        private string iconPath;
 
         /// <summary>
         /// アイコンです。
         /// </summary>
-        private Image afn;
+        private Image icon;
 
         /// <summary>
         /// インスタンスを初期化します。
@@ -622,49 +622,49 @@ internal sealed partial class RegistryImageStore
         internal IconEntry(string name, string iconPath, Image icon)
         {
             // コンストラクタ
-            this.afl = name;
-            this.afm = iconPath;
-            this.afn = icon;
+            this.name = name;
+            this.iconPath = iconPath;
+            this.icon = icon;
         }
 
         /// <summary>
         /// 名前を取得します。
         /// </summary>
-        internal string afo()
+        internal string GetName()
         {
-            return this.afl;
+            return this.name;
         }
 
         /// <summary>
         /// 名前を設定します。
         /// </summary>
-        internal void afo(string value)
+        internal void SetName(string value)
         {
-            this.afl = value;
+            this.name = value;
         }
 
         /// <summary>
         /// アイコンパスを設定します。
         /// </summary>
-        internal void afp(string value)
+        internal void SetIconPath(string value)
         {
-            this.afm = value;
+            this.iconPath = value;
         }
 
         /// <summary>
         /// アイコンを設定します。
         /// </summary>
-        internal void afo(Image value)
+        internal void SetIcon(Image value)
         {
-            this.afn = value;
+            this.icon = value;
         }
 
         /// <summary>
         /// アイコンを取得します。
         /// </summary>
-        internal Image gge()
+        internal Image GetIcon()
         {
-            return this.afn;
+            return this.icon;
         }
     }
 }

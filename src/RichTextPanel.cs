@@ -33,7 +33,7 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
         this.editor = this.richTextBoxEx1.GetEditor();
         this.richTextBoxEx1.AttachToolStrip(this.toolStrip1);
         this.printSettings = new PrintSettings();
-        this.editor.fpo(new EventHandler(save_Clicked));
+        this.editor.AddSaveRequested(new EventHandler(save_Clicked));
     }
     internal string GetContent()
     {
@@ -149,13 +149,13 @@ public sealed class RichTextPanel : System.Windows.Forms.UserControl
         // 
         // toolStrip1
         // 
-        this.toolStrip1.cmc(new System.Drawing.Font("Microsoft Sans Serif", 9F));
+        this.toolStrip1.SetButtonFont(new System.Drawing.Font("Microsoft Sans Serif", 9F));
         this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
         this.toolStrip1.Location = new System.Drawing.Point(0, 0);
         this.toolStrip1.Name = "toolStrip1";
-        this.toolStrip1.cmc((StripRenderer)null);
+        this.toolStrip1.SetStripRenderer((StripRenderer)null);
         this.toolStrip1.Size = new System.Drawing.Size(224, 25);
-        this.toolStrip1.cmc(StripLayout.Professional);
+        this.toolStrip1.SetLayout(StripLayout.Professional);
         this.toolStrip1.TabIndex = 0;
         this.toolStrip1.Text = "toolStrip1";
         // 

@@ -560,7 +560,7 @@ partial class SettingsDialog
         int day = value.Day;
         string key = "" + day;
         ContentSession imageList = new ContentSession();
-        ImageList list = imageList.flm;
+        ImageList list = imageList.dayImages;
         this.toolStripButtonToday.Image = list.Images[key];
     }
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Render mode handed to EditToolStrip.cmc(StripLayout). The value equals
+/// Render mode handed to EditToolStrip.SetLayout. The value equals
 /// System.Windows.Forms.ToolStripRenderMode.Professional, so a cast gives the render mode.
 /// </summary>
 internal enum StripLayout

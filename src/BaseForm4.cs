@@ -5,20 +5,20 @@ using System.Windows.Forms;
 
 /// <summary>
 /// OK/キャンセル ダイアログの基底クラス。
-/// 左下の wu が実行(OK)ボタン、右下の wt がキャンセル(閉じる)ボタン、その上の wv が区切り線。
-/// wu は wx() が true を返したときだけ DialogResult.OK でダイアログを閉じる。
-/// サブクラスのデザイナは wt/wu/wv の Location/Size/TabIndex/Text だけを設定する。
+/// 左下の okButton が実行(OK)ボタン、右下の cancelButton がキャンセル(閉じる)ボタン、その上の separatorLabel が区切り線。
+/// okButton は CheckInput() が true を返したときだけ DialogResult.OK でダイアログを閉じる。
+/// サブクラスのデザイナは cancelButton/okButton/separatorLabel の Location/Size/TabIndex/Text だけを設定する。
 /// </summary>
 public class BaseForm4 : BaseForm2
 {
     #region [ feilds ]
     private IContainer components;
     /// <summary>右下のキャンセル(閉じる)ボタン。</summary>
-    protected Button wt;
+    protected Button cancelButton;
     /// <summary>左下の実行(OK)ボタン。</summary>
-    protected Button wu;
+    protected Button okButton;
     /// <summary>ボタンの上の 2px の区切り線。</summary>
-    protected Label wv;
+    protected Label separatorLabel;
     #endregion
 
     #region [ constractor ]
@@ -29,14 +29,14 @@ public class BaseForm4 : BaseForm2
     #endregion
 
     #region [ event methods ]
-    private void wu_Click(object sender, EventArgs e)
+    private void OnOkClick(object sender, EventArgs e)
     {
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            // DialogResult is set only when wx() accepts; setting it is what closes a modal
+            // DialogResult is set only when CheckInput() accepts; setting it is what closes a modal
             // dialog, so a false result leaves the dialog open.
-            if (!this.wx())
+            if (!this.CheckInput())
             {
                 return;
             }
@@ -58,7 +58,7 @@ public class BaseForm4 : BaseForm2
     /// <summary>
     /// OKボタンクリック時の処理。false を返すとダイアログは閉じない。
     /// </summary>
-    protected virtual bool wx()
+    protected virtual bool CheckInput()
     {
         return true;
     }
@@ -77,50 +77,50 @@ public class BaseForm4 : BaseForm2
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        this.wt = new System.Windows.Forms.Button();
-        this.wu = new System.Windows.Forms.Button();
-        this.wv = new System.Windows.Forms.Label();
+        this.cancelButton = new System.Windows.Forms.Button();
+        this.okButton = new System.Windows.Forms.Button();
+        this.separatorLabel = new System.Windows.Forms.Label();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-        this.wt.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        this.wt.Location = new System.Drawing.Point(204, 230);
-        this.wt.Name = "wt";
-        this.wt.Size = new System.Drawing.Size(80, 28);
-        this.wt.TabIndex = 2;
-        this.wt.Text = StringTable.agv(-76197877);
-        this.wt.UseVisualStyleBackColor = true;
+        this.cancelButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+        this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        this.cancelButton.Location = new System.Drawing.Point(204, 230);
+        this.cancelButton.Name = "cancelButton";
+        this.cancelButton.Size = new System.Drawing.Size(80, 28);
+        this.cancelButton.TabIndex = 2;
+        this.cancelButton.Text = StringTable.agv(-76197877);
+        this.cancelButton.UseVisualStyleBackColor = true;
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-        this.wu.Location = new System.Drawing.Point(8, 230);
-        this.wu.Name = "wu";
-        this.wu.Size = new System.Drawing.Size(80, 28);
-        this.wu.TabIndex = 1;
-        this.wu.Text = StringTable.agv(-76193325);
-        this.wu.UseVisualStyleBackColor = true;
-        this.wu.Click += new System.EventHandler(this.wu_Click);
+        this.okButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+        this.okButton.Location = new System.Drawing.Point(8, 230);
+        this.okButton.Name = "okButton";
+        this.okButton.Size = new System.Drawing.Size(80, 28);
+        this.okButton.TabIndex = 1;
+        this.okButton.Text = StringTable.agv(-76193325);
+        this.okButton.UseVisualStyleBackColor = true;
+        this.okButton.Click += new System.EventHandler(this.OnOkClick);
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-        this.wv.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-        this.wv.Location = new System.Drawing.Point(4, 222);
-        this.wv.Name = "wv";
-        this.wv.Size = new System.Drawing.Size(284, 2);
-        this.wv.TabIndex = 0;
+        this.separatorLabel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+        this.separatorLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 222);
+        this.separatorLabel.Name = "separatorLabel";
+        this.separatorLabel.Size = new System.Drawing.Size(284, 2);
+        this.separatorLabel.TabIndex = 0;
         // 
         // BaseForm4
         // 
-        this.AcceptButton = this.wu;
-        this.CancelButton = this.wt;
+        this.AcceptButton = this.okButton;
+        this.CancelButton = this.cancelButton;
         this.ClientSize = new System.Drawing.Size(292, 266);
-        this.Controls.Add(this.wv);
-        this.Controls.Add(this.wt);
-        this.Controls.Add(this.wu);
+        this.Controls.Add(this.separatorLabel);
+        this.Controls.Add(this.cancelButton);
+        this.Controls.Add(this.okButton);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 一覧から 1 件を選ぶダイアログの基底クラス。
-/// cmr が一覧、cmt() が一覧の更新(読込時に呼ばれる)、wx() が OK 時の選択処理。
+/// cmr が一覧、RefreshList() が一覧の更新(読込時に呼ばれる)、CheckInput() が OK 時の選択処理。
 /// </summary>
 public class BaseListForm : BaseForm4
 {
@@ -29,13 +29,13 @@ public class BaseListForm : BaseForm4
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
-        this.cmt();
+        this.RefreshList();
     }
 
     /// <summary>
     /// リストの更新。サブクラスが一覧を作り直す。
     /// </summary>
-    protected virtual void cmt()
+    protected virtual void RefreshList()
     {
     }
 

@@ -61,7 +61,7 @@ public sealed class BucketReportForm : BaseForm4
         SetSource(ViewMode.Category);
 
         // The output button stays disabled until a ranking has been built by the display button.
-        wu.Enabled = false;
+        okButton.Enabled = false;
     }
 
     #endregion
@@ -220,7 +220,7 @@ public sealed class BucketReportForm : BaseForm4
             tr_kyaza.Nodes.Clear();
             // A new group makes the old ranking stale, so its tree is cleared and output is
             // blocked until the button is pressed again.
-            wu.Enabled = false;
+            okButton.Enabled = false;
         }
         catch (Exception ex)
         {
@@ -255,7 +255,7 @@ public sealed class BucketReportForm : BaseForm4
             _showResultTree(selected);
             _resultTable = selected;
 
-            wu.Enabled = true;
+            okButton.Enabled = true;
         }
         catch (Exception ex)
         {
@@ -564,23 +564,23 @@ public sealed class BucketReportForm : BaseForm4
         il_sozai = new ImageList(components);
         SuspendLayout();
         //
-        // wt
+        // cancelButton
         //
-        wt.Location = new Point(560, 292);
-        wt.TabIndex = 10;
+        cancelButton.Location = new Point(560, 292);
+        cancelButton.TabIndex = 10;
         //
-        // wu
+        // okButton
         //
-        wu.Location = new Point(8, 292);
-        wu.Size = new Size(132, 28);
-        wu.TabIndex = 9;
-        wu.Text = StringTable.agv(-76210240);
+        okButton.Location = new Point(8, 292);
+        okButton.Size = new Size(132, 28);
+        okButton.TabIndex = 9;
+        okButton.Text = StringTable.agv(-76210240);
         //
-        // wv
+        // separatorLabel
         //
-        wv.Location = new Point(4, 284);
-        wv.Size = new Size(640, 2);
-        wv.TabIndex = 8;
+        separatorLabel.Location = new Point(4, 284);
+        separatorLabel.Size = new Size(640, 2);
+        separatorLabel.TabIndex = 8;
         //
         // bt_cmd
         //
@@ -688,9 +688,9 @@ public sealed class BucketReportForm : BaseForm4
         Controls.SetChildIndex(tr_kyaza, 0);
         Controls.SetChildIndex(lb_kyaza, 0);
         Controls.SetChildIndex(bt_cmd, 0);
-        Controls.SetChildIndex(wu, 0);
-        Controls.SetChildIndex(wt, 0);
-        Controls.SetChildIndex(wv, 0);
+        Controls.SetChildIndex(okButton, 0);
+        Controls.SetChildIndex(cancelButton, 0);
+        Controls.SetChildIndex(separatorLabel, 0);
         Controls.SetChildIndex(lb_itaku, 0);
         Controls.SetChildIndex(wg_itaku, 0);
         ResumeLayout(false);

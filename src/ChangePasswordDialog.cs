@@ -56,21 +56,21 @@ public sealed class ChangePasswordDialog : BaseForm4
         this._txtCurrentPassword = new LabeledTextBox();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(208, 204);
-        this.wt.TabIndex = 7;
+        this.cancelButton.Location = new System.Drawing.Point(208, 204);
+        this.cancelButton.TabIndex = 7;
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 204);
-        this.wu.TabIndex = 6;
+        this.okButton.Location = new System.Drawing.Point(8, 204);
+        this.okButton.TabIndex = 6;
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 196);
-        this.wv.Size = new System.Drawing.Size(288, 2);
-        this.wv.TabIndex = 5;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 196);
+        this.separatorLabel.Size = new System.Drawing.Size(288, 2);
+        this.separatorLabel.TabIndex = 5;
         // 
         // _lbl
         // 
@@ -131,9 +131,9 @@ public sealed class ChangePasswordDialog : BaseForm4
         this.Controls.Add(this._txtNewPassword);
         this.Name = StringTable.agv(-76200979);
         this.Text = StringTable.agv(-76200970);
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this._txtNewPassword, 0);
         this.Controls.SetChildIndex(this._pnlIcon, 0);
         this.Controls.SetChildIndex(this._lbl, 0);
@@ -147,7 +147,7 @@ public sealed class ChangePasswordDialog : BaseForm4
     /// The checks run in order and stop at the first failure. Both failures show the same message.
     /// Comparison is exact, ordinal and case-sensitive.
     /// </summary>
-    protected override bool wx()
+    protected override bool CheckInput()
     {
         string p = this._txtCurrentPassword.Text;
         if (this._new_library_password_salt != p)
@@ -178,7 +178,7 @@ public sealed class ChangePasswordDialog : BaseForm4
     }
 
     /// <summary>
-    /// Returns the new password as typed. It is meaningful only after wx has passed.
+    /// Returns the new password as typed. It is meaningful only after CheckInput has passed.
     /// </summary>
     internal string GetNewPassword()
     {

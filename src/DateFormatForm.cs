@@ -75,20 +75,20 @@ public sealed class DateFormatForm : BaseForm4
         this.panel1.SuspendLayout();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(204, 196);
-        this.wt.TabIndex = 7;
+        this.cancelButton.Location = new System.Drawing.Point(204, 196);
+        this.cancelButton.TabIndex = 7;
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 196);
-        this.wu.TabIndex = 6;
+        this.okButton.Location = new System.Drawing.Point(8, 196);
+        this.okButton.TabIndex = 6;
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 188);
-        this.wv.TabIndex = 5;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 188);
+        this.separatorLabel.TabIndex = 5;
         // 
         // label1
         // 
@@ -166,9 +166,9 @@ public sealed class DateFormatForm : BaseForm4
         this.Controls.Add(this.label1);
         this.Name = "DateFormatForm";
         this.Text = "年月日フォーマット";
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this.label1, 0);
         this.Controls.SetChildIndex(this.tb_Style, 0);
         this.Controls.SetChildIndex(this.groupBox1, 0);
@@ -287,14 +287,14 @@ public sealed class DateFormatForm : BaseForm4
             // pattern DateTime rejects throws and is handled below.
             string text = this._DateTimePicker.Value.ToString(format);
             this.lbl_Result.Text = text;
-            this.wu.Enabled = true;
+            this.okButton.Enabled = true;
         }
         catch
         {
-            // Any failure keeps the previous preview text and disables wu until a pattern
+            // Any failure keeps the previous preview text and disables okButton until a pattern
             // renders again.
             ErrorReporter.ShowWarning(this, "不正なフォーマット書式です");
-            this.wu.Enabled = false;
+            this.okButton.Enabled = false;
         }
     }
 }

@@ -108,22 +108,22 @@ public sealed class DateRangeListForm : BaseForm4
         this.SuspendLayout();
 
         //
-        // wt
+        // cancelButton
         //
-        this.wt.Location = new Point(506, 382);
-        this.wt.TabIndex = 7;
+        this.cancelButton.Location = new Point(506, 382);
+        this.cancelButton.TabIndex = 7;
         //
-        // wu
+        // okButton
         //
-        this.wu.Location = new Point(8, 382);
-        this.wu.TabIndex = 6;
-        this.wu.Text = StringTable.agv(-76155033);
+        this.okButton.Location = new Point(8, 382);
+        this.okButton.TabIndex = 6;
+        this.okButton.Text = StringTable.agv(-76155033);
         //
-        // wv
+        // separatorLabel
         //
-        this.wv.Location = new Point(4, 374);
-        this.wv.Size = new Size(586, 2);
-        this.wv.TabIndex = 5;
+        this.separatorLabel.Location = new Point(4, 374);
+        this.separatorLabel.Size = new Size(586, 2);
+        this.separatorLabel.TabIndex = 5;
         //
         // listView
         //
@@ -199,9 +199,9 @@ public sealed class DateRangeListForm : BaseForm4
         this.Text = StringTable.agv(-76155098);
 
         this.Controls.SetChildIndex(this.listView, 0);
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this.startLabel, 0);
         this.Controls.SetChildIndex(this.startDatePicker, 0);
         this.Controls.SetChildIndex(this.endDatePicker, 0);
@@ -305,7 +305,7 @@ public sealed class DateRangeListForm : BaseForm4
     /// チェックした項目を確認して出力します。
     /// </summary>
     /// <returns></returns>
-    protected override bool wx()
+    protected override bool CheckInput()
     {
         // チェックした項目がなければ通知します。
         if (this.listView.CheckedItems.Count == 0)

@@ -274,7 +274,7 @@ internal sealed class FindReplaceForm : Form
             string findText = this.textBox1.Text;
             if (findText.Length == 0)
             {
-                this.err.fag(StringTable.agv(-76164286));
+                this.err.ShowNotice(StringTable.agv(-76164286));
 
                 return;
             }
@@ -282,12 +282,12 @@ internal sealed class FindReplaceForm : Form
             //検索
             if (!this.FindText(this.selectedText, findText))
             {
-                this.err.fag(StringTable.agv(-76164293));
+                this.err.ShowNotice(StringTable.agv(-76164293));
             }
         }
         catch (Exception ex)
         {
-            this.err.faf(ex);
+            this.err.ShowError(ex);
         }
         finally
         {
@@ -321,7 +321,7 @@ internal sealed class FindReplaceForm : Form
             string findText = this.textBox1.Text;
             if (findText.Length == 0)
             {
-                this.err.fag(StringTable.agv(-76164286));
+                this.err.ShowNotice(StringTable.agv(-76164286));
 
                 return;
             }
@@ -329,7 +329,7 @@ internal sealed class FindReplaceForm : Form
             string replaceText = this.textBox2.Text;
             if (findText == replaceText)
             {
-                this.err.fag(StringTable.agv(-76163870));
+                this.err.ShowNotice(StringTable.agv(-76163870));
 
                 return;
             }
@@ -337,12 +337,12 @@ internal sealed class FindReplaceForm : Form
             // 選択中の文字を置き換え
             if (!this.ReplaceText(this.selectedText, findText, replaceText))
             {
-                this.err.fag(StringTable.agv(-76164293));
+                this.err.ShowNotice(StringTable.agv(-76164293));
             }
         }
         catch (Exception ex)
         {
-            this.err.faf(ex);
+            this.err.ShowError(ex);
         }
         finally
         {
@@ -365,7 +365,7 @@ internal sealed class FindReplaceForm : Form
             string findText = this.textBox1.Text;
             if (findText.Length == 0)
             {
-                this.err.fag(StringTable.agv(-76164286));
+                this.err.ShowNotice(StringTable.agv(-76164286));
 
                 return;
             }
@@ -373,7 +373,7 @@ internal sealed class FindReplaceForm : Form
             string replaceText = this.textBox2.Text;
             if (findText == replaceText)
             {
-                this.err.fag(StringTable.agv(-76163870));
+                this.err.ShowNotice(StringTable.agv(-76163870));
 
                 return;
             }
@@ -386,17 +386,17 @@ internal sealed class FindReplaceForm : Form
             {
                 if (count == 0)
                 {
-                    this.err.fag(StringTable.agv(-76164293));
+                    this.err.ShowNotice(StringTable.agv(-76164293));
                 }
             }
             else
             {
-                this.err.fag(StringTable.agv(-76163885));
+                this.err.ShowNotice(StringTable.agv(-76163885));
             }
         }
         catch (Exception ex)
         {
-            this.err.faf(ex);
+            this.err.ShowError(ex);
         }
         finally
         {
@@ -657,7 +657,7 @@ internal sealed class FindReplaceForm : Form
         /// <summary>
         /// 検索文字列なし、見つからない等の注意を表示する
         /// </summary>
-        internal void fag(string message)
+        internal void ShowNotice(string message)
         {
             ErrorReporter.ShowWarning(message);
         }
@@ -665,7 +665,7 @@ internal sealed class FindReplaceForm : Form
         /// <summary>
         /// 例外を表示する
         /// </summary>
-        internal void faf(Exception ex)
+        internal void ShowError(Exception ex)
         {
             ErrorReporter.ShowError((IWin32Window)null, ex);
         }

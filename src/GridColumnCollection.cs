@@ -12,7 +12,7 @@ internal sealed class GridColumnCollection : CollectionBase
 	/// <summary>
 	/// An index outside 0..Count-1 throws ArgumentOutOfRangeException.
 	/// </summary>
-	public GridColumn coh(int index)
+	public GridColumn GetColumn(int index)
 	{
 		return (GridColumn)this.List[index];
 	}

@@ -152,7 +152,7 @@ internal sealed class GridRenderer
 			DisplayMode2 rowMode = row.GetMode();
 			for (int columnIndex = 0; columnIndex < grid.GetColumns().Count; columnIndex++)
 			{
-				GridColumn column = grid.GetColumns().coh(columnIndex);
+				GridColumn column = grid.GetColumns().GetColumn(columnIndex);
 				float columnWidth = column.GetWidth();
 				GridCell cell = grid.GetCell(rowIndex, columnIndex);
 				string text = cell.GetText();
@@ -339,7 +339,7 @@ internal sealed class GridRenderer
 			for (int columnIndex = 0; columnIndex < source.Columns.Count; columnIndex++)
 			{
 				DataColumn dataColumn = source.Columns[columnIndex];
-				GridColumn column = grid.GetColumns().coh(columnIndex);
+				GridColumn column = grid.GetColumns().GetColumn(columnIndex);
 				column.SetWidth(columnWidths[columnIndex]);
 				GridCell cell = grid.GetCell(rowIndex, columnIndex);
 				cell.SetText(dataRow[dataColumn]);

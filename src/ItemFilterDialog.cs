@@ -51,7 +51,7 @@ public sealed class ItemFilterDialog : BaseListForm {
     /// 絞込値をセットする。
     /// </summary>
     internal void SetFilterValue(string value) {
-        // This must be set before cmt runs. Changing it afterwards does not reload the list
+        // This must be set before RefreshList runs. Changing it afterwards does not reload the list
         // here.
         this.wordMovementOkS = value;
     }
@@ -73,8 +73,8 @@ public sealed class ItemFilterDialog : BaseListForm {
     /// The base load runs first. If SummaryTable() or LookupTable() is null, the method returns before clearing, so
     /// the list keeps its old items.
     /// </summary>
-    protected override void cmt() {
-        base.cmt();
+    protected override void RefreshList() {
+        base.RefreshList();
 
         // 初期化
         if (this.SummaryTable() == null) {
@@ -99,7 +99,7 @@ public sealed class ItemFilterDialog : BaseListForm {
 
                 // リストビュー更新
                 ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
-                // The row is kept in Tag, because wx reads a different column from
+                // The row is kept in Tag, because CheckInput reads a different column from
                 // the one displayed.
                 li.Tag = dr;
             }
@@ -117,7 +117,7 @@ public sealed class ItemFilterDialog : BaseListForm {
     /// <summary>
     /// 選択処理
     /// </summary>
-    protected override bool wx() {
+    protected override bool CheckInput() {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {

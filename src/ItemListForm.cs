@@ -55,7 +55,7 @@ public sealed class ItemListForm : BaseListForm
     {
         _targetTableName = value;
         // Setting the filter reloads the list straight away.
-        cmt();
+        RefreshList();
     }
 
     /// <summary>
@@ -70,9 +70,9 @@ public sealed class ItemListForm : BaseListForm
 
     #region メソッド
     /// <summary>リストの更新</summary>
-    protected override void cmt()
+    protected override void RefreshList()
     {
-        base.cmt();
+        base.RefreshList();
 
         // Without a source table the method returns before the list is touched.
         if (LookupTable() == null)
@@ -95,7 +95,7 @@ public sealed class ItemListForm : BaseListForm
                 string name = selectedRow[StringTable.agv(-76195679)].ToString();
 
                 ListViewItem item = cmr.AddItem(false, new[] { name });
-                // The row is kept on the item so wx can read the name back from it.
+                // The row is kept on the item so CheckInput can read the name back from it.
                 item.Tag = selectedRow;
             }
 
@@ -108,7 +108,7 @@ public sealed class ItemListForm : BaseListForm
     }
 
     /// <summary>OKボタンクリック時の処理</summary>
-    protected override bool wx()
+    protected override bool CheckInput()
     {
         // With nothing selected, a message is shown and false returned, leaving the previous
         // selection unchanged.

@@ -61,10 +61,10 @@ public sealed class ItemPickerDialog : BaseListForm {
     private void InitializeComponent() {
         this.SuspendLayout();
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 244);
-        this.wv.Visible = false;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 244);
+        this.separatorLabel.Visible = false;
         // 
         // ItemPickerDialog
         // 
@@ -84,7 +84,7 @@ public sealed class ItemPickerDialog : BaseListForm {
     /// 選択された値をゲットする。
     /// </summary>
     internal string GetSelectedValue() {
-        // This is null until wx succeeds, and it keeps the previous value when
+        // This is null until CheckInput succeeds, and it keeps the previous value when
         // nothing is selected.
         return this.wordNumberS;
     }
@@ -96,8 +96,8 @@ public sealed class ItemPickerDialog : BaseListForm {
     /// The base load runs first. If SummaryTable() or DetailTable() is null, the method returns before clearing, so
     /// the list keeps its old items.
     /// </summary>
-    protected override void cmt() {
-        base.cmt();
+    protected override void RefreshList() {
+        base.RefreshList();
 
         // 初期化
         if (this.SummaryTable() == null) {
@@ -122,7 +122,7 @@ public sealed class ItemPickerDialog : BaseListForm {
 
                 // リストビュー更新
                 ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
-                // The whole DataRow is kept in Tag, because wx reads a different
+                // The whole DataRow is kept in Tag, because CheckInput reads a different
                 // column from the one shown.
                 li.Tag = dr;
             }
@@ -140,7 +140,7 @@ public sealed class ItemPickerDialog : BaseListForm {
     /// <summary>
     /// 選択処理
     /// </summary>
-    protected override bool wx() {
+    protected override bool CheckInput() {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {

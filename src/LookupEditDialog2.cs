@@ -110,7 +110,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
     /// 選択された項目のキーをゲットする。
     /// </summary>
     internal string GetSelectedKey() {
-        // null until wx has accepted a selected item.
+        // null until CheckInput has accepted a selected item.
         return this.selectedKey;
     }
 
@@ -121,8 +121,8 @@ public sealed class LookupEditDialog2 : BaseListForm {
     /// DetailTable() の行のうち、名称に検索文字を含む行を表示順のまま一覧する。
     /// 検索文字が空ならすべての行を一覧する。
     /// </summary>
-    protected override void cmt() {
-        base.cmt();
+    protected override void RefreshList() {
+        base.RefreshList();
 
         // 初期化
         if (this.DetailTable() == null) {
@@ -149,7 +149,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
 
                 // リストビュー更新
                 ListViewItem li = this.cmr.AddItem(false, new string[] { name });
-                // The row is kept in Tag, because wx reads the key column, not the name shown.
+                // The row is kept in Tag, because CheckInput reads the key column, not the name shown.
                 li.Tag = dr;
             }
             this.cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
@@ -165,7 +165,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
     /// <summary>
     /// 選択処理
     /// </summary>
-    protected override bool wx() {
+    protected override bool CheckInput() {
 
         // 未選択ならば終了
         if (this.cmr.SelectedItems.Count == 0) {
@@ -183,7 +183,7 @@ public sealed class LookupEditDialog2 : BaseListForm {
 
     private void searchTextBox_TextChanged(object sender, EventArgs e) {
         try {
-            this.cmt();
+            this.RefreshList();
         } catch (Exception ex) {
             ErrorReporter.ShowError(this, ex);
         }

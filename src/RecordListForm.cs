@@ -119,7 +119,7 @@ public sealed class RecordListForm : BaseForm4
         return plItemSyubetBi;
     }
 
-    protected override bool wx()
+    protected override bool CheckInput()
     {
         // With nothing ticked, a message is shown and confirmation is rejected.
         if (listView.CheckedItems.Count == 0)
@@ -158,22 +158,22 @@ public sealed class RecordListForm : BaseForm4
         this.listViewContextMenuStrip = new CheckableListContextMenu();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(506, 382);
-        this.wt.TabIndex = 3;
+        this.cancelButton.Location = new System.Drawing.Point(506, 382);
+        this.cancelButton.TabIndex = 3;
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 382);
-        this.wu.TabIndex = 2;
-        this.wu.Text = "ਆਇ";
+        this.okButton.Location = new System.Drawing.Point(8, 382);
+        this.okButton.TabIndex = 2;
+        this.okButton.Text = "ਆਇ";
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 374);
-        this.wv.Size = new System.Drawing.Size(586, 2);
-        this.wv.TabIndex = 1;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 374);
+        this.separatorLabel.Size = new System.Drawing.Size(586, 2);
+        this.separatorLabel.TabIndex = 1;
         // 
         // listView
         // 
@@ -205,9 +205,9 @@ public sealed class RecordListForm : BaseForm4
         this.Controls.Add(this.listView);
         this.Name = "ความ߿จักร";
         this.Text = "ความ߿จักร";
-        this.Controls.SetChildIndex( this.wu, 0 );
-        this.Controls.SetChildIndex( this.wt, 0 );
-        this.Controls.SetChildIndex( this.wv, 0 );
+        this.Controls.SetChildIndex( this.okButton, 0 );
+        this.Controls.SetChildIndex( this.cancelButton, 0 );
+        this.Controls.SetChildIndex( this.separatorLabel, 0 );
         this.Controls.SetChildIndex( this.listView, 0 );
         this.ResumeLayout(false);
 

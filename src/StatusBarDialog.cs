@@ -47,17 +47,17 @@ public sealed class StatusBarDialog : BaseForm4
         this.statusStrip.SuspendLayout();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(204, 208);
+        this.cancelButton.Location = new System.Drawing.Point(204, 208);
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 208);
+        this.okButton.Location = new System.Drawing.Point(8, 208);
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 200);
+        this.separatorLabel.Location = new System.Drawing.Point(4, 200);
         // 
         // statusStrip
         // 
@@ -85,9 +85,9 @@ public sealed class StatusBarDialog : BaseForm4
         this.Name = StringTable.agv(-76166482);
         this.Text = StringTable.agv(-76166482);
         this.Controls.SetChildIndex(this.statusStrip, 0);
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.statusStrip.ResumeLayout(false);
         this.statusStrip.PerformLayout();
         this.ResumeLayout(false);

@@ -165,20 +165,20 @@ public class TreeRowEditDialog<TBox> : BaseForm4 where TBox : Control, new() {
         this.descriptionTextBox.Size = new System.Drawing.Size(284, 118);
         this.descriptionTextBox.TabIndex = 12;
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 248);
-        this.wv.Size = new System.Drawing.Size(364, 2);
+        this.separatorLabel.Location = new System.Drawing.Point(4, 248);
+        this.separatorLabel.Size = new System.Drawing.Size(364, 2);
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 256);
-        this.wu.TabIndex = 13;
+        this.okButton.Location = new System.Drawing.Point(8, 256);
+        this.okButton.TabIndex = 13;
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(284, 256);
-        this.wt.TabIndex = 14;
+        this.cancelButton.Location = new System.Drawing.Point(284, 256);
+        this.cancelButton.TabIndex = 14;
         // 
         // TreeRowEditDialog (名前は継承先のクラス名)
         // 

@@ -115,17 +115,17 @@ partial class TreeSelectionForm
         this.folderImages = new System.Windows.Forms.ImageList(this.components);
         this.SuspendLayout();
 
-        this.wt.Location = new System.Drawing.Point(560, 232);
-        this.wt.TabIndex = 8;
+        this.cancelButton.Location = new System.Drawing.Point(560, 232);
+        this.cancelButton.TabIndex = 8;
 
-        this.wu.Location = new System.Drawing.Point(8, 232);
-        this.wu.Size = new System.Drawing.Size(132, 28);
-        this.wu.TabIndex = 7;
-        this.wu.Text = "閉じる";
+        this.okButton.Location = new System.Drawing.Point(8, 232);
+        this.okButton.Size = new System.Drawing.Size(132, 28);
+        this.okButton.TabIndex = 7;
+        this.okButton.Text = "閉じる";
 
-        this.wv.Location = new System.Drawing.Point(4, 224);
-        this.wv.Size = new System.Drawing.Size(640, 2);
-        this.wv.TabIndex = 6;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 224);
+        this.separatorLabel.Size = new System.Drawing.Size(640, 2);
+        this.separatorLabel.TabIndex = 6;
 
         this.atVisualize.Location = new System.Drawing.Point(148, 4);
         this.atVisualize.Name = "atVisualize";
@@ -196,9 +196,9 @@ partial class TreeSelectionForm
 
         this.Controls.SetChildIndex(this.masterTree, 0);
         this.Controls.SetChildIndex(this.atVisualize, 0);
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this.masterLabel, 0);
         this.Controls.SetChildIndex(this.boundsTree, 0);
         this.Controls.SetChildIndex(this.boundsLabel, 0);

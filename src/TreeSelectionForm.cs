@@ -28,7 +28,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
         this.executeButton.Click += new System.EventHandler(this.executeButton_Click);
 
         //計算実行までは無効
-        this.wu.Enabled = false;
+        this.okButton.Enabled = false;
     }
 
     #endregion
@@ -239,7 +239,7 @@ public sealed partial class TreeSelectionForm : BaseForm4
             //入力された上限値、下限値をチェック
             if (!this.ValidateBounds())
             {
-                // On invalid input the earlier result, its tree and the state of wu are left
+                // On invalid input the earlier result, its tree and the state of okButton are left
                 // unchanged. The finally block still restores the cursor.
                 return;
             }
@@ -247,12 +247,12 @@ public sealed partial class TreeSelectionForm : BaseForm4
             //マスタの値をコピーして、上限、下限を計算したデータテーブルを取得
             DataTable temp = this.CalculateTable();
             // The table is stored only after the tree is filled. If filling throws, GetTable still
-            // returns the previous result and wu stays as it was.
+            // returns the previous result and okButton stays as it was.
             this.ShowBoundsTree(temp);
             this.table = temp;
 
             //計算後に有効化
-            this.wu.Enabled = true;
+            this.okButton.Enabled = true;
         }
         catch (Exception ex)
         {

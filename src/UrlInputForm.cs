@@ -103,21 +103,21 @@ public sealed class UrlInputForm : BaseForm4 {
         this.SuspendLayout();
 
         //
-        // wt
+        // cancelButton
         //
-        this.wt.Location = new System.Drawing.Point(386, 124);
-        this.wt.TabIndex = 7;
+        this.cancelButton.Location = new System.Drawing.Point(386, 124);
+        this.cancelButton.TabIndex = 7;
         //
-        // wu
+        // okButton
         //
-        this.wu.Location = new System.Drawing.Point(8, 124);
-        this.wu.TabIndex = 6;
+        this.okButton.Location = new System.Drawing.Point(8, 124);
+        this.okButton.TabIndex = 6;
         //
-        // wv
+        // separatorLabel
         //
-        this.wv.Location = new System.Drawing.Point(4, 116);
-        this.wv.Size = new System.Drawing.Size(466, 2);
-        this.wv.TabIndex = 5;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 116);
+        this.separatorLabel.Size = new System.Drawing.Size(466, 2);
+        this.separatorLabel.TabIndex = 5;
         //
         // textBoxFileName
         //
@@ -181,9 +181,9 @@ public sealed class UrlInputForm : BaseForm4 {
         this.Controls.Add(this.labelNote);
         this.Name = StringTable.agv(-76163276);
         this.Text = StringTable.agv(-76163323);
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this.labelNote, 0);
         this.Controls.SetChildIndex(this.buttonRef, 0);
         this.Controls.SetChildIndex(this.labelFileName, 0);

@@ -68,22 +68,22 @@ public sealed class CheckedItemsForm : BaseForm4
         this.cmn = new CheckableListContextMenu();
         this.SuspendLayout();
         // 
-        // wt
+        // cancelButton
         // 
-        this.wt.Location = new System.Drawing.Point(506, 382);
-        this.wt.TabIndex = 5;
+        this.cancelButton.Location = new System.Drawing.Point(506, 382);
+        this.cancelButton.TabIndex = 5;
         // 
-        // wu
+        // okButton
         // 
-        this.wu.Location = new System.Drawing.Point(8, 382);
-        this.wu.TabIndex = 4;
-        this.wu.Text = "キャンセル(&C)";
+        this.okButton.Location = new System.Drawing.Point(8, 382);
+        this.okButton.TabIndex = 4;
+        this.okButton.Text = "キャンセル(&C)";
         // 
-        // wv
+        // separatorLabel
         // 
-        this.wv.Location = new System.Drawing.Point(4, 374);
-        this.wv.Size = new System.Drawing.Size(586, 2);
-        this.wv.TabIndex = 3;
+        this.separatorLabel.Location = new System.Drawing.Point(4, 374);
+        this.separatorLabel.Size = new System.Drawing.Size(586, 2);
+        this.separatorLabel.TabIndex = 3;
         // 
         // lvw_Souchi
         // 
@@ -133,9 +133,9 @@ public sealed class CheckedItemsForm : BaseForm4
         this.Controls.Add(this.lvw_Souchi);
         this.Name = "CheckedItemsForm";
         this.Text = "CheckedItemsForm";
-        this.Controls.SetChildIndex(this.wu, 0);
-        this.Controls.SetChildIndex(this.wt, 0);
-        this.Controls.SetChildIndex(this.wv, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.separatorLabel, 0);
         this.Controls.SetChildIndex(this.lvw_Souchi, 0);
         this.Controls.SetChildIndex(this.label1, 0);
         this.Controls.SetChildIndex(this._ChkList, 0);
@@ -222,7 +222,7 @@ public sealed class CheckedItemsForm : BaseForm4
         return result;
     }
 
-    protected override bool wx()
+    protected override bool CheckInput()
     {
         // With nothing checked the error is shown, false is returned and the export is not
         // attempted.

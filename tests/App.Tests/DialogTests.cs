@@ -125,7 +125,7 @@ public class DialogTests
 			DialogResult result = ShowAndRun(form, delegate
 			{
 				form.Controls.OfType<TextBox>().Single().Text = "http://example.invalid/a";
-				Field<Button>(form, "wu").PerformClick();
+				Field<Button>(form, "okButton").PerformClick();
 			});
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal("http://example.invalid/a", form.GetUrl());
@@ -136,7 +136,7 @@ public class DialogTests
 	// whose check fails silently.
 	private sealed class RefusingDialog : BaseForm4
 	{
-		protected override bool wx()
+		protected override bool CheckInput()
 		{
 			return false;
 		}
@@ -150,7 +150,7 @@ public class DialogTests
 			bool stillOpen = false;
 			ShowAndRun(refusing, delegate
 			{
-				Field<Button>(refusing, "wu").PerformClick();
+				Field<Button>(refusing, "okButton").PerformClick();
 				stillOpen = refusing.Visible && refusing.DialogResult == DialogResult.None;
 			});
 			Assert.True(stillOpen);
@@ -163,7 +163,7 @@ public class DialogTests
 				Field<LabeledTextBox>(dialog, "_txtCurrentPassword").GetTextBox().Text = "old";
 				Field<LabeledTextBox>(dialog, "_txtNewPassword").GetTextBox().Text = "new";
 				Field<LabeledTextBox>(dialog, "_txtConfirmPassword").GetTextBox().Text = "new";
-				Field<Button>(dialog, "wu").PerformClick();
+				Field<Button>(dialog, "okButton").PerformClick();
 			});
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal("new", dialog.GetNewPassword());

@@ -165,7 +165,7 @@ public class MainWindowTests : IDisposable
 	{
 		this.UseStubs();
 		MainForm2 form = this.Start(null);
-		Assert.Empty(Drive(() => Click(form, "OnWebLinkClick"), Answer<UrlInputForm>(d => { Get<TextBox>(d, "textBoxFileName").Text = Url; Get<Button>(d, "wu").PerformClick(); })));
+		Assert.Empty(Drive(() => Click(form, "OnWebLinkClick"), Answer<UrlInputForm>(d => { Get<TextBox>(d, "textBoxFileName").Text = Url; Get<Button>(d, "okButton").PerformClick(); })));
 		Assert.Equal(Url, form.GetString(DataSetDefaults.TextColumnName, null));
 		Assert.Empty(Drive(() => Click(form, "OnWebLinkClick"), null));
 		Assert.Equal(new[] { Url, Url }, this.WaitForLines("open.log", 2));

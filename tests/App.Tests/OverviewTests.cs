@@ -123,7 +123,7 @@ public class OverviewTests
 				{
 					nodes[i] = tree[i].Text + " " + tree[i].ImageKey;
 				}
-				accept = Field<Button>(form, "wu").Enabled;
+				accept = Field<Button>(form, "okButton").Enabled;
 				bands = Banded(form, "ApplyBoundFlags", -76206864, false);
 			});
 			Assert.Equal(new string[] { "c folder.ico", "a " + StringTable.agv(-76191522) + "2", "b folder.ico" }, nodes);
@@ -157,7 +157,7 @@ public class OverviewTests
 			ComboBox groups = Field<ComboBox>(Field<ChoiceSelectorControl>(form, "wg_itaku"), "comboBox");
 			Assert.Equal(new string[] { string.Empty, ReportBuilder.CodeGroups.SecondaryCode, ReportBuilder.CodeGroups.PrimaryCode },
 				new string[] { ((ComboItem)groups.Items[0]).GetValue(), ((ComboItem)groups.Items[1]).GetValue(), ((ComboItem)groups.Items[2]).GetValue() });
-			Assert.False(Field<Button>(form, "wu").Enabled);
+			Assert.False(Field<Button>(form, "okButton").Enabled);
 			Assert.Null(form.GetResultTable());
 			Assert.Equal(new string[] { "1", "1", "2", "3", "3", "4", string.Empty }, Banded(form, "_assignRanks", -76217193, true));
 		}

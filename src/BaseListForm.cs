@@ -5,14 +5,14 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 一覧から 1 件を選ぶダイアログの基底クラス。
-/// cmr が一覧、RefreshList() が一覧の更新(読込時に呼ばれる)、CheckInput() が OK 時の選択処理。
+/// listView が一覧、RefreshList() が一覧の更新(読込時に呼ばれる)、CheckInput() が OK 時の選択処理。
 /// </summary>
 public class BaseListForm : BaseForm4
 {
     #region [ feilds ]
     private IContainer components;
     /// <summary>選択一覧。</summary>
-    protected ItemListView cmr;
+    protected ItemListView listView;
     #endregion
 
     #region [ constractor ]
@@ -53,29 +53,29 @@ public class BaseListForm : BaseForm4
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        this.cmr = new ItemListView();
+        this.listView = new ItemListView();
         this.SuspendLayout();
         // 
-        // cmr
+        // listView
         // 
-        this.cmr.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-        this.cmr.FullRowSelect = true;
-        this.cmr.HideSelection = false;
-        this.cmr.Location = new System.Drawing.Point(8, 8);
-        this.cmr.MultiSelect = false;
-        this.cmr.Name = "cmr";
-        this.cmr.Size = new System.Drawing.Size(276, 206);
-        this.cmr.TabIndex = 0;
-        this.cmr.UseCompatibleStateImageBehavior = false;
-        this.cmr.View = System.Windows.Forms.View.Details;
+        this.listView.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+        this.listView.FullRowSelect = true;
+        this.listView.HideSelection = false;
+        this.listView.Location = new System.Drawing.Point(8, 8);
+        this.listView.MultiSelect = false;
+        this.listView.Name = "listView";
+        this.listView.Size = new System.Drawing.Size(276, 206);
+        this.listView.TabIndex = 0;
+        this.listView.UseCompatibleStateImageBehavior = false;
+        this.listView.View = System.Windows.Forms.View.Details;
         // 
         // BaseListForm
         // 
         this.ClientSize = new System.Drawing.Size(292, 266);
-        this.Controls.Add(this.cmr);
+        this.Controls.Add(this.listView);
         this.Name = "BaseListForm";
         this.Text = "BaseListForm";
-        this.Controls.SetChildIndex(this.cmr, 0);
+        this.Controls.SetChildIndex(this.listView, 0);
         this.ResumeLayout(false);
     }
     #endregion

@@ -70,15 +70,15 @@ internal sealed class ChoicePanel : UserControl
         {
             try
             {
-                int oil = System.Convert.ToInt32(selectValue);
+                int code = System.Convert.ToInt32(selectValue);
                 int index = 0;
-                if (ColumnNames.OtherCode == oil)
+                if (ColumnNames.OtherCode == code)
                 {
                     index = comboBox.Items.Count - 1;
                 }
                 else
                 {
-                    index = oil;
+                    index = code;
                 }
                 comboBox.SelectedIndex = index;
             }

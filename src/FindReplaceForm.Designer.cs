@@ -7,15 +7,15 @@ using System.Windows.Forms;
 internal sealed class FindReplaceForm : Form
 {
     private System.ComponentModel.IContainer components;
-    private System.Windows.Forms.Button bt;
-    private System.Windows.Forms.Button bt1;
-    private System.Windows.Forms.Button bt2;
+    private System.Windows.Forms.Button replaceButton;
+    private System.Windows.Forms.Button closeButton;
+    private System.Windows.Forms.Button replaceAllButton;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.TextBox textBox1;
     private System.Windows.Forms.TextBox textBox2;
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.CheckBox checkBox2;
-    private System.Windows.Forms.Button bt4;
+    private System.Windows.Forms.Button replaceModeButton;
     private System.Windows.Forms.CheckBox checkBox1;
 
     /// <summary>
@@ -62,44 +62,44 @@ internal sealed class FindReplaceForm : Form
     /// </summary>
     private void InitializeComponent()
     {
-        this.bt = new System.Windows.Forms.Button();
-        this.bt1 = new System.Windows.Forms.Button();
-        this.bt2 = new System.Windows.Forms.Button();
+        this.replaceButton = new System.Windows.Forms.Button();
+        this.closeButton = new System.Windows.Forms.Button();
+        this.replaceAllButton = new System.Windows.Forms.Button();
         this.label1 = new System.Windows.Forms.Label();
         this.textBox1 = new System.Windows.Forms.TextBox();
         this.textBox2 = new System.Windows.Forms.TextBox();
         this.label2 = new System.Windows.Forms.Label();
         this.checkBox2 = new System.Windows.Forms.CheckBox();
-        this.bt4 = new System.Windows.Forms.Button();
+        this.replaceModeButton = new System.Windows.Forms.Button();
         this.checkBox1 = new System.Windows.Forms.CheckBox();
         this.SuspendLayout();
-        // bt
-        this.bt.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-        this.bt.Location = new System.Drawing.Point(124, 112);
-        this.bt.Name = "n1";
-        this.bt.Size = new System.Drawing.Size(84, 23);
-        this.bt.TabIndex = 7;
-        this.bt.Text = "入替";
-        this.bt.UseVisualStyleBackColor = true;
-        this.bt.Click += new System.EventHandler(this.bt_Click);
-        // bt1
-        this.bt1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-        this.bt1.Location = new System.Drawing.Point(216, 112);
-        this.bt1.Name = "button2";
-        this.bt1.Size = new System.Drawing.Size(84, 23);
-        this.bt1.TabIndex = 8;
-        this.bt1.Text = "閉じる";
-        this.bt1.UseVisualStyleBackColor = true;
-        this.bt1.Click += new System.EventHandler(this.bt1_Click);
-        // bt2
-        this.bt2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-        this.bt2.Location = new System.Drawing.Point(24, 112);
-        this.bt2.Name = "n5";
-        this.bt2.Size = new System.Drawing.Size(92, 23);
-        this.bt2.TabIndex = 6;
-        this.bt2.Text = "置換(n3)";
-        this.bt2.UseVisualStyleBackColor = true;
-        this.bt2.Click += new System.EventHandler(this.bt2_Click);
+        // replaceButton
+        this.replaceButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        this.replaceButton.Location = new System.Drawing.Point(124, 112);
+        this.replaceButton.Name = "n1";
+        this.replaceButton.Size = new System.Drawing.Size(84, 23);
+        this.replaceButton.TabIndex = 7;
+        this.replaceButton.Text = "入替";
+        this.replaceButton.UseVisualStyleBackColor = true;
+        this.replaceButton.Click += new System.EventHandler(this.replaceButton_Click);
+        // closeButton
+        this.closeButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        this.closeButton.Location = new System.Drawing.Point(216, 112);
+        this.closeButton.Name = "button2";
+        this.closeButton.Size = new System.Drawing.Size(84, 23);
+        this.closeButton.TabIndex = 8;
+        this.closeButton.Text = "閉じる";
+        this.closeButton.UseVisualStyleBackColor = true;
+        this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
+        // replaceAllButton
+        this.replaceAllButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        this.replaceAllButton.Location = new System.Drawing.Point(24, 112);
+        this.replaceAllButton.Name = "n5";
+        this.replaceAllButton.Size = new System.Drawing.Size(92, 23);
+        this.replaceAllButton.TabIndex = 6;
+        this.replaceAllButton.Text = "置換(n3)";
+        this.replaceAllButton.UseVisualStyleBackColor = true;
+        this.replaceAllButton.Click += new System.EventHandler(this.replaceAllButton_Click);
         // label1
         this.label1.Location = new System.Drawing.Point(8, 8);
         this.label1.Name = "label1";
@@ -131,15 +131,15 @@ internal sealed class FindReplaceForm : Form
         this.checkBox2.TabIndex = 4;
         this.checkBox2.Text = "大文字と小文字を区別する";
         this.checkBox2.UseVisualStyleBackColor = true;
-        // bt4
-        this.bt4.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-        this.bt4.Location = new System.Drawing.Point(124, 112);
-        this.bt4.Name = "button4";
-        this.bt4.Size = new System.Drawing.Size(84, 23);
-        this.bt4.TabIndex = 7;
-        this.bt4.Text = "入替";
-        this.bt4.UseVisualStyleBackColor = true;
-        this.bt4.Click += new System.EventHandler(this.bt4_Click);
+        // replaceModeButton
+        this.replaceModeButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        this.replaceModeButton.Location = new System.Drawing.Point(124, 112);
+        this.replaceModeButton.Name = "button4";
+        this.replaceModeButton.Size = new System.Drawing.Size(84, 23);
+        this.replaceModeButton.TabIndex = 7;
+        this.replaceModeButton.Text = "入替";
+        this.replaceModeButton.UseVisualStyleBackColor = true;
+        this.replaceModeButton.Click += new System.EventHandler(this.replaceModeButton_Click);
         // checkBox1
         this.checkBox1.Location = new System.Drawing.Point(120, 84);
         this.checkBox1.Name = "checkBox1";
@@ -152,15 +152,15 @@ internal sealed class FindReplaceForm : Form
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(310, 144);
         this.Controls.Add(this.checkBox1);
-        this.Controls.Add(this.bt4);
+        this.Controls.Add(this.replaceModeButton);
         this.Controls.Add(this.checkBox2);
         this.Controls.Add(this.textBox2);
         this.Controls.Add(this.label2);
         this.Controls.Add(this.textBox1);
         this.Controls.Add(this.label1);
-        this.Controls.Add(this.bt2);
-        this.Controls.Add(this.bt1);
-        this.Controls.Add(this.bt);
+        this.Controls.Add(this.replaceAllButton);
+        this.Controls.Add(this.closeButton);
+        this.Controls.Add(this.replaceButton);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
@@ -216,11 +216,11 @@ internal sealed class FindReplaceForm : Form
     {
         this.replaceMode = replaceMode;
 
-        this.bt4.Visible = !this.replaceMode;
+        this.replaceModeButton.Visible = !this.replaceMode;
         this.label2.Visible = this.replaceMode;
         this.textBox2.Visible = this.replaceMode;
-        this.bt.Visible = this.replaceMode;
-        this.bt2.Visible = this.replaceMode;
+        this.replaceButton.Visible = this.replaceMode;
+        this.replaceAllButton.Visible = this.replaceMode;
     }
 
     #endregion
@@ -252,7 +252,7 @@ internal sealed class FindReplaceForm : Form
     private void SetInitialFocus()
     {
         //検索文字列にフォーカス
-        this.AcceptButton = this.bt1;
+        this.AcceptButton = this.closeButton;
         this.textBox1.Focus();
     }
 
@@ -264,7 +264,7 @@ internal sealed class FindReplaceForm : Form
     /// </summary>
     /// <param name="sender">オブジェクト</param>
     /// <param name="e">イベントデータ</param>
-    private void bt1_Click(object sender, EventArgs e)
+    private void closeButton_Click(object sender, EventArgs e)
     {
         try
         {
@@ -300,9 +300,9 @@ internal sealed class FindReplaceForm : Form
     /// </summary>
     /// <param name="sender">オブジェクト</param>
     /// <param name="e">イベントデータ</param>
-    private void bt4_Click(object sender, EventArgs e)
+    private void replaceModeButton_Click(object sender, EventArgs e)
     {
-        this.bt4.Visible = false;
+        this.replaceModeButton.Visible = false;
         this.SetReplaceMode(true);
     }
 
@@ -311,7 +311,7 @@ internal sealed class FindReplaceForm : Form
     /// </summary>
     /// <param name="sender">オブジェクト</param>
     /// <param name="e">イベントデータ</param>
-    private void bt_Click(object sender, EventArgs e)
+    private void replaceButton_Click(object sender, EventArgs e)
     {
         try
         {
@@ -355,7 +355,7 @@ internal sealed class FindReplaceForm : Form
     /// </summary>
     /// <param name="sender">オブジェクト</param>
     /// <param name="e">イベントデータ</param>
-    private void bt2_Click(object sender, EventArgs e)
+    private void replaceAllButton_Click(object sender, EventArgs e)
     {
         try
         {

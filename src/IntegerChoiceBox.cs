@@ -13,7 +13,7 @@ internal sealed class IntegerChoiceBox : ComboBox
     /// </summary>
     private System.ComponentModel.IContainer components;
     private bool fillStage;
-    private int oil;
+    private int selectedValue;
     #endregion フィールド
 
     #region インスタンスメソッド
@@ -30,7 +30,7 @@ internal sealed class IntegerChoiceBox : ComboBox
         this.DisplayMember = "Text";
         this.ValueMember = "Value";
         // The default value 1 is the first non-empty item.
-        oil = 1;
+        selectedValue = 1;
         fillStage = false;
         BuildItems();
     }
@@ -71,7 +71,7 @@ internal sealed class IntegerChoiceBox : ComboBox
         this.fillStage = fillStage;
         BuildItems();
         // Rebuilding replaces DataSource and its selection, so the last value is applied again.
-        SetSelectedValue(oil);
+        SetSelectedValue(selectedValue);
     }
     /// <summary>
     /// 選択されいている項目の値を取得
@@ -86,21 +86,21 @@ internal sealed class IntegerChoiceBox : ComboBox
             // cached value is left unchanged.
             return -1;
         }
-        oil = item.Value;
-        return oil;
+        selectedValue = item.Value;
+        return selectedValue;
     }
     /// <summary>
     /// 指定値を持つ項目を選択状態にする
     /// </summary>
-    /// <param name="oil"></param>
-    public void SetSelectedValue(int oil)
+    /// <param name="selectedValue"></param>
+    public void SetSelectedValue(int selectedValue)
     {
-        this.oil = oil;
+        this.selectedValue = selectedValue;
         bool r0 = false;
         for (int i = 0; i < Items.Count; i++)
         {
             ChoiceItem item = (ChoiceItem)Items[i];
-            if (item.Value == this.oil)
+            if (item.Value == this.selectedValue)
             {
                 this.SelectedIndex = i;
                 r0 = true;

@@ -32,8 +32,8 @@ public sealed class ItemFilterDialog : BaseListForm {
 
         // 項目設定
         this.Text = StringTable.agv(-76210575);
-        this.cmr.HeaderStyle = ColumnHeaderStyle.None;
-        this.cmr.Columns.Add(string.Empty);
+        this.listView.HeaderStyle = ColumnHeaderStyle.None;
+        this.listView.Columns.Add(string.Empty);
     }
 
     #endregion
@@ -90,24 +90,24 @@ public sealed class ItemFilterDialog : BaseListForm {
         try {
 
             // データ読込
-            this.cmr.BeginUpdate();
+            this.listView.BeginUpdate();
             // The list is cleared before filling, so repeated loads do not duplicate items.
-            this.cmr.Items.Clear();
+            this.listView.Items.Clear();
             for (int ix = 0; ix < dataI.Rows.Count; ix++) {
                 DataRow dr = dataI.Rows[ix];
                 string musicS = dr[StringTable.agv(-76191172)].ToString();
 
                 // リストビュー更新
-                ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
+                ListViewItem li = this.listView.AddItem(false, new string[] { musicS });
                 // The row is kept in Tag, because CheckInput reads a different column from
                 // the one displayed.
                 li.Tag = dr;
             }
-            this.cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            this.listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 
         } finally {
             // EndUpdate runs in finally, so the list redraws even if a row read throws.
-            this.cmr.EndUpdate();
+            this.listView.EndUpdate();
         }
     }
 
@@ -120,13 +120,13 @@ public sealed class ItemFilterDialog : BaseListForm {
     protected override bool CheckInput() {
 
         // 未選択ならば終了
-        if (this.cmr.SelectedItems.Count == 0) {
+        if (this.listView.SelectedItems.Count == 0) {
             ErrorReporter.ShowWarning(StringTable.agv(-76202954));
             return false;
         }
         // Only the first selected item counts. When nothing is selected, GetResultValue keeps its
         // previous value.
-        ListViewItem li = this.cmr.SelectedItems[0];
+        ListViewItem li = this.listView.SelectedItems[0];
         DataRow dr = (DataRow)li.Tag;
         // DBNull.ToString() gives an empty string, so a null cell yields "" rather than null.
         this.wordNumberS = dr[StringTable.agv(-76196252)].ToString();

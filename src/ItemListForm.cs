@@ -35,8 +35,8 @@ public sealed class ItemListForm : BaseListForm
 
         // The list has one column with no header, holding the single name each item is created
         // with.
-        cmr.HeaderStyle = ColumnHeaderStyle.None;
-        cmr.Columns.Add(string.Empty);
+        listView.HeaderStyle = ColumnHeaderStyle.None;
+        listView.Columns.Add(string.Empty);
     }
 
     #endregion
@@ -84,9 +84,9 @@ public sealed class ItemListForm : BaseListForm
 
         try
         {
-            cmr.BeginUpdate();
+            listView.BeginUpdate();
 
-            cmr.Items.Clear();
+            listView.Items.Clear();
 
             for (int i = 0; i < resultTable.Rows.Count; i++)
             {
@@ -94,16 +94,16 @@ public sealed class ItemListForm : BaseListForm
 
                 string name = selectedRow[StringTable.agv(-76195679)].ToString();
 
-                ListViewItem item = cmr.AddItem(false, new[] { name });
+                ListViewItem item = listView.AddItem(false, new[] { name });
                 // The row is kept on the item so CheckInput can read the name back from it.
                 item.Tag = selectedRow;
             }
 
-            cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
         }
         finally
         {
-            cmr.EndUpdate();
+            listView.EndUpdate();
         }
     }
 
@@ -112,14 +112,14 @@ public sealed class ItemListForm : BaseListForm
     {
         // With nothing selected, a message is shown and false returned, leaving the previous
         // selection unchanged.
-        if (cmr.SelectedItems.Count == 0)
+        if (listView.SelectedItems.Count == 0)
         {
             ErrorReporter.ShowWarning(StringTable.agv(-76160851));
             return false;
         }
 
         // Only the first selected item counts.
-        ListViewItem item = cmr.SelectedItems[0];
+        ListViewItem item = listView.SelectedItems[0];
         DataRow selectedRow = (DataRow) item.Tag;
         _targetItakushaCd = selectedRow[StringTable.agv(-76195679)].ToString();
         return true;

@@ -33,8 +33,8 @@ public sealed class ItemPickerDialog : BaseListForm {
         this.Text = StringTable.agv(-76217852);
         // The header is hidden and there is a single unnamed column; AutoResizeColumns later fits
         // it to the content.
-        this.cmr.HeaderStyle = ColumnHeaderStyle.None;
-        this.cmr.Columns.Add(string.Empty);
+        this.listView.HeaderStyle = ColumnHeaderStyle.None;
+        this.listView.Columns.Add(string.Empty);
     }
 
     #endregion
@@ -113,24 +113,24 @@ public sealed class ItemPickerDialog : BaseListForm {
         try {
 
             // データ読込
-            this.cmr.BeginUpdate();
+            this.listView.BeginUpdate();
             // The list is cleared before filling, so repeated loads do not duplicate items.
-            this.cmr.Items.Clear();
+            this.listView.Items.Clear();
             for (int ix = 0; ix < dataI.Rows.Count; ix++) {
                 DataRow dr = dataI.Rows[ix];
                 string musicS = dr[StringTable.agv(-76191138)].ToString();
 
                 // リストビュー更新
-                ListViewItem li = this.cmr.AddItem(false, new string[] { musicS });
+                ListViewItem li = this.listView.AddItem(false, new string[] { musicS });
                 // The whole DataRow is kept in Tag, because CheckInput reads a different
                 // column from the one shown.
                 li.Tag = dr;
             }
-            this.cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            this.listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 
         } finally {
             // EndUpdate runs in finally, so the list redraws even if reading a row throws.
-            this.cmr.EndUpdate();
+            this.listView.EndUpdate();
         }
     }
 
@@ -143,12 +143,12 @@ public sealed class ItemPickerDialog : BaseListForm {
     protected override bool CheckInput() {
 
         // 未選択ならば終了
-        if (this.cmr.SelectedItems.Count == 0) {
+        if (this.listView.SelectedItems.Count == 0) {
             ErrorReporter.ShowWarning(StringTable.agv(-76202936));
             return false;
         }
         // Only the first selected item is used, even when several are selected.
-        ListViewItem li = this.cmr.SelectedItems[0];
+        ListViewItem li = this.listView.SelectedItems[0];
         DataRow dr = (DataRow)li.Tag;
         // DBNull.ToString() gives an empty string, so a null cell yields "" rather than null.
         this.wordNumberS = dr[StringTable.agv(-76196513)].ToString();

@@ -35,8 +35,8 @@ public sealed class LookupEditDialog2 : BaseListForm {
 
         // 項目設定
         this.Text = "項目の検索";
-        this.cmr.HeaderStyle = ColumnHeaderStyle.None;
-        this.cmr.Columns.Add(string.Empty);
+        this.listView.HeaderStyle = ColumnHeaderStyle.None;
+        this.listView.Columns.Add(string.Empty);
 
         // 入力のたびに一覧を絞り込む
         this.searchTextBox.TextChanged += new EventHandler(this.searchTextBox_TextChanged);
@@ -84,10 +84,10 @@ public sealed class LookupEditDialog2 : BaseListForm {
         this.searchTextBox.Size = new System.Drawing.Size(220, 19);
         this.searchTextBox.TabIndex = 4;
         // 
-        // cmr
+        // listView
         // 
-        this.cmr.Location = new System.Drawing.Point(8, 36);
-        this.cmr.Size = new System.Drawing.Size(276, 178);
+        this.listView.Location = new System.Drawing.Point(8, 36);
+        this.listView.Size = new System.Drawing.Size(276, 178);
         // 
         // LookupEditDialog2
         // 
@@ -134,8 +134,8 @@ public sealed class LookupEditDialog2 : BaseListForm {
         try {
 
             // データ読込
-            this.cmr.BeginUpdate();
-            this.cmr.Items.Clear();
+            this.listView.BeginUpdate();
+            this.listView.Items.Clear();
             for (int ix = 0; ix < this.DetailTable().Rows.Count; ix++) {
                 DataRow dr = this.DetailTable().Rows[ix];
                 if (dr.RowState == DataRowState.Deleted) {
@@ -148,14 +148,14 @@ public sealed class LookupEditDialog2 : BaseListForm {
                 }
 
                 // リストビュー更新
-                ListViewItem li = this.cmr.AddItem(false, new string[] { name });
+                ListViewItem li = this.listView.AddItem(false, new string[] { name });
                 // The row is kept in Tag, because CheckInput reads the key column, not the name shown.
                 li.Tag = dr;
             }
-            this.cmr.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            this.listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 
         } finally {
-            this.cmr.EndUpdate();
+            this.listView.EndUpdate();
         }
     }
 
@@ -168,11 +168,11 @@ public sealed class LookupEditDialog2 : BaseListForm {
     protected override bool CheckInput() {
 
         // 未選択ならば終了
-        if (this.cmr.SelectedItems.Count == 0) {
+        if (this.listView.SelectedItems.Count == 0) {
             ErrorReporter.ShowWarning("項目を選択してください。");
             return false;
         }
-        ListViewItem li = this.cmr.SelectedItems[0];
+        ListViewItem li = this.listView.SelectedItems[0];
         DataRow dr = (DataRow)li.Tag;
         this.selectedKey = dr[ColumnNames.KeyColumn].ToString();
         return true;

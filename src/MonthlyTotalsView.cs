@@ -15,7 +15,7 @@ public sealed class MonthlyTotalsView : UserControl
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Panel pnlExpand;
     private ResultListView lsvTaishouShain;
-    private System.Windows.Forms.Splitter spl;
+    private System.Windows.Forms.Splitter splitter;
     private SectionHeader mnuLeft;
     private System.Windows.Forms.ColumnHeader columnHeadder1;
     private System.Windows.Forms.ColumnHeader columnHeadder2;
@@ -287,7 +287,7 @@ public sealed class MonthlyTotalsView : UserControl
         this.columnHeadder1 = new System.Windows.Forms.ColumnHeader();
         this.columnHeadder2 = new System.Windows.Forms.ColumnHeader();
         this.tblKyryoo = new ListViewToolStrip();
-        this.spl = new System.Windows.Forms.Splitter();
+        this.splitter = new System.Windows.Forms.Splitter();
         this.imgTaishouShain = new System.Windows.Forms.ImageList(this.components);
         this.cmbNendo = new YearComboBox();
         this.mnuLeft = new SectionHeader();
@@ -346,13 +346,13 @@ public sealed class MonthlyTotalsView : UserControl
         this.tblKyryoo.TabIndex = 0;
         this.tblKyryoo.Text = StringTable.Get(-76192364);
         // 
-        // spl
+        // splitter
         // 
-        this.spl.Location = new System.Drawing.Point(160, 24);
-        this.spl.Name = "spl";
-        this.spl.Size = new System.Drawing.Size(3, 296);
-        this.spl.TabIndex = 3;
-        this.spl.TabStop = false;
+        this.splitter.Location = new System.Drawing.Point(160, 24);
+        this.splitter.Name = "splitter";
+        this.splitter.Size = new System.Drawing.Size(3, 296);
+        this.splitter.TabIndex = 3;
+        this.splitter.TabStop = false;
         // 
         // imgTaishouShain
         // 
@@ -446,7 +446,7 @@ public sealed class MonthlyTotalsView : UserControl
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Controls.Add(this.chtSoojiki);
         this.Controls.Add(this.cmbNendo);
-        this.Controls.Add(this.spl);
+        this.Controls.Add(this.splitter);
         this.Controls.Add(this.pnlExpand);
         this.Controls.Add(this.mnuLeft);
         this.Controls.Add(this.footerWarikomi);

@@ -45,7 +45,7 @@ partial class PageTreePanel
         this.toolStripContextMenuSeparatorView = new System.Windows.Forms.ToolStripSeparator();
         this.toolStripContextMenuItemFileMoveUp = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripContextMenuItemFileMoveDown = new System.Windows.Forms.ToolStripMenuItem();
-        this.ntb = new SectionHeader();
+        this.sectionHeader = new SectionHeader();
         this.treeView = new DataTreeView();
         this.imageListTreeIcons = new System.Windows.Forms.ImageList(this.components);
         this.imageListToolIcons = new System.Windows.Forms.ImageList(this.components);
@@ -187,21 +187,21 @@ partial class PageTreePanel
         this.toolStripContextMenuItemFileMoveDown.Size = new System.Drawing.Size(191, 22);
         this.toolStripContextMenuItemFileMoveDown.Text = "向下移动";
         // 
-        // ntb
+        // sectionHeader
         // 
-        this.ntb.BackColor = System.Drawing.Color.SlateGray;
-        this.ntb.Dock = System.Windows.Forms.DockStyle.Top;
-        this.ntb.ForeColor = System.Drawing.Color.White;
-        this.ntb.SetBackgroundImage(((System.Drawing.Image)(resources.GetObject(StringTable.agv(-76202035)))));
-        this.ntb.Location = new System.Drawing.Point( 0, 0);
-        this.ntb.Name = "ntb";
-        this.ntb.SetBottomLineVisible(true);
-        this.ntb.SetLeftBorderVisible(true);
-        this.ntb.SetRightBorderVisible(true);
-        this.ntb.Size = new System.Drawing.Size(217, 24);
-        this.ntb.TabIndex = 0;
-        this.ntb.TabStop = false;
-        this.ntb.SetTitle("title");
+        this.sectionHeader.BackColor = System.Drawing.Color.SlateGray;
+        this.sectionHeader.Dock = System.Windows.Forms.DockStyle.Top;
+        this.sectionHeader.ForeColor = System.Drawing.Color.White;
+        this.sectionHeader.SetBackgroundImage(((System.Drawing.Image)(resources.GetObject(StringTable.agv(-76202035)))));
+        this.sectionHeader.Location = new System.Drawing.Point( 0, 0);
+        this.sectionHeader.Name = "sectionHeader";
+        this.sectionHeader.SetBottomLineVisible(true);
+        this.sectionHeader.SetLeftBorderVisible(true);
+        this.sectionHeader.SetRightBorderVisible(true);
+        this.sectionHeader.Size = new System.Drawing.Size(217, 24);
+        this.sectionHeader.TabIndex = 0;
+        this.sectionHeader.TabStop = false;
+        this.sectionHeader.SetTitle("title");
         // 
         // treeView
         // 
@@ -251,7 +251,7 @@ partial class PageTreePanel
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Controls.Add( this.treeView);
         this.Controls.Add( this.toolStripMenu);
-        this.Controls.Add( this.ntb);
+        this.Controls.Add( this.sectionHeader);
         this.Name = "Explorer";
         this.Size = new System.Drawing.Size(217, 275);
         this.toolStripMenu.ResumeLayout(false);
@@ -264,7 +264,7 @@ partial class PageTreePanel
 
     #endregion
 
-    private SectionHeader ntb;
+    private SectionHeader sectionHeader;
     private System.Windows.Forms.ToolStrip toolStripMenu;
     private System.Windows.Forms.ToolStripButton toolStripMenuItemNew;
     private System.Windows.Forms.ToolStripButton toolStripMenuItemRename;

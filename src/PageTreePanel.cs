@@ -68,7 +68,7 @@ public sealed partial class PageTreePanel : UserControl
         _syncedVoid         = false;
         _caption            = "";
 
-        ntb.SetTitle( _caption);
+        sectionHeader.SetTitle( _caption);
 
         _library_node_tag   = "";
 
@@ -188,14 +188,14 @@ public sealed partial class PageTreePanel : UserControl
     {
         // Reads back from the header so the cached caption follows any change made to the header
         // directly.
-        _caption = ntb.GetTitle();
+        _caption = sectionHeader.GetTitle();
         return _caption;
     }
 
     public void SetTitle(string value)
     {
         _caption = value;
-        ntb.SetTitle( _caption);
+        sectionHeader.SetTitle( _caption);
     }
 
     internal string GetSubtitle()
@@ -238,7 +238,7 @@ public sealed partial class PageTreePanel : UserControl
     internal void SetShowTitleBar(bool value)
     {
         _show_title_bar = value;
-        ntb.Visible = _show_title_bar;
+        sectionHeader.Visible = _show_title_bar;
     }
 
     internal ViewMode GetDisplayOrder()

@@ -2225,13 +2225,13 @@ internal sealed class ReportBuilder {
     /// <summary>補助情報表の列の定義値の集合</summary>
     internal sealed class ColumnSpecCatalog {
         /// <summary>補助情報表の列</summary>
-        private ColumnSpec[] aev;
+        private ColumnSpec[] columnSpecs;
         /// <summary>補助情報表の列の一覧</summary>
-        private ArrayList aeu = new ArrayList();
+        private ArrayList columnSpecList = new ArrayList();
 
         /// <summary>列の配列を構築します。</summary>
         internal ColumnSpecCatalog() {
-            aeu = new ArrayList();
+            columnSpecList = new ArrayList();
 
             // The static arrays declared below the constructor are still initialised before any
             // instance is built, so their position in the class does not matter here.
@@ -2242,15 +2242,15 @@ internal sealed class ReportBuilder {
                 // default value, HorizontalAlignment.Left.
                 HorizontalAlignment align = alignments[ i ];
                 ColumnSpec myInfo = new ColumnSpec( columnName, headerText, align );
-                aeu.Add( myInfo );
+                columnSpecList.Add( myInfo );
             }
 
-            aev = (ColumnSpec[])aeu.ToArray( typeof( ColumnSpec ) );
+            columnSpecs = (ColumnSpec[])columnSpecList.ToArray( typeof( ColumnSpec ) );
         }
 
         /// <summary>補助情報表の列の配列を取得します。</summary>
         internal ColumnSpec[] GetColumns() {
-            return aev;
+            return columnSpecs;
         }
 
         /// <summary>見出し</summary>

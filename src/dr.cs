@@ -14,7 +14,7 @@ public sealed class CheckedItemsForm : BaseForm4
     private ItemListView lvw_Souchi;
     private ChoiceSelectorControl _ChkList;
     private System.Windows.Forms.Label label1;
-    private CheckableListContextMenu cmn;
+    private CheckableListContextMenu contextMenu;
     private ViewMode currentMode;
 	/// <summary>
 	/// 構築子
@@ -42,8 +42,8 @@ public sealed class CheckedItemsForm : BaseForm4
         this.currentMode = (ViewMode)2;
 
         // The designer leaves the menu unbound; it is bound here once the list view exists.
-        this.cmn.SetListView(this.lvw_Souchi);
-        this.lvw_Souchi.ContextMenuStrip = this.cmn;
+        this.contextMenu.SetListView(this.lvw_Souchi);
+        this.lvw_Souchi.ContextMenuStrip = this.contextMenu;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -65,7 +65,7 @@ public sealed class CheckedItemsForm : BaseForm4
         this.lvw_Souchi = new ItemListView();
         this._ChkList = new ChoiceSelectorControl();
         this.label1 = new System.Windows.Forms.Label();
-        this.cmn = new CheckableListContextMenu();
+        this.contextMenu = new CheckableListContextMenu();
         this.SuspendLayout();
         // 
         // cancelButton
@@ -117,11 +117,11 @@ public sealed class CheckedItemsForm : BaseForm4
         this.label1.Text = "参照ファイルを選択";
         this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // cmn
+        // contextMenu
         // 
-        this.cmn.SetListView(null);
-        this.cmn.Name = "contextMenuStrip1";
-        this.cmn.Size = new System.Drawing.Size(146, 48);
+        this.contextMenu.SetListView(null);
+        this.contextMenu.Name = "contextMenuStrip1";
+        this.contextMenu.Size = new System.Drawing.Size(146, 48);
         // 
         // CheckedItemsForm
         // 
@@ -233,7 +233,7 @@ public sealed class CheckedItemsForm : BaseForm4
         }
 
         // The export result is returned as is, so a failed export gives false.
-        bool result = this.cmn.ExportToFile();
+        bool result = this.contextMenu.ExportToFile();
         return result;
     }
 }

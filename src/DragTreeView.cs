@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-// DragTreeView の残り半分（c.cs が前半）。デザイナ部分とドラッグアンドドロップのハンドラ。
+// DragTreeView の残り半分（DragTreeView.State.cs が前半）。デザイナ部分とドラッグアンドドロップのハンドラ。
 internal sealed partial class DragTreeView
 {
 	#region コンポーネント デザイナで生成されたコード

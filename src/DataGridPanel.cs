@@ -154,8 +154,7 @@ public sealed class DataGridPanel : UserControl {
     /// グラフを表示する
     /// </summary>
     private void ShowChartView() {
-        String value = _value;
-        _chartControl.BindData(value, _dt, _productName);
+        _chartControl.BindData(_value, _dt, _productName);
     }
 
     protected override void Dispose(bool disposing) {

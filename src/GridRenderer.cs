@@ -168,10 +168,9 @@ internal sealed class GridRenderer
 				}
 				HorizontalAlignment2 columnAlignment = column.GetAlignment();
 				StringFormat format = new StringFormat();
-				DisplayMode2 verticalMode = rowMode;
 				// The row's mode sets vertical alignment and the column sets horizontal alignment.
 				// A value outside these cases leaves StringFormat at its default, Near.
-				switch (verticalMode)
+				switch (rowMode)
 				{
 				case DisplayMode2.Near:
 					format.LineAlignment = StringAlignment.Near;
@@ -183,8 +182,7 @@ internal sealed class GridRenderer
 					format.LineAlignment = StringAlignment.Far;
 					break;
 				}
-				HorizontalAlignment2 horizontalAlignment = columnAlignment;
-				switch (horizontalAlignment)
+				switch (columnAlignment)
 				{
 				case HorizontalAlignment2.Near:
 					format.Alignment = StringAlignment.Near;

@@ -47,8 +47,7 @@ internal sealed class RowCollection : CollectionBase
 	}
 	public void InsertRow(int index, ViewSettings row)
 	{
-		ViewSettings item = row;
-		this.List.Insert(index, item);
+		this.List.Insert(index, row);
 	}
 	public bool ContainsRow(ViewSettings row)
 	{

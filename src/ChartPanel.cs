@@ -36,7 +36,7 @@ public sealed class ChartPanel : UserControl {
         this._chart.Dock = DockStyle.Fill;
         // Only the third series' colour is set here. Series 1 and 2 keep their InitializeChart
         // colours until SetPrimaryColor or SetSecondaryColor is called.
-        this.SetTertiaryColor(Color.FromArgb(255, 128, 128));
+        this.SetTertiaryColor(NumberFormats.ChartSeriesColor);
         this.SetChartBackColor(Color.FromArgb(239, 255, 255));
         this.SetChartAreaColor(Color.FromArgb(255, 255, 239));
         this._chart.ContextMenuStrip = _contextMenuStrip;

@@ -23,7 +23,6 @@ public sealed partial class PageTreePanel : UserControl
     private TreeNode  _file_group_node;
     private TreeNode  _library_group_node;
     private string    _search_text;
-    private string    _selected_group;
     private string    _search_caption;
 
     public PageTreePanel()
@@ -274,7 +273,7 @@ public sealed partial class PageTreePanel : UserControl
     {
         // Returns an empty string when nothing is selected or the selection's root is neither
         // group node.
-        _selected_group = string.Empty;
+        string selected_group = string.Empty;
         
         if( treeView.SelectedNode != null)
         {
@@ -284,16 +283,16 @@ public sealed partial class PageTreePanel : UserControl
             
             if( _file_group_node == node)
             {
-                _selected_group = ReportBuilder.CodeGroups.PrimaryCode;
+                selected_group = ReportBuilder.CodeGroups.PrimaryCode;
             }
             
             if( _library_group_node == node)
             {
-                _selected_group = ReportBuilder.CodeGroups.SecondaryCode;
+                selected_group = ReportBuilder.CodeGroups.SecondaryCode;
             }
         }
         
-        return _selected_group;
+        return selected_group;
     }
     
     internal string GetSelectedPath()
@@ -761,8 +760,8 @@ public sealed partial class PageTreePanel : UserControl
 
     internal void ReloadWithDirection( bool filegroup)
     {
-        // Sorts by NameColumn, descending when the flag is true. DataBind then renumbers OrderColumn so the new
-        // order becomes the stored one.
+        // Sorts by NameColumn, descending when the flag is true. DataBind then renumbers
+        // OrderColumn so the new order becomes the stored one.
         string order_sql = ColumnNames.NameColumn;
 
         if( filegroup)
@@ -771,10 +770,6 @@ public sealed partial class PageTreePanel : UserControl
         }
 
         DataBind( order_sql);
-        if( treeView.GetSelectedRoot() != null)
-        {
-            SynchronizeFileNodeSort();
-        }
 
         UpdateControls();
     }

@@ -60,7 +60,7 @@ internal sealed class WeekCalendar : UserControl
         this.lblDate.SetGradientBottomColor(System.Drawing.SystemColors.Control);
         //Default values
         this.mstrNumberSource = ColorPalette.ResourceLabel;
-        // AddControls reads this once to fix which cell sits in each slot of cbArray. RefreshDate
+        // OrderCells reads this to fix which cell sits in each slot of cbArray. RefreshDate
         // also reads it to place the week start and the weekend colours.
         this.menmFirstDay = WeekStartDay.Sunday;
         this.menmOrientation = Orientation.Horizontal;
@@ -285,10 +285,7 @@ internal sealed class WeekCalendar : UserControl
         this.menmFirstDay = value;
         if(this.cbArray != null)
         {
-            if(WeekStartDay.Monday == this.menmFirstDay)
-                this.cbArray = new ItemListPanel[] { this.pbxMon, this.pbxTue, this.pbxWed, this.pbxThu, this.pbxFri, this.pbxSat, this.pbxSun };
-            else
-                this.cbArray = new ItemListPanel[] { this.pbxSun, this.pbxMon, this.pbxTue, this.pbxWed, this.pbxThu, this.pbxFri, this.pbxSat };
+            this.OrderCells();
             this.SetDayButtons();
             this.RefreshDate();
         }
@@ -380,6 +377,17 @@ internal sealed class WeekCalendar : UserControl
         this.pnlWeek.Controls.Add(this.pbxSat);
         this.pnlWeek.Controls.Add(this.pbxSun);
 
+        this.OrderCells();
+
+        for(int intIndex=0; intIndex < this.cbArray.Length; intIndex++)
+        {
+            this.cbArray[intIndex].AddItemActivated(new LoadEventHandler(this.OnDayItemActivated));
+            this.cbArray[intIndex].SetDateFormat(this.mstrNumberSource);
+        }
+    }
+
+    private void OrderCells()
+    {
         // Slot order follows the first day of the week: slot 0 is Monday or Sunday, and
         // RefreshDate gives slot i the date week start + i.
         this.cbArray = new ItemListPanel[7];
@@ -404,12 +412,6 @@ internal sealed class WeekCalendar : UserControl
             this.cbArray[4] = this.pbxThu;
             this.cbArray[5] = this.pbxFri;
             this.cbArray[6] = this.pbxSat;                
-        }
-
-        for(int intIndex=0; intIndex < this.cbArray.Length; intIndex++)
-        {
-            this.cbArray[intIndex].AddItemActivated(new LoadEventHandler(this.OnDayItemActivated));
-            this.cbArray[intIndex].SetDateFormat(this.mstrNumberSource);
         }
     }
 

@@ -1192,7 +1192,6 @@ public sealed class DateFilteredGrid : UserControl
     {
       return ;
     }
-    text = text.Replace( "\t" , "    " );
     #region '\r'（行頭）とできてしまうので'\n'（行）に変える
     // A CRLF line break becomes two line breaks here. Only the first line is read below, so this
     // does not change what is pasted.

@@ -100,6 +100,15 @@ public class ControlTests
 			Field<ToolStripButton>(grid, "toolButtonAdd").PerformClick();
 			Assert.Equal(4, active.Rows.Count);
 			Assert.All(active.Rows[3].ItemArray, value => Assert.Equal(string.Empty, value));
+
+			// Ctrl+V on the maker cell with a line copied from a spreadsheet fills maker, cargo and port.
+			DataGridView view = Field<DataGridView>(grid, "dataGrid");
+			int maker = Field<DataGridViewColumn>(grid, "columnMakerName").Index;
+			view.ClearSelection();
+			view[maker, 0].Selected = true;
+			Clipboard.SetText("Maker\tCargo\tPort");
+			grid.GetType().GetMethod("OnGridKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { view, new KeyEventArgs(Keys.Control | Keys.V) });
+			Assert.Equal(new object[] { "Maker", "Cargo", "Port" }, new object[] { view[maker, 0].Value, view[maker + 1, 0].Value, view[maker + 2, 0].Value });
 		}
 	}
 
